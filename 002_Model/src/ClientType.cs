@@ -1,0 +1,11 @@
+namespace Model
+{
+    /// <summary>
+    /// With no explicit values, default(ClientType) is DORRERELMember.
+    /// </summary>
+    public enum ClientType
+    {
+        DORRERELMember,
+        NonDORRERELMember
+    }
+}

@@ -1,0 +1,12 @@
+namespace Utilities
+{
+    /// <summary>
+    /// Unknown is 0, the default before any scroll.
+    /// </summary>
+    public enum ScrollDirection
+    {
+        Unknown,
+        Up,
+        Down
+    }
+}
