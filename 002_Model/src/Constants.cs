@@ -45,7 +45,8 @@ namespace Model
         CategoryTitle,
         Product,
         History,
-        Selector
+        Selector,
+        GoToAllCategories
     }
 
     public enum CellTargetType

@@ -1,4 +1,3 @@
-using Model.LogicRequests;
 using Model.LogicResponses;
 using System;
 using System.Threading.Tasks;

@@ -196,7 +196,7 @@ namespace Logic.DataLoaders
 							Title = ci.Label,
 							Level = ci.Level,
 							Count = ci.Count,
-							Type = SearchResultType.Cateogry
+							Type = SearchResultType.Category
 						});
 					// will only accept up to the 4 best-matches...
 					if (count == 3) {

@@ -1,0 +1,46 @@
+using System;
+using Model;
+
+namespace Utilities
+{
+    /// <summary>
+    /// Service addresses and app-wide values. The services' base address comes from the
+    /// environment variable DORREREL_SERVICES_URL; its default is the replacement server on this
+    /// machine (stubs/Server).
+    /// </summary>
+    public static class Constants
+    {
+        public const string ServicesUrlSetting = "DORREREL_SERVICES_URL";
+
+        /// <summary>
+        /// Ends in '/': every resource is appended to it.
+        /// </summary>
+        public static string UrlServices
+        {
+            get { return Environment.GetEnvironmentVariable(ServicesUrlSetting) ?? "http://127.0.0.1:5080/"; }
+        }
+
+        /// <summary>
+        /// Ends at the query value: the search text is appended right after it.
+        /// </summary>
+        public static string UrlSearch
+        {
+            get { return UrlServices + "search?q="; }
+        }
+
+        public const string LocalizationCode = "PT";
+
+        public static class Social
+        {
+            public static class Facebook
+            {
+                public static readonly InternalUserData DefaultAnonimUser = new InternalUserData { UserId = "0", Username = "AUser" };
+            }
+
+            public static class Twitter
+            {
+                public static readonly InternalUserData DefaultAnonimUser = new InternalUserData { UserId = "0", Username = "AUser" };
+            }
+        }
+    }
+}
