@@ -19,17 +19,4 @@ namespace Com.Google.Analytics.Tracking.Android
             return GoogleAnalytics.GetInstance (context);
         }
     }
-
-    /// <summary>
-    /// This is the primary class for interfacing with Google Analytics. Most applications
-    /// only need a single instance of this class. Instances are created through
-    /// {@link #getInstance(Context)}.
-    /// <p>
-    /// Most methods are forwarded to the {@link Tracker} singleton that is the
-    /// default tracker. To switch the default tracker, call
-    /// {@link #setDefaultTracker(Tracker)}.
-    /// </summary>
-    [global::Android.Runtime.Register ("com/google/analytics/tracking/android/Analytics", DoNotGenerateAcw=true)]
-    public partial class GoogleAnalytics : global::Com.Google.Analytics.Tracking.Android.IAnalytics {
-    }
 }

@@ -14,7 +14,7 @@ namespace Com.Google.Android.Gms.Analytics.Internal {
 		static IntPtr java_class_ref = JNIEnv.FindClass ("com/google/android/gms/analytics/internal/IAnalyticsService");
 		IntPtr class_ref;
 
-		public static global::Com.Google.Android.Gms.Analytics.Internal.IAnalyticsService GetObject (IntPtr handle, Android.Runtime.JniHandleOwnership transfer)
+		public static global::Com.Google.Android.Gms.Analytics.Internal.IAnalyticsService GetObject (IntPtr handle, global::Android.Runtime.JniHandleOwnership transfer)
 		{
 			return Java.Lang.Object.GetObject<global::Com.Google.Android.Gms.Analytics.Internal.IAnalyticsService> (handle, transfer);
 		}
@@ -25,9 +25,9 @@ namespace Com.Google.Android.Gms.Analytics.Internal {
 		/// </summary>
 		static IntPtr Validate (IntPtr handle)
 		{
-			if (!Android.Runtime.JNIEnv.IsInstanceOf (handle, java_class_ref))
+			if (!global::Android.Runtime.JNIEnv.IsInstanceOf (handle, java_class_ref))
 				throw new InvalidCastException (string.Format ("Unable to convert instance of type '{0}' to type '{1}'.",
-						Android.Runtime.JNIEnv.GetClassNameFromInstance (handle),
+						global::Android.Runtime.JNIEnv.GetClassNameFromInstance (handle),
 						("com.google.android.gms.analytics.internal.IAnalyticsService")));
 			return handle;
 		}

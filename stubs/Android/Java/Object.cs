@@ -1,0 +1,90 @@
+// Stand-in for Mono.Android's Java.Lang.Object: a managed peer of a handle of the Java VM
+// stand-in (Runtime/JNIEnv.cs).
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using Android.Runtime;
+
+namespace Java.Lang
+{
+    [Register("java/lang/Object", DoNotGenerateAcw = true)]
+    public class Object : IJavaObject, IDisposable
+    {
+        static readonly Dictionary<IntPtr, IJavaObject> peers = new Dictionary<IntPtr, IJavaObject>();
+        IntPtr handle;
+
+        public Object() { }
+
+        public Object(IntPtr handle, JniHandleOwnership transfer)
+        {
+            SetHandle(handle, transfer);
+        }
+
+        /// <summary>A managed object gets a handle of its bound Java class when Java first needs one.</summary>
+        public IntPtr Handle
+        {
+            get
+            {
+                if (handle == IntPtr.Zero)
+                    SetHandle(JNIEnv.NewObjectOfClass(TypeManager.JavaName(GetType())), JniHandleOwnership.TransferLocalRef);
+                return handle;
+            }
+        }
+
+        protected void SetHandle(IntPtr value, JniHandleOwnership transfer)
+        {
+            handle = value;
+            if (value != IntPtr.Zero)
+                lock (peers) peers[value] = this;
+        }
+
+        protected virtual IntPtr ThresholdClass
+        {
+            get { return JNIEnv.FindClass("java/lang/Object"); }
+        }
+
+        protected virtual Type ThresholdType
+        {
+            get { return typeof(Object); }
+        }
+
+        internal static void Register(IntPtr handle, IJavaObject peer)
+        {
+            lock (peers) peers[handle] = peer;
+        }
+
+        /// <summary>
+        /// The peer of a handle: null for none, the managed object already bound to it, else a new
+        /// wrapper of the class bound to its Java class or, for an interface, of its invoker.
+        /// </summary>
+        public static T GetObject<T>(IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject
+        {
+            if (handle == IntPtr.Zero)
+                return null;
+            lock (peers)
+            {
+                IJavaObject known;
+                if (peers.TryGetValue(handle, out known) && known is T)
+                    return (T)known;
+            }
+            Type type = TypeManager.Lookup(JNIEnv.GetClassNameFromInstance(handle).Replace('.', '/'));
+            if (type == null || !typeof(T).IsAssignableFrom(type) || type.IsAbstract)
+            {
+                type = typeof(T);
+                if (type.IsInterface || type.IsAbstract)
+                    type = type.Assembly.GetType(type.FullName + "Invoker");
+            }
+            if (type == null)
+                return null;
+            return (T)Activator.CreateInstance(type, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,
+                null, new object[] { handle, transfer }, null);
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+        }
+
+        protected virtual void Dispose(bool disposing) { }
+    }
+}
