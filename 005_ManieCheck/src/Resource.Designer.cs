@@ -304,6 +304,20 @@ namespace ManieCheck {
 			// aapt resource value: 0x7f0a0001
 			public const int wbvDisclaimer = 2131361793;
 			
+			public const int btnNAanzienlijkeProblemen = 2131361820;
+			
+			public const int btnNEnigeProblemen = 2131361821;
+			
+			public const int btnNErnstigeProblemen = 2131361822;
+			
+			public const int btnNGeenProblemen = 2131361823;
+			
+			public const int txtTop = 2131361824;
+			
+			public const int wbDisclaimer = 2131361825;
+			
+			public const int wbvBipo = 2131361826;
+			
 			private Id() {
 			}
 		}
@@ -351,6 +365,26 @@ namespace ManieCheck {
 			
 			// aapt resource value: 0x7f03000d
 			public const int window_title = 2130903053;
+			
+			public const int ActivityBiPo = 2130903054;
+			
+			public const int ActivityDisclaimer = 2130903055;
+			
+			public const int ActivityInformatie = 2130903056;
+			
+			public const int ActivityScreenerA = 2130903057;
+			
+			public const int ActivityScreenerB = 2130903058;
+			
+			public const int ActivityScreenerC = 2130903059;
+			
+			public const int ActivityScreenerStart = 2130903060;
+			
+			public const int ActivityScreener_Eind = 2130903061;
+			
+			public const int ActivitySplash = 2130903062;
+			
+			public const int Header = 2130903063;
 			
 			private Layout() {
 			}

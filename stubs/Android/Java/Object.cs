@@ -80,6 +80,28 @@ namespace Java.Lang
                 null, new object[] { handle, transfer }, null);
         }
 
+        /// <summary>A boxed Java value (java.lang.String, Integer, ...) shows its value.</summary>
+        public override string ToString()
+        {
+            var v = handle == IntPtr.Zero ? null : JNIEnv.ValueOf(handle);
+            return v != null ? System.Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture) : base.ToString();
+        }
+
+        static Object Box(string javaClass, object value)
+        {
+            return new Object(JNIEnv.NewObjectOfClass(javaClass, value), JniHandleOwnership.TransferLocalRef);
+        }
+
+        public static implicit operator Object(string value) { return value == null ? null : Box("java/lang/String", value); }
+        public static implicit operator Object(int value) { return Box("java/lang/Integer", value); }
+        public static implicit operator Object(long value) { return Box("java/lang/Long", value); }
+        public static implicit operator Object(bool value) { return Box("java/lang/Boolean", value); }
+        public static implicit operator Object(double value) { return Box("java/lang/Double", value); }
+        public static explicit operator string(Object value) { return value == null ? null : value.ToString(); }
+        public static explicit operator int(Object value) { return System.Convert.ToInt32(JNIEnv.ValueOf(value.Handle) ?? value.ToString(), System.Globalization.CultureInfo.InvariantCulture); }
+        public static explicit operator long(Object value) { return System.Convert.ToInt64(JNIEnv.ValueOf(value.Handle) ?? value.ToString(), System.Globalization.CultureInfo.InvariantCulture); }
+        public static explicit operator bool(Object value) { return System.Convert.ToBoolean(JNIEnv.ValueOf(value.Handle) ?? value.ToString(), System.Globalization.CultureInfo.InvariantCulture); }
+
         public void Dispose()
         {
             Dispose(true);

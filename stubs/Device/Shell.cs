@@ -1,0 +1,79 @@
+// Stand-in for the Android host's part: starts an app's launcher activity on the stand-in device
+// (StandIn.Device) and reads a user's commands from the console, a file or a pipe, printing the
+// screen after each one once the device is idle.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using StandIn;
+
+static class Shell
+{
+    static readonly Dictionary<string, string> apps = new Dictionary<string, string>
+    {
+        { "maniecheck", "ManieCheck" },
+    };
+
+    const string Help = @"commands:
+  screen              show the screen
+  tap ID | tap ""text"" tap a view by its id or its text
+  dialog BUTTON-TEXT  press a button of the open dialog
+  back                the back key
+  tab N               show tab N (from 0)
+  quit";
+
+    static int Main(string[] args)
+    {
+        string name = args.Length > 0 ? args[0].ToLowerInvariant() : "";
+        if (!apps.ContainsKey(name))
+        {
+            Console.Error.WriteLine("usage: Device APP [COMMAND-FILE]   (APP: " + string.Join(", ", apps.Keys) + ")");
+            return 2;
+        }
+        var output = Console.Out;
+        // The app's own console lines go to the device's logcat, not to the screen.
+        Console.SetOut(TextWriter.Null);
+        TextReader input = args.Length > 1 ? File.OpenText(args[1]) : Console.In;
+
+        var device = Device.Start(Assembly.Load(apps[name]));
+        output.WriteLine(device.Screen());
+        string line;
+        while ((line = input.ReadLine()) != null)
+        {
+            line = line.Trim();
+            if (line.Length == 0)
+                continue;
+            if (line == "quit")
+                break;
+            output.WriteLine("> " + line);
+            try
+            {
+                if (!Execute(device, line))
+                    output.WriteLine(Help);
+            }
+            catch (Exception e) when (e is ArgumentException || e is InvalidOperationException || e is TimeoutException)
+            {
+                output.WriteLine("! " + e.Message);
+            }
+            output.WriteLine(device.Screen());
+        }
+        device.Stop();
+        return 0;
+    }
+
+    static bool Execute(Device device, string line)
+    {
+        var m = Regex.Match(line, "^(\\w+)\\s*(.*)$");
+        string command = m.Groups[1].Value, rest = m.Groups[2].Value.Trim();
+        switch (command)
+        {
+            case "screen": device.WaitIdle(); return true;
+            case "tap": device.Tap(rest); return true;
+            case "dialog": device.Dialog(rest.Trim('"')); return true;
+            case "back": device.Back(); return true;
+            case "tab": device.Tab(int.Parse(rest)); return true;
+        }
+        return false;
+    }
+}
