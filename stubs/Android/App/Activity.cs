@@ -20,6 +20,8 @@ namespace Android.App
         public bool MainLauncher { get; set; }
         public bool NoHistory { get; set; }
         public ScreenOrientation ScreenOrientation { get; set; }
+        public LaunchMode LaunchMode { get; set; }
+        public ConfigChanges ConfigurationChanges { get; set; }
     }
 
     [Register("android/app/Activity", DoNotGenerateAcw = true)]
@@ -56,7 +58,45 @@ namespace Android.App
         protected virtual void OnPause() { }
         protected virtual void OnStop() { }
         protected virtual void OnDestroy() { }
+        protected virtual void OnSaveInstanceState(Bundle outState) { }
+        protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
         public virtual void OnAttachedToWindow() { }
+
+        public virtual bool OnKeyDown(Android.Views.Keycode keyCode, Android.Views.KeyEvent e)
+        {
+            if (keyCode == Android.Views.Keycode.Back)
+            {
+                OnBackPressed();
+                return true;
+            }
+            return false;
+        }
+
+        internal Result ResultCode { get; private set; }
+        internal Intent ResultData { get; private set; }
+        /// <summary>Who asked for this activity's result, and with which request code.</summary>
+        internal Action<int, Result, Intent> ResultTo { get; set; }
+        internal int RequestCode { get; set; }
+
+        public void SetResult(Result resultCode) { SetResult(resultCode, null); }
+
+        public void SetResult(Result resultCode, Intent data)
+        {
+            ResultCode = resultCode;
+            ResultData = data;
+        }
+
+        public void StartActivityForResult(Intent intent, int requestCode)
+        {
+            StandIn.Device.Current.StartActivity(this, intent, (req, result, data) => DispatchActivityResult(req, result, data), requestCode);
+        }
+
+        internal virtual void DispatchActivityResult(int requestCode, Result resultCode, Intent data)
+        {
+            OnActivityResult(requestCode, resultCode, data);
+        }
+
+        public void OverridePendingTransition(int enterAnim, int exitAnim) { }
 
         internal virtual void DispatchCreate() { OnCreate(null); }
         internal virtual void DispatchStart() { OnStart(); }

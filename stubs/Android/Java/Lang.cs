@@ -70,3 +70,48 @@ namespace Java.Lang
         public Boolean(bool value) : base(JNIEnv.NewObjectOfClass("java/lang/Boolean", value ? "true" : "false"), JniHandleOwnership.TransferLocalRef) { }
     }
 }
+
+namespace Java.Lang
+{
+    /// <summary>Java's CharSequence: a text whose ToString is its characters.</summary>
+    public interface ICharSequence : Android.Runtime.IJavaObject
+    {
+    }
+}
+
+namespace Java.Util.Regex
+{
+    public class Pattern : Java.Lang.Object
+    {
+        readonly System.Text.RegularExpressions.Regex regex;
+
+        internal Pattern(string expression) { regex = new System.Text.RegularExpressions.Regex("^(?:" + expression + ")$"); }
+
+        public Matcher Matcher(string input) { return new Matcher(regex.IsMatch(input ?? "")); }
+    }
+
+    public class Matcher : Java.Lang.Object
+    {
+        readonly bool matches;
+        internal Matcher(bool matches) { this.matches = matches; }
+        public bool Matches() { return matches; }
+    }
+}
+
+namespace Java.Interop
+{
+    [System.AttributeUsage(System.AttributeTargets.Method)]
+    public sealed class ExportFieldAttribute : System.Attribute
+    {
+        public ExportFieldAttribute(string name) { Name = name; }
+        public string Name { get; private set; }
+    }
+
+    [System.AttributeUsage(System.AttributeTargets.Method)]
+    public sealed class ExportAttribute : System.Attribute
+    {
+        public ExportAttribute() { }
+        public ExportAttribute(string name) { Name = name; }
+        public string Name { get; private set; }
+    }
+}

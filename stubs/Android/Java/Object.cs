@@ -89,7 +89,33 @@ namespace Java.Lang
 
         static Object Box(string javaClass, object value)
         {
-            return new Object(JNIEnv.NewObjectOfClass(javaClass, value), JniHandleOwnership.TransferLocalRef);
+            return new Value(JNIEnv.NewObjectOfClass(javaClass, value));
+        }
+
+        /// <summary>A boxed Java number, boolean or string: convertible like the value it holds.</summary>
+        sealed class Value : Object, IConvertible
+        {
+            public Value(IntPtr handle) : base(handle, JniHandleOwnership.TransferLocalRef) { }
+
+            IConvertible Held { get { return (IConvertible)JNIEnv.ValueOf(Handle); } }
+
+            public TypeCode GetTypeCode() { return Held.GetTypeCode(); }
+            public bool ToBoolean(IFormatProvider p) { return Held.ToBoolean(p); }
+            public byte ToByte(IFormatProvider p) { return Held.ToByte(p); }
+            public char ToChar(IFormatProvider p) { return Held.ToChar(p); }
+            public DateTime ToDateTime(IFormatProvider p) { return Held.ToDateTime(p); }
+            public decimal ToDecimal(IFormatProvider p) { return Held.ToDecimal(p); }
+            public double ToDouble(IFormatProvider p) { return Held.ToDouble(p); }
+            public short ToInt16(IFormatProvider p) { return Held.ToInt16(p); }
+            public int ToInt32(IFormatProvider p) { return Held.ToInt32(p); }
+            public long ToInt64(IFormatProvider p) { return Held.ToInt64(p); }
+            public sbyte ToSByte(IFormatProvider p) { return Held.ToSByte(p); }
+            public float ToSingle(IFormatProvider p) { return Held.ToSingle(p); }
+            public string ToString(IFormatProvider p) { return Held.ToString(p); }
+            public object ToType(Type t, IFormatProvider p) { return Held.ToType(t, p); }
+            public ushort ToUInt16(IFormatProvider p) { return Held.ToUInt16(p); }
+            public uint ToUInt32(IFormatProvider p) { return Held.ToUInt32(p); }
+            public ulong ToUInt64(IFormatProvider p) { return Held.ToUInt64(p); }
         }
 
         public static implicit operator Object(string value) { return value == null ? null : Box("java/lang/String", value); }

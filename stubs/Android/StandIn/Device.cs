@@ -14,6 +14,7 @@ using Android.App;
 using Android.Content;
 using Android.Content.PM;
 using Android.Content.Res;
+using Android.OS;
 using Android.Views;
 using Android.Widget;
 
@@ -191,22 +192,24 @@ namespace StandIn
         }
 
         /// <summary>An intent for a class of the app starts it; any other goes to the log.</summary>
-        internal void StartActivity(Context from, Intent intent)
+        internal void StartActivity(Context from, Intent intent, Action<int, Result, Intent> resultTo = null, int requestCode = 0)
         {
             if (intent.Component != null && typeof(Activity).IsAssignableFrom(intent.Component))
-                Post(() => Launch(intent));
+                Post(() => Launch(intent, resultTo, requestCode));
             else if (intent.Action == Intent.ActionChooser)
                 DeviceLog.Write("chooser \"" + intent.Extras.GetString(Intent.ExtraTitle) + "\": " + intent.Extras.Get(Intent.ExtraIntent));
             else
                 DeviceLog.Write("intent: " + intent);
         }
 
-        void Launch(Intent intent)
+        void Launch(Intent intent, Action<int, Result, Intent> resultTo = null, int requestCode = 0)
         {
             var previous = Top;
             if (previous != null)
                 previous.DispatchPause();
             var a = NewActivity(intent);
+            a.ResultTo = resultTo;
+            a.RequestCode = requestCode;
             lock (Stack) Stack.Add(a);
             a.DispatchCreate();
             a.DispatchStart();
@@ -240,6 +243,8 @@ namespace StandIn
                 a.DispatchPause();
                 lock (Stack) Stack.Remove(a);
                 var next = Top;
+                if (a.ResultTo != null)
+                    a.ResultTo(a.RequestCode, a.ResultCode, a.ResultData);
                 if (next != null)
                 {
                     next.DispatchRestart();

@@ -72,12 +72,14 @@ namespace StandIn
             return t == null ? "" : t.Text;
         }
 
+        /// <summary>The views a tap can reach: the open dialog's, else the top activity's.</summary>
         IEnumerable<View> ShownViews()
         {
             var top = Top;
             if (top == null)
                 return Enumerable.Empty<View>();
-            return top.Window.DecorView.Shown();
+            var dialog = OpenDialog(top);
+            return dialog != null ? dialog.Decor.Shown() : top.Window.DecorView.Shown();
         }
 
         /// <summary>The view on screen named by its id, or by its text in quotes.</summary>
@@ -87,23 +89,99 @@ namespace StandIn
             {
                 bool byText = target.StartsWith("\"");
                 string text = target.Trim('"');
-                var found = ShownViews().FirstOrDefault(v => byText ? v is TextView && ((TextView)v).Text == text : v.Id != 0 && IdName(v.Id) == target);
+                var found = ShownViews().FirstOrDefault(v => byText ? v is TextView && ((TextView)v).Text == text : v.Id != 0 && IdName(v.Id) == target)
+                    ?? (byText ? ShownViews().FirstOrDefault(v => v is TextView && ((TextView)v).Text.Contains(text)) : null);
                 if (found == null)
                     throw new ArgumentException("nothing on screen is " + target);
                 return found;
             });
         }
 
-        /// <summary>Taps the view; the tap reaches the nearest view, itself or a parent, that handles clicks.</summary>
+        /// <summary>
+        /// Taps the view: the touch reaches the touch listeners from the view up to the window,
+        /// then the nearest view, itself or a parent, that handles clicks; a row of a list is an
+        /// item click of the list.
+        /// </summary>
         public void Tap(string target)
         {
             var view = Find(target);
             Run(() =>
             {
                 for (View v = view; v != null; v = v.Parent as View)
+                    if (v.DispatchTouch(new MotionEvent(MotionEventActions.Down, 0, 0)) | v.DispatchTouch(new MotionEvent(MotionEventActions.Up, 0, 0)))
+                        return;
+                for (View v = view; v != null; v = v.Parent as View)
+                {
+                    var list = v.Parent as AdapterView;
+                    if (list != null && !(v is ImageButton) && !(v is Button))
+                    {
+                        Item(list, list.FirstVisiblePosition + IndexIn(list, v));
+                        return;
+                    }
                     if (v.PerformClick())
                         return;
+                }
             });
+        }
+
+        static int IndexIn(ViewGroup group, View child)
+        {
+            for (int i = 0; i < group.ChildCount; i++)
+                if (group.GetChildAt(i) == child)
+                    return i;
+            return -1;
+        }
+
+        void Item(AdapterView list, int position)
+        {
+            list.ScrollTo(position);
+            list.PerformItemClick(list.RowView(position), position, list.RowId(position));
+        }
+
+        /// <summary>Taps row N of a list (scrolling to it), or shows page N of a pager.</summary>
+        public void Item(string target, int position)
+        {
+            var view = Find(target);
+            Run(() =>
+            {
+                if (view is Android.Support.V4.View.ViewPager)
+                    ((Android.Support.V4.View.ViewPager)view).CurrentItem = position;
+                else
+                {
+                    var list = (AdapterView)view;
+                    if (position < 0 || position >= list.RowCount)
+                        throw new ArgumentException(target + " has no row " + position);
+                    Item(list, position);
+                }
+            });
+        }
+
+        /// <summary>Scrolls a list down by a screen of rows.</summary>
+        public void Scroll(string target)
+        {
+            var list = (AdapterView)Find(target);
+            Run(() => list.ScrollTo(list.FirstVisiblePosition + list.VisibleCount));
+        }
+
+        /// <summary>Types the text into a text field, as its whole content.</summary>
+        public void Type(string target, string text)
+        {
+            var view = Find(target);
+            Run(() => { view.RequestFocus(); ((TextView)view).Text = text; });
+        }
+
+        /// <summary>The keyboard's action key on a text field.</summary>
+        public void Done(string target)
+        {
+            var view = (TextView)Find(target);
+            Run(() => view.OnEditorAction(view.ImeOptions == 0 ? Android.Views.InputMethods.ImeAction.Done : view.ImeOptions));
+        }
+
+        /// <summary>Taps a check box or radio button.</summary>
+        public void Check(string target)
+        {
+            var view = (CompoundButton)Find(target);
+            Run(() => view.PerformClick());
         }
 
         public void Back()
@@ -115,21 +193,21 @@ namespace StandIn
                     return;
                 var dialog = OpenDialog(top);
                 if (dialog != null)
-                    dialog.Dismiss();
+                {
+                    if (dialog.Cancelable)
+                        dialog.Cancel();
+                }
                 else
                     (CurrentChild(top) ?? top).OnBackPressed();
             });
         }
 
-        /// <summary>Presses a button of the open dialog.</summary>
+        /// <summary>Presses a button (or item) of the open dialog.</summary>
         public void Dialog(string button)
         {
-            Run(() =>
-            {
-                var dialog = OpenDialog(Top);
-                if (dialog == null || !dialog.Press(button))
-                    throw new ArgumentException("no dialog button " + button);
-            });
+            if (Run(() => OpenDialog(Top)) == null)
+                throw new ArgumentException("no dialog is open");
+            Tap("\"" + button + "\"");
         }
 
         public void Tab(int index)

@@ -26,9 +26,13 @@ namespace Android.Views
             DecorView.AddView(TitleBar);
             DecorView.AddView(Content);
             Title = title;
+            Attributes = new WindowManagerLayoutParams();
         }
 
         public ViewGroup DecorView { get; private set; }
+        public WindowManagerLayoutParams Attributes { get; set; }
+
+        public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable drawable) { }
         internal FrameLayout TitleBar { get; private set; }
         internal FrameLayout Content { get; private set; }
         internal string Title { get; set; }
@@ -112,6 +116,8 @@ namespace Android.Views
                     included.Id = StandIn.Device.Current.ResourceId(idAttr.Value);
                 return included;
             }
+            if (element.Name.LocalName == "fragment")
+                return Fragment(element);
             var attrs = new LayoutAttributes();
             foreach (var a in element.Attributes())
                 attrs.Values[a.Name.LocalName] = a.Value;
@@ -126,6 +132,15 @@ namespace Android.Views
             foreach (var child in element.Elements())
                 group.AddView(Build(child));
             return view;
+        }
+
+        /// <summary>A fragment declared in a layout joins its activity's fragment manager at once.</summary>
+        View Fragment(XElement element)
+        {
+            string name = (string)element.Attribute("class") ?? (string)element.Attribute(android + "name");
+            var fragment = (Android.Support.V4.App.Fragment)Activator.CreateInstance(StandIn.Device.Current.ViewType(name));
+            int id = StandIn.Device.Current.ResourceId(element.Attribute(android + "id").Value);
+            return ((Android.Support.V4.App.FragmentActivity)context).SupportFragmentManager.AddInflated(fragment, id);
         }
     }
 }
