@@ -5,6 +5,7 @@ using Android.OS;
 using Android.Views;
 using Model;
 using Android.App;
+using Model.ShoppingBasket;
 
 namespace pt.dorrerel.mobile
 {

@@ -7,6 +7,7 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Android.Support.V4.App;
+using Model.ShoppingBasket;
 
 namespace pt.dorrerel.mobile
 {

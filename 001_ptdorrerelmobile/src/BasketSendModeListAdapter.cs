@@ -7,6 +7,7 @@ using Android.Widget;
 using Logic;
 
 using Android.Text;
+using Model.ShoppingBasket;
 
 namespace pt.dorrerel.mobile
 {

@@ -8,7 +8,7 @@ namespace pt.dorrerel.mobile
 	using Android.Views;
 	using Android.Webkit;
 	using Android.Widget;
-	using Xamarin.GoogleAnalyticsV2.Tracking;
+	using Com.Google.Analytics.Tracking.Android;
 
 	using Logic;
 
@@ -32,9 +32,9 @@ namespace pt.dorrerel.mobile
 		{
 			base.OnCreate(savedInstanceState);
 
-			Tracker t = GoogleAnalytics.GetInstance(Activity).GetTracker("UA-00000000-0");
+			ITracker t = GoogleAnalytics.GetInstance(Activity).GetTracker("UA-00000000-0");
 
-			t.SendView(this.ViewControllerName);
+			t.TrackView(this.ViewControllerName);
 		}
 
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle bundle)

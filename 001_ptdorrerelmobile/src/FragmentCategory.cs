@@ -12,7 +12,7 @@ using Android.Text;
 using Android.Views;
 using Android.Widget;
 
-using Xamarin.GoogleAnalyticsV2.Tracking;
+using Com.Google.Analytics.Tracking.Android;
 
 using Utilities;
 
@@ -189,9 +189,9 @@ namespace pt.dorrerel.mobile
 				return;
 			}
 
-			Tracker tracker = Xamarin.GoogleAnalyticsV2.Tracking.GoogleAnalytics.GetInstance(this.Activity).GetTracker("UA-00000000-0");
+			ITracker tracker = Com.Google.Analytics.Tracking.Android.GoogleAnalytics.GetInstance(this.Activity).GetTracker("UA-00000000-0");
 			
-			tracker.SendView(this.ViewControllerName + ": Categorias");
+			tracker.TrackView(this.ViewControllerName + ": Categorias");
 
 			var cancellationToken = new CancellationTokenSource ();
 			MainActivity.loader.Start(string.Empty);
@@ -208,8 +208,8 @@ namespace pt.dorrerel.mobile
 
 			// The favorite list is part of the "base" categories page
 			if (this.categoryId == FragmentCategory.DEFAULT_CATEGORY_ID && this.selectedButton == this.btnFavorites.Id) {
-				Tracker trackFavorites = Xamarin.GoogleAnalyticsV2.Tracking.GoogleAnalytics.GetInstance(this.Activity).GetTracker("UA-00000000-0");
-				trackFavorites.SendView(this.ViewControllerName + ": Favoritos");
+				ITracker trackFavorites = Com.Google.Analytics.Tracking.Android.GoogleAnalytics.GetInstance(this.Activity).GetTracker("UA-00000000-0");
+				trackFavorites.TrackView(this.ViewControllerName + ": Favoritos");
 
 				MainActivity.loader.Start(string.Empty);
 				// The loader is started just before the local read, and the posted UI update stops
@@ -246,7 +246,7 @@ namespace pt.dorrerel.mobile
 			// Analytics
 			Utilities.FeedFeeder.SetFeedActionV2(
 				this.Activity, 
-				FeedActionEnum.A_CATEGORIES, 
+				FeedActionEnum.SAW_CATEGORY, 
 				new FeedActionEventArgs {
 					CategoryId = clickedCategory.id.ToString (), 
 					CategoryName = clickedCategory.name, 

@@ -4,7 +4,7 @@ using Android.OS;
 using Android.Support.Lib;
 using Android.Views;
 using Android.Widget;
-using Xamarin.GoogleAnalyticsV2.Tracking;
+using Com.Google.Analytics.Tracking.Android;
 using Model;
 
 namespace pt.dorrerel.mobile {
@@ -33,10 +33,10 @@ namespace pt.dorrerel.mobile {
         public override void OnCreate(Bundle savedInstanceState) {
             base.OnCreate(savedInstanceState);
 
-            Tracker myTracker = GoogleAnalytics
+            ITracker myTracker = GoogleAnalytics
                     .GetInstance(Activity)
                     .GetTracker("UA-00000000-0");
-            myTracker.SendView(ViewControllerName);
+            myTracker.TrackView(ViewControllerName);
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle bundle) {

@@ -15,7 +15,7 @@ using Logic.DataLoaders;
 
 using Android.Support.V4.App;
 using Android.Locations;
-using Xamarin.GoogleAnalyticsV2.Tracking;
+using Com.Google.Analytics.Tracking.Android;
 
 namespace pt.dorrerel.mobile
 {
@@ -42,7 +42,7 @@ namespace pt.dorrerel.mobile
 
 			// Track
 			var tracker = GoogleAnalytics.GetInstance (this.Activity).GetTracker ("UA-00000000-0");
-			tracker.SendView (ViewControllerName);
+			tracker.TrackView (ViewControllerName);
 		}
 
 		public override View OnCreateView (LayoutInflater inflater, ViewGroup container, Bundle bundle)

@@ -9,7 +9,7 @@ using Android.Views;
 using Android.Widget;
 using Android.OS;
 using Xamarin.Auth;
-using Xamarin.GoogleAnalyticsV2.Tracking;
+using Com.Google.Analytics.Tracking.Android;
 
 using Android.Support.V4.App;
 using Android.Support.V4.View;
@@ -136,7 +136,7 @@ namespace pt.dorrerel.mobile
 			if ( btnSelection.Selected )
 			{
 				var tracker = GoogleAnalytics.GetInstance (this.Activity).GetTracker ("UA-00000000-0");
-				tracker.SendView (ViewControllerName + ": " + Resources.GetString (Resource.String.nav_item_offers));
+				tracker.TrackView (ViewControllerName + ": " + Resources.GetString (Resource.String.nav_item_offers));
 		
 				Activity.RunOnUiThread (() => MainActivity.loader.Start (string.Empty));
 
@@ -160,7 +160,7 @@ namespace pt.dorrerel.mobile
 				if ( topSalesButton.Selected ) 
 				{
 					var tracker = GoogleAnalytics.GetInstance (this.Activity).GetTracker ("UA-00000000-0");
-					tracker.SendView (ViewControllerName + ": " + Resources.GetString (Resource.String.nav_item_best_sellers));
+					tracker.TrackView (ViewControllerName + ": " + Resources.GetString (Resource.String.nav_item_best_sellers));
 		
 					Activity.RunOnUiThread (() => MainActivity.loader.Start (string.Empty));
 
@@ -180,7 +180,7 @@ namespace pt.dorrerel.mobile
 					if ( feedButton.Selected )
 					{
 						var tracker = GoogleAnalytics.GetInstance (this.Activity).GetTracker ("UA-00000000-0");
-						tracker.SendView (ViewControllerName + ": " + Resources.GetString (Resource.String.nav_item_live));
+						tracker.TrackView (ViewControllerName + ": " + Resources.GetString (Resource.String.nav_item_live));
 
 						// The feed mode does not fetch data here. Creating the adapter starts its
 						// own polling and switches the flipper.

@@ -9,7 +9,7 @@ using Android.Views;
 using Android.Widget;
 using Android.Support.Lib;
 using Android.Support.V4.App;
-using Xamarin.GoogleAnalyticsV2.Tracking;
+using Com.Google.Analytics.Tracking.Android;
 using Model;
 
 namespace pt.dorrerel.mobile
@@ -60,10 +60,10 @@ namespace pt.dorrerel.mobile
 			categoryId = Arguments.GetInt(PRODUCTS_ID_KEY);
 			title = Arguments.GetString(PRODUCTS_TITLE_KEY);
 			
-			Tracker myTracker = GoogleAnalytics
+			ITracker myTracker = GoogleAnalytics
 					.GetInstance(Activity)
 					.GetTracker("UA-00000000-0");
-			myTracker.SendView(ViewControllerName);
+			myTracker.TrackView(ViewControllerName);
 		}
 
 		public override View OnCreateView (LayoutInflater inflater, ViewGroup container, Bundle bundle) {

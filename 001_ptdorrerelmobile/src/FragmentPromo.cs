@@ -7,7 +7,7 @@ using Android.Widget;
 using System;
 using Logic.DataLoaders;
 using Model.LogicResponses;
-using Xamarin.GoogleAnalyticsV2.Tracking;
+using Com.Google.Analytics.Tracking.Android;
 using Android.Net.Wifi;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,7 +20,7 @@ namespace pt.dorrerel.mobile
 	/// </summary>
 	public class FragmentPromo : BaseFragment
 	{
-		public FragmentPromo() : base(string.Empty, hasBackButton: true, hasLogo: true)
+		public FragmentPromo() : base(string.Empty, true, true)
 		{
 			this.campaignsData = new ScreensDataLoader();
 			this.notificationsData = new UserCampaignsDataLoader();
@@ -114,8 +114,8 @@ namespace pt.dorrerel.mobile
 
 		private void HandleCampaignsLoaded(ScreenResponse result)
 		{
-			Tracker tracker = GoogleAnalytics.GetInstance(base.Activity).GetTracker("UA-00000000-0");
-			tracker.SendView(this.ViewControllerName + ": Destaques");
+			ITracker tracker = GoogleAnalytics.GetInstance(base.Activity).GetTracker("UA-00000000-0");
+			tracker.TrackView(this.ViewControllerName + ": Destaques");
 
 			List<Model.Highlight> selectedHighlights = new List<Model.Highlight>();
 			// Only screens of the Campaign type contribute, and all their highlights are merged
@@ -145,8 +145,8 @@ namespace pt.dorrerel.mobile
 
 		private void HandleNotificationsLoaded(UserCampaignResponse result)
 		{
-			Tracker tracker = GoogleAnalytics.GetInstance(base.Activity).GetTracker("UA-00000000-0");
-			tracker.SendView(this.ViewControllerName + ": Notificações");
+			ITracker tracker = GoogleAnalytics.GetInstance(base.Activity).GetTracker("UA-00000000-0");
+			tracker.TrackView(this.ViewControllerName + ": Notificações");
 			
 			base.Activity.RunOnUiThread(() =>
 				{

@@ -9,7 +9,7 @@ using Android.Support.Lib;
 using Android.Views;
 using Android.Widget;
 
-using Xamarin.GoogleAnalyticsV2.Tracking;
+using Com.Google.Analytics.Tracking.Android;
 
 using Model;
 
@@ -74,10 +74,10 @@ namespace pt.dorrerel.mobile
         {
             base.OnCreate(savedInstanceState);
 
-            Tracker myTracker = GoogleAnalytics
+            ITracker myTracker = GoogleAnalytics
                     .GetInstance(Activity)
                     .GetTracker("UA-00000000-0");
-            myTracker.SendView(ViewControllerName);
+            myTracker.TrackView(ViewControllerName);
         }
         
         /// <summary>

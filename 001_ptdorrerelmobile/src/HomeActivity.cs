@@ -15,8 +15,27 @@ namespace pt.dorrerel.mobile
     {
         public HomeActivity() { }
 
+        private static HomeActivity current;
+
+        /// <summary>
+        /// Shows the number of new live-feed items on the home tab (its indicator's tag); called
+        /// from the feed's timer thread.
+        /// </summary>
+        public static void UpdateNotificationsBadge(int count)
+        {
+            HomeActivity home = current;
+            if (home == null || home.Parent == null)
+                return;
+            home.RunOnUiThread(() =>
+            {
+                TabHost host = home.Parent.FindViewById<TabHost>(Android.Resource.Id.TabHost);
+                host.TabWidget.GetChildAt(2).Tag = count;
+            });
+        }
+
         protected override void OnCreate(Bundle bundle)
         {
+            current = this;
             base.OnCreate(bundle);
             SetContentView(Resource.Layout.fragment_activity);
             FragmentHome fc = new FragmentHome();

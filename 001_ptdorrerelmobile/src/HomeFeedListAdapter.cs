@@ -25,8 +25,8 @@ using Model.Twitter;
 using Squareup.Picasso;
 
 using Utilities;
-using Utilities.Constants.Integration;
-using Utilities.Constants.Social;
+using static Utilities.Constants.Integration;
+using static Utilities.Constants.Social;
 using Utilities.ExtensionMethods.Json;
 
 namespace pt.dorrerel.mobile
@@ -112,7 +112,7 @@ namespace pt.dorrerel.mobile
 
 				// This runs off the UI thread and reads children while UI-thread appends may be
 				// changing it.
-				var total_feed_items = await new Logic.DataProviders.FeedDataProvider ().LoadNumberOfFeedsOfCurrentUser (last_feed_id);
+				var total_feed_items = (await new DataLoaders.UserFeedDataLoader ().CountFeeds (last_feed_id, 0)).Data.NewFeedsCount;
 
 				if (total_feed_items > 0) {
 					HomeActivity.UpdateNotificationsBadge (total_feed_items);
@@ -237,7 +237,7 @@ namespace pt.dorrerel.mobile
 			try {
 				isLoading = true;
 
-				string user_id = DORREREL.UserHandler.GetMyDataFromInternalStorage ().UserName;
+				string user_id = DORREREL.UserHandler.GetMyDataFromInternalStorage ().Username;
 				string url = IntegrationApi.GetFriendsFeed(user_id, true, skip, take);
 				using (var client = new WebClient())
 				{

@@ -12,6 +12,7 @@ using Android.Widget;
 using Model;
 using Utilities;
 using Newtonsoft.Json;
+using Model.ShoppingBasket;
 namespace pt.dorrerel.mobile
 {
 	/// <summary>
@@ -40,8 +41,8 @@ namespace pt.dorrerel.mobile
 		{
 			base.OnCreate (savedInstanceState);
 
-			Xamarin.GoogleAnalyticsV2.Tracking.Tracker tracker = Xamarin.GoogleAnalyticsV2.Tracking.GoogleAnalytics.GetInstance(Activity).GetTracker("UA-XXXXXXXX-X");
-			tracker.SendView (ViewControllerName);
+			Com.Google.Analytics.Tracking.Android.ITracker tracker = Com.Google.Analytics.Tracking.Android.GoogleAnalytics.GetInstance(Activity).GetTracker("UA-XXXXXXXX-X");
+			tracker.TrackView (ViewControllerName);
 
 		}
 
@@ -93,7 +94,7 @@ namespace pt.dorrerel.mobile
 				edtAddress4.Text = MyApp.UserAddress.CellPhone;
 				edtAddress5.Text = MyApp.UserAddress.Phone;
 				edtAddress6.Text = MyApp.UserAddress.ContributorNumber;
-				edtAddress7.Text = MyApp.UserAddress.Alias;
+				edtAddress7.Text = MyApp.UserAddress.AddressName;
 
 				btnCountry.Text = MyApp.UserAddress.CountryName;
 

@@ -56,7 +56,7 @@ namespace pt.dorrerel.mobile
 			TextView textView = v.FindViewById<TextView>(Resource.Id.LblTitle);
 			textView.Text = Children[position].name;
 
-			CheckBox _checkBoxCheck = v.FindViewById<CheckBox>(Resource.Id.chkCheck);
+			CheckBox _checkBoxCheck = v.FindViewById<CheckBox>(Resource.Id.checkBoxNotificationEnabled);
 
             if (selectedCategories != null && selectedCategories.Contains(Children[position].id))
 			{

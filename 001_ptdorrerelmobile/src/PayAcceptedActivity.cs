@@ -8,6 +8,7 @@ using Android.Views;
 using Android.Webkit;
 using Android.Widget;
 using Utilities;
+using Model.ShoppingBasket;
 
 namespace pt.dorrerel.mobile
 {
@@ -32,8 +33,8 @@ namespace pt.dorrerel.mobile
 		{
 			base.OnCreate (savedInstanceState);
 
-			Xamarin.GoogleAnalyticsV2.Tracking.Tracker tracker = Xamarin.GoogleAnalyticsV2.Tracking.GoogleAnalytics.GetInstance(Activity).GetTracker("UA-XXXXXXXX-X");
-			tracker.SendView (ViewControllerName);
+			Com.Google.Analytics.Tracking.Android.ITracker tracker = Com.Google.Analytics.Tracking.Android.GoogleAnalytics.GetInstance(Activity).GetTracker("UA-XXXXXXXX-X");
+			tracker.TrackView (ViewControllerName);
 		}
 
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle bundle)

@@ -3,7 +3,7 @@ using System.Text;
 
 using Android.Views;
 using Android.Widget;
-using Xamarin.GoogleAnalyticsV2.Tracking;
+using Com.Google.Analytics.Tracking.Android;
 
 namespace pt.dorrerel.mobile
 {
@@ -26,7 +26,7 @@ namespace pt.dorrerel.mobile
 
             // The screen view is reported once per fragment creation, not on each view rebuild.
             var tracker = GoogleAnalytics.GetInstance(Activity).GetTracker("UA-XXXXXXXX-X");
-            tracker.SendView(ViewControllerName);
+            tracker.TrackView(ViewControllerName);
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Android.OS.Bundle bundle)

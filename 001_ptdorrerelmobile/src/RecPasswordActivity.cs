@@ -1,9 +1,11 @@
 using Android.Views;
 using Android.Widget;
 using Android.Util;
-using Xamarin.GoogleAnalyticsV2.Tracking;
+using Com.Google.Analytics.Tracking.Android;
 
 using System;
+
+using Model.ShoppingBasket;
 
 namespace pt.dorrerel.mobile
 {
@@ -31,7 +33,7 @@ namespace pt.dorrerel.mobile
             base.OnCreate(savedInstanceState);
 
             var tracker = GoogleAnalytics.GetInstance(Activity).GetTracker("UA-XXXXXXXX-X");
-            tracker.SendView(ViewControllerName);
+            tracker.TrackView(ViewControllerName);
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Android.OS.Bundle bundle)

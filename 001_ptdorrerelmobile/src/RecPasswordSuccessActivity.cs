@@ -1,6 +1,7 @@
 using Android.Views;
 using Android.Widget;
-using Xamarin.GoogleAnalyticsV2.Tracking;
+using Com.Google.Analytics.Tracking.Android;
+using Model.ShoppingBasket;
 
 namespace pt.dorrerel.mobile
 {
@@ -21,7 +22,7 @@ namespace pt.dorrerel.mobile
             base.OnCreate(savedInstanceState);
 
             var tracker = GoogleAnalytics.GetInstance(Activity).GetTracker("UA-XXXXXXXX-X");
-            tracker.SendView(ViewControllerName);
+            tracker.TrackView(ViewControllerName);
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Android.OS.Bundle bundle)

@@ -54,6 +54,86 @@ namespace pt.dorrerel.mobile {
 			// aapt resource value: 0x7f04000b
 			public const int top_out = 2130968587;
 			
+			public const int Animation_slide_in_left = 2130968588;
+			
+			public const int Animation_slide_in_right = 2130968589;
+			
+			public const int Animation_slide_out_left = 2130968590;
+			
+			public const int Animation_slide_out_right = 2130968591;
+			
+			public const int appear_bottom = 2130968592;
+			
+			public const int appear_top = 2130968593;
+			
+			public const int enter = 2130968594;
+			
+			public const int enter_from_left_animation = 2130968595;
+			
+			public const int enter_from_right_animation = 2130968596;
+			
+			public const int exit = 2130968597;
+			
+			public const int exit_to_left_animation = 2130968598;
+			
+			public const int exit_to_right_animation = 2130968599;
+			
+			public const int modal_style_exit = 2130968600;
+			
+			public const int modal_style_silence = 2130968601;
+			
+			public const int move_left_into_current = 2130968602;
+			
+			public const int move_left_out_of_current = 2130968603;
+			
+			public const int move_right_into_current = 2130968604;
+			
+			public const int move_right_out_of_current = 2130968605;
+			
+			public const int pop_enter = 2130968606;
+			
+			public const int pop_exit = 2130968607;
+			
+			public const int slide_in_from_left = 2130968608;
+			
+			public const int slide_in_from_right = 2130968609;
+			
+			public const int slide_in_left = 2130968610;
+			
+			public const int slide_in_right = 2130968611;
+			
+			public const int slide_left_enter = 2130968612;
+			
+			public const int slide_left_exit = 2130968613;
+			
+			public const int slide_left_in = 2130968614;
+			
+			public const int slide_left_out = 2130968615;
+			
+			public const int slide_out_left = 2130968616;
+			
+			public const int slide_out_right = 2130968617;
+			
+			public const int slide_out_to_left = 2130968618;
+			
+			public const int slide_out_to_right = 2130968619;
+			
+			public const int slide_right_enter = 2130968620;
+			
+			public const int slide_right_exit = 2130968621;
+			
+			public const int slide_right_in = 2130968622;
+			
+			public const int slide_right_out = 2130968623;
+			
+			public const int view_left_in = 2130968624;
+			
+			public const int view_left_out = 2130968625;
+			
+			public const int view_right_in = 2130968626;
+			
+			public const int view_right_out = 2130968627;
+			
 			static Animation() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -84,6 +164,16 @@ namespace pt.dorrerel.mobile {
 			
 			// aapt resource value: 0x7f090006
 			public const int shopNames = 2131296262;
+			
+			public const int HelpForms = 2131296263;
+			
+			public const int HelpTitles = 2131296264;
+			
+			public const int help_items_list = 2131296265;
+			
+			public const int shopListIdSteps3 = 2131296266;
+			
+			public const int shopListSteps3 = 2131296267;
 			
 			static Array() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -228,6 +318,8 @@ namespace pt.dorrerel.mobile {
 			// aapt resource value: 0x7f06000a
 			public const int transparent = 2131099658;
 			
+			public const int FloralWhite = 2131099674;
+			
 			static Color() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -285,6 +377,16 @@ namespace pt.dorrerel.mobile {
 			
 			// aapt resource value: 0x7f0a000b
 			public const int title_height = 2131361803;
+			
+			public const int ArrowDown = 2131361808;
+			
+			public const int FooterSpace = 2131361809;
+			
+			public const int Height = 2131361810;
+			
+			public const int home_big_hihglight_cell_side_padding = 2131361811;
+			
+			public const int spacing_very_large = 2131361812;
 			
 			static Dimension() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1253,6 +1355,62 @@ namespace pt.dorrerel.mobile {
 			// aapt resource value: 0x7f02013e
 			public const int xbox360 = 2130837822;
 			
+			public const int DefaultAvatarDorrerel = 2130837823;
+			
+			public const int GenericProductImage = 2130837824;
+			
+			public const int bannerbuttonlistempty = 2130837825;
+			
+			public const int edittextimput = 2130837826;
+			
+			public const int grid1 = 2130837827;
+			
+			public const int grid2 = 2130837828;
+			
+			public const int grid3 = 2130837829;
+			
+			public const int header = 2130837830;
+			
+			public const int home_icon_basket = 2130837831;
+			
+			public const int home_icon_cart = 2130837832;
+			
+			public const int home_icon_discover = 2130837833;
+			
+			public const int home_icon_dorrerel = 2130837834;
+			
+			public const int home_icon_locate = 2130837835;
+			
+			public const int home_icon_logout = 2130837836;
+			
+			public const int home_icon_scan = 2130837837;
+			
+			public const int home_icon_search = 2130837838;
+			
+			public const int home_pager_indicator = 2130837839;
+			
+			public const int ic_category_arrow_up = 2130837840;
+			
+			public const int ic_category_arrow_up_double = 2130837841;
+			
+			public const int icn_catalog = 2130837842;
+			
+			public const int icn_help = 2130837843;
+			
+			public const int icn_home = 2130837844;
+			
+			public const int icn_promotions = 2130837845;
+			
+			public const int icn_search = 2130837846;
+			
+			public const int loading_72 = 2130837847;
+			
+			public const int no_image_90x90 = 2130837848;
+			
+			public const int pin = 2130837849;
+			
+			public const int png_transparency = 2130837850;
+			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -2001,6 +2159,462 @@ namespace pt.dorrerel.mobile {
 			// aapt resource value: 0x7f0700b1
 			public const int wrapOrder = 2131165361;
 			
+			public const int Content_View = 2131165430;
+			
+			public const int Feed_BtnNew = 2131165431;
+			
+			public const int Feed_List = 2131165432;
+			
+			public const int Fragment_Container = 2131165433;
+			
+			public const int Highlights_List = 2131165434;
+			
+			public const int Home_Flipper = 2131165435;
+			
+			public const int Home_btnFeed = 2131165436;
+			
+			public const int Home_btnOfertas = 2131165437;
+			
+			public const int Home_btnTop = 2131165438;
+			
+			public const int ImgHelpIcon = 2131165439;
+			
+			public const int ImgIcon = 2131165440;
+			
+			public const int ImgImage = 2131165441;
+			
+			public const int LblActPrice = 2131165442;
+			
+			public const int LblAvailability = 2131165443;
+			
+			public const int LblDescrip = 2131165444;
+			
+			public const int LblDistance = 2131165445;
+			
+			public const int LblNotificationTitle = 2131165446;
+			
+			public const int LblOgPrice = 2131165447;
+			
+			public const int LblRating = 2131165448;
+			
+			public const int LblTitle = 2131165449;
+			
+			public const int RelativeLayout1 = 2131165450;
+			
+			public const int TopSales_Pager = 2131165451;
+			
+			public const int Txt = 2131165452;
+			
+			public const int TxtQuantity = 2131165453;
+			
+			public const int addProdToStep = 2131165454;
+			
+			public const int adress = 2131165455;
+			
+			public const int advdiscountinfo_text = 2131165456;
+			
+			public const int advdiscountinfo_textbox = 2131165457;
+			
+			public const int alertBoxCancel = 2131165458;
+			
+			public const int alertBoxCaption = 2131165459;
+			
+			public const int alertBoxConfirm = 2131165460;
+			
+			public const int alertBoxTextbox = 2131165461;
+			
+			public const int alertBoxTitle = 2131165462;
+			
+			public const int authors_and_publisher = 2131165463;
+			
+			public const int basketemail_btnConfirmar = 2131165464;
+			
+			public const int basketemail_emailtextbox = 2131165465;
+			
+			public const int basketstep1_basketcheckout = 2131165466;
+			
+			public const int basketstep1_btninserirdesconto = 2131165467;
+			
+			public const int basketstep1_btnremoverdesconto = 2131165468;
+			
+			public const int basketstep1_layoutdiscountInfo = 2131165469;
+			
+			public const int basketstep1_layoutpromolist = 2131165470;
+			
+			public const int basketstep1_listarticles = 2131165471;
+			
+			public const int basketstep1_localydiscounttotalprice = 2131165472;
+			
+			public const int basketstep1_ordertotalprice = 2131165473;
+			
+			public const int basketstep1_transporttotalprice = 2131165474;
+			
+			public const int basketstep1_txtarticlestotal = 2131165475;
+			
+			public const int basketstep1_txtnoproducts = 2131165476;
+			
+			public const int baskettry_btnRemakeOrder = 2131165477;
+			
+			public const int baskettry_txtInfo = 2131165478;
+			
+			public const int btnAddressTab = 2131165479;
+			
+			public const int btnCancelDialog = 2131165480;
+			
+			public const int btnConfirmDialog = 2131165481;
+			
+			public const int btnFavoriteCategoryProduct = 2131165482;
+			
+			public const int btnGrid = 2131165483;
+			
+			public const int btnProdToBuyRemove = 2131165484;
+			
+			public const int btnShopTab = 2131165485;
+			
+			public const int btnTypeCreditCard = 2131165486;
+			
+			public const int btnTypeDorrerelCard = 2131165487;
+			
+			public const int btnTypeMbWay = 2131165488;
+			
+			public const int btn_continue = 2131165489;
+			
+			public const int buttonCategories = 2131165490;
+			
+			public const int buttonFavorites = 2131165491;
+			
+			public const int campaignList = 2131165492;
+			
+			public const int campaignListEmpty = 2131165493;
+			
+			public const int category_listview = 2131165494;
+			
+			public const int category_title = 2131165495;
+			
+			public const int cbCondicoes = 2131165496;
+			
+			public const int cbEmail = 2131165497;
+			
+			public const int cellpromos_textname = 2131165498;
+			
+			public const int cellpromos_textprice = 2131165499;
+			
+			public const int checkBoxNotificationEnabled = 2131165500;
+			
+			public const int checkBoxReceiveNotif = 2131165501;
+			
+			public const int chkCheck = 2131165502;
+			
+			public const int chkSendMode = 2131165503;
+			
+			public const int conditionsLink = 2131165504;
+			
+			public const int content_frame = 2131165505;
+			
+			public const int coordinates = 2131165506;
+			
+			public const int creditSection = 2131165507;
+			
+			public const int details_content_buy = 2131165508;
+			
+			public const int details_content_order = 2131165509;
+			
+			public const int details_content_price = 2131165510;
+			
+			public const int details_content_reference = 2131165511;
+			
+			public const int details_highlights = 2131165512;
+			
+			public const int discountSection = 2131165513;
+			
+			public const int dorrerelCardSection = 2131165514;
+			
+			public const int edEmail = 2131165515;
+			
+			public const int edPass = 2131165516;
+			
+			public const int edtAddress1 = 2131165517;
+			
+			public const int edtAddress2 = 2131165518;
+			
+			public const int edtAddress2_1 = 2131165519;
+			
+			public const int edtAddress2_2 = 2131165520;
+			
+			public const int edtAddress3 = 2131165521;
+			
+			public const int edtAddress4 = 2131165522;
+			
+			public const int edtAddress5 = 2131165523;
+			
+			public const int edtAddress6 = 2131165524;
+			
+			public const int edtAddress7 = 2131165525;
+			
+			public const int edtFirstName = 2131165526;
+			
+			public const int edtLastName = 2131165527;
+			
+			public const int emailTitle = 2131165528;
+			
+			public const int etantoSection = 2131165529;
+			
+			public const int favorite_listview = 2131165530;
+			
+			public const int flipper = 2131165531;
+			
+			public const int fragment_container = 2131165532;
+			
+			public const int infoSection = 2131165533;
+			
+			public const int key = 2131165534;
+			
+			public const int label = 2131165535;
+			
+			public const int layout1 = 2131165536;
+			
+			public const int layoutEtantoText = 2131165537;
+			
+			public const int layoutGiftCard = 2131165538;
+			
+			public const int layoutMethod = 2131165539;
+			
+			public const int layoutMethodAddress = 2131165540;
+			
+			public const int layoutWrapInCart = 2131165541;
+			
+			public const int lblTotalExpeditions = 2131165542;
+			
+			public const int lblTotalExpenditionsText = 2131165543;
+			
+			public const int lblTotalOrder = 2131165544;
+			
+			public const int lblTotalOrderText = 2131165545;
+			
+			public const int linPostalCode = 2131165546;
+			
+			public const int ll_addresses = 2131165547;
+			
+			public const int ll_root = 2131165548;
+			
+			public const int lvProducts = 2131165549;
+			
+			public const int mainFrameLayout = 2131165550;
+			
+			public const int main_content = 2131165551;
+			
+			public const int menuStep1 = 2131165552;
+			
+			public const int menuStep2 = 2131165553;
+			
+			public const int menuStep3 = 2131165554;
+			
+			public const int methodPrice = 2131165555;
+			
+			public const int notificationList = 2131165556;
+			
+			public const int notificationListEmpty = 2131165557;
+			
+			public const int old_price = 2131165558;
+			
+			public const int online_shop_email = 2131165559;
+			
+			public const int online_shop_schedule = 2131165560;
+			
+			public const int out_of_stock_image = 2131165561;
+			
+			public const int pic = 2131165562;
+			
+			public const int price = 2131165563;
+			
+			public const int prodToBuyQuant = 2131165564;
+			
+			public const int prodToBuyQuantAlt = 2131165565;
+			
+			public const int product_image = 2131165566;
+			
+			public const int product_rate = 2131165567;
+			
+			public const int radioContinental = 2131165568;
+			
+			public const int radioF = 2131165569;
+			
+			public const int radioM = 2131165570;
+			
+			public const int radioOutros = 2131165571;
+			
+			public const int ratingbar = 2131165572;
+			
+			public const int rbFemale = 2131165573;
+			
+			public const int rbMale = 2131165574;
+			
+			public const int rbtn_address = 2131165575;
+			
+			public const int rdgSex = 2131165576;
+			
+			public const int recPass = 2131165577;
+			
+			public const int review = 2131165578;
+			
+			public const int search_actions = 2131165579;
+			
+			public const int search_holder = 2131165580;
+			
+			public const int search_tab_feed = 2131165581;
+			
+			public const int search_tab_feed_holder = 2131165582;
+			
+			public const int search_tab_history = 2131165583;
+			
+			public const int search_tab_search = 2131165584;
+			
+			public const int search_tab_search_button = 2131165585;
+			
+			public const int search_tab_search_cancel = 2131165586;
+			
+			public const int search_tab_search_scan = 2131165587;
+			
+			public const int search_tab_search_text = 2131165588;
+			
+			public const int sendSection = 2131165589;
+			
+			public const int shopList = 2131165590;
+			
+			public const int shopRadioGrp = 2131165591;
+			
+			public const int shop_dorrerelPortugal_location = 2131165592;
+			
+			public const int social_photo = 2131165593;
+			
+			public const int spaceBtns = 2131165594;
+			
+			public const int stepsAddressAddress = 2131165595;
+			
+			public const int stepsAddressName = 2131165596;
+			
+			public const int stepsProductAvail = 2131165597;
+			
+			public const int stepsProductName = 2131165598;
+			
+			public const int stepsSendMethodCheck = 2131165599;
+			
+			public const int stepsSendMethodName = 2131165600;
+			
+			public const int switcher = 2131165601;
+			
+			public const int teaserSection = 2131165602;
+			
+			public const int text1 = 2131165603;
+			
+			public const int textLogin = 2131165604;
+			
+			public const int textName = 2131165605;
+			
+			public const int text_old_price = 2131165606;
+			
+			public const int text_price = 2131165607;
+			
+			public const int titles = 2131165608;
+			
+			public const int transferationSection = 2131165609;
+			
+			public const int tvBillingAddress = 2131165610;
+			
+			public const int tvEtantoText = 2131165611;
+			
+			public const int tvPaymentAddress = 2131165612;
+			
+			public const int tv_address = 2131165613;
+			
+			public const int tv_address_name = 2131165614;
+			
+			public const int txtConfPass = 2131165615;
+			
+			public const int txtDorrerelCard = 2131165616;
+			
+			public const int txtGiftCardDorrerel00 = 2131165617;
+			
+			public const int txtGiftCardDorrerel01 = 2131165618;
+			
+			public const int txtGiftCardDorrerel02 = 2131165619;
+			
+			public const int txtGiftCardDorrerel03 = 2131165620;
+			
+			public const int txtGiftCardDorrerelPin = 2131165621;
+			
+			public const int txtGiftReduceAmount = 2131165622;
+			
+			public const int txtInfo = 2131165623;
+			
+			public const int txtInsertEtantoCard = 2131165624;
+			
+			public const int txtNoGiftCard = 2131165625;
+			
+			public const int txtPlaceholder = 2131165626;
+			
+			public const int txtPrice = 2131165627;
+			
+			public const int txtViewMsg = 2131165628;
+			
+			public const int txtViewTitle = 2131165629;
+			
+			public const int value = 2131165630;
+			
+			public const int viewFlipper = 2131165631;
+			
+			public const int viewGroup = 2131165632;
+			
+			public const int viewMethodAddress = 2131165633;
+			
+			public const int viewMethodShop = 2131165634;
+			
+			public const int viewProductLoading = 2131165635;
+			
+			public const int viewpager = 2131165636;
+			
+			public const int warnMail = 2131165637;
+			
+			public const int wv_web_view = 2131165638;
+			
+			public const int zoneInfoShop = 2131165639;
+			
+			public const int zoneMethodAddress = 2131165640;
+			
+			public const int TopSales_List = 2131165641;
+			
+			public const int TopSales_Title = 2131165642;
+			
+			public const int btn_reviews = 2131165643;
+			
+			public const int product_availability = 2131165644;
+			
+			public const int product_content = 2131165645;
+			
+			public const int product_description = 2131165646;
+			
+			public const int product_error_text = 2131165647;
+			
+			public const int product_images = 2131165648;
+			
+			public const int product_images_indicator = 2131165649;
+			
+			public const int product_old_price = 2131165650;
+			
+			public const int product_price = 2131165651;
+			
+			public const int product_rating = 2131165652;
+			
+			public const int product_subtitle = 2131165653;
+			
+			public const int product_title = 2131165654;
+			
+			public const int txtNewFirstName = 2131165655;
+			
+			public const int txtNewLastName = 2131165656;
+			
+			public const int txtNewPhone = 2131165657;
+			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -2185,6 +2799,116 @@ namespace pt.dorrerel.mobile {
 			// aapt resource value: 0x7f030039
 			public const int zxingscannerfragmentlayout = 2130903097;
 			
+			public const int AddressForm = 2130903098;
+			
+			public const int AlertEditBox = 2130903099;
+			
+			public const int CellFavorite = 2130903100;
+			
+			public const int CellFavoriteCategories = 2130903101;
+			
+			public const int FragmentHome = 2130903102;
+			
+			public const int FragmentInfo = 2130903103;
+			
+			public const int FragmentPromo = 2130903104;
+			
+			public const int FragmentSearchAction = 2130903105;
+			
+			public const int GenericMessageLayout = 2130903106;
+			
+			public const int LayoutBasketProducts = 2130903107;
+			
+			public const int LayoutBasketSendModes = 2130903108;
+			
+			public const int LayoutCategories = 2130903109;
+			
+			public const int LayoutCategoryNotification = 2130903110;
+			
+			public const int LayoutHelp = 2130903111;
+			
+			public const int LayoutNotications = 2130903112;
+			
+			public const int LayoutProductsGrid = 2130903113;
+			
+			public const int LayoutProductsSearch = 2130903114;
+			
+			public const int LayoutProductsZoom = 2130903115;
+			
+			public const int LayoutShop = 2130903116;
+			
+			public const int MainActivity = 2130903117;
+			
+			public const int MainActivityHandheld = 2130903118;
+			
+			public const int PayAccepted = 2130903119;
+			
+			public const int SplashScreenLayout = 2130903120;
+			
+			public const int Step3Activity = 2130903121;
+			
+			public const int StepsAddress = 2130903122;
+			
+			public const int StepsMethod = 2130903123;
+			
+			public const int StepsProduct = 2130903124;
+			
+			public const int basket_address_item = 2130903125;
+			
+			public const int cell_promos = 2130903126;
+			
+			public const int dorrerelParaMim = 2130903127;
+			
+			public const int feed_item = 2130903128;
+			
+			public const int fragment_activity = 2130903129;
+			
+			public const int fragment_booksummary = 2130903130;
+			
+			public const int fragment_catalogue = 2130903131;
+			
+			public const int fragment_ccv_pay = 2130903132;
+			
+			public const int fragment_factsheet = 2130903133;
+			
+			public const int fragment_web_view = 2130903134;
+			
+			public const int home_item_header_layout = 2130903135;
+			
+			public const int home_item_layout = 2130903136;
+			
+			public const int item_property = 2130903137;
+			
+			public const int item_review = 2130903138;
+			
+			public const int product_thumb_layout = 2130903139;
+			
+			public const int screen_basketemail = 2130903140;
+			
+			public const int screen_basketemail2 = 2130903141;
+			
+			public const int screen_basketstep1 = 2130903142;
+			
+			public const int screen_baskettry = 2130903143;
+			
+			public const int search_result_frag = 2130903144;
+			
+			public const int search_tab = 2130903145;
+			
+			public const int search_tab_search = 2130903146;
+			
+			public const int shopFragment = 2130903147;
+			
+			public const int shops = 2130903148;
+			
+			public const int step4team8in1 = 2130903149;
+			
+			public const int step_2 = 2130903150;
+			
+			public const int teaser_layout = 2130903151;
+			
+			public const int transferation_pay_ok = 2130903152;
+			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -2197,6 +2921,10 @@ namespace pt.dorrerel.mobile {
 			
 			// aapt resource value: 0x7f0b0000
 			public const int product = 2131427328;
+			
+			public const int basketstep1_quantity = 2131427329;
+			
+			public const int lQuantityProduct2 = 2131427330;
 			
 			static Plurals() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -2225,6 +2953,10 @@ namespace pt.dorrerel.mobile {
 			
 			// aapt resource value: 0x7f050005
 			public const int stores = 2131034117;
+			
+			public const int lojas_dorrerel_original = 2131034118;
+			
+			public const int paises = 2131034119;
 			
 			static Raw() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -2541,6 +3273,26 @@ namespace pt.dorrerel.mobile {
 			
 			// aapt resource value: 0x7f08001c
 			public const int yes = 2131230748;
+			
+			public const int baskettry_text1 = 2131230822;
+			
+			public const int btnText_closeApp = 2131230823;
+			
+			public const int cancel_dialog = 2131230824;
+			
+			public const int close_msg_confirmation_dorrerel = 2131230825;
+			
+			public const int confirm_dialog = 2131230826;
+			
+			public const int msg_closeApp = 2131230827;
+			
+			public const int nav_item_best_sellers = 2131230828;
+			
+			public const int nav_item_live = 2131230829;
+			
+			public const int nav_item_offers = 2131230830;
+			
+			public const int order_number = 2131230831;
 			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

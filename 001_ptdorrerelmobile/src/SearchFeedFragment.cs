@@ -13,7 +13,7 @@ using Android.Widget;
 using Model;
 using Newtonsoft.Json;
 using ZXing.Mobile;
-using Xamarin.GoogleAnalyticsV2.Tracking;
+using Com.Google.Analytics.Tracking.Android;
 using Android.Preferences;
 using Logic.Business;
 using Utilities;
@@ -39,7 +39,7 @@ namespace pt.dorrerel.mobile
         {
             base.OnCreate(savedInstanceState);
             var tracker = GoogleAnalytics.GetInstance(base.Activity).GetTracker("UA-XXXXXXXX-X");
-            tracker.SendView(ViewControllerName);
+            tracker.TrackView(ViewControllerName);
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
@@ -78,7 +78,7 @@ namespace pt.dorrerel.mobile
 
                 // Records the feed action before navigating, using the same term that goes into
                 // the results query.
-                FeedFeeder.SetFeedActionV2(base.Activity, FeedActionEnum.Search, fArgs);
+                Utilities.FeedFeeder.SetFeedActionV2(base.Activity, FeedActionEnum.SEARCHED_FOR, fArgs);
 
                 Bundle bundle = new Bundle();
                 bundle.PutString("query", searchTerm);

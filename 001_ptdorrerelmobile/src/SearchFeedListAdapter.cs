@@ -24,7 +24,7 @@ using Logic.UserPhotoFetchers;
 using Model.Facebook;
 using Model.Twitter;
 using Logic.Business;
-using Utilities.Constants.Social;
+using static Utilities.Constants.Social;
 using Squareup.Picasso;
 
 namespace pt.dorrerel.mobile
@@ -76,7 +76,7 @@ namespace pt.dorrerel.mobile
 			try {
 				isLoading = true;
 
-				string user_id = DORREREL.UserHandler.GetMyDataFromInternalStorage ().UserName;
+				string user_id = DORREREL.UserHandler.GetMyDataFromInternalStorage ().Username;
 				using (var client = new WebClient()){
 					string response = await client.DownloadStringTaskAsync(Utilities.Constants.Integration.IntegrationApi.GetFriendsFeed(user_id, true, skip, take));
 

@@ -17,7 +17,7 @@ using Android.Widget;
 using Model;
 using Newtonsoft.Json;
 using ZXing.Mobile;
-using Xamarin.GoogleAnalyticsV2.Tracking;
+using Com.Google.Analytics.Tracking.Android;
 using Android.Preferences;
 using Logic.Business;
 using Utilities;
@@ -50,7 +50,7 @@ namespace pt.dorrerel.mobile
         {
             base.OnCreate(savedInstanceState);
             var tracker =GoogleAnalytics.GetInstance(base.Activity).GetTracker("UA-XXXXXXXX-X");
-            tracker.SendView(ViewControllerName);
+            tracker.TrackView(ViewControllerName);
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
@@ -117,7 +117,7 @@ namespace pt.dorrerel.mobile
                 fArgs.ViewStep = "search button click";
                 fArgs.SearchTerm = searchTerm;
 
-                FeedFeeder.SetFeedActionV2(base.Activity, FeedActionEnum.Search, fArgs);
+                Utilities.FeedFeeder.SetFeedActionV2(base.Activity, FeedActionEnum.SEARCHED_FOR, fArgs);
             }
         }
 
@@ -135,7 +135,7 @@ namespace pt.dorrerel.mobile
                     fArgs.ViewStep = "search button click";
                     fArgs.SearchTerm = searchTerm;
 
-                    FeedFeeder.SetFeedActionV2(base.Activity, FeedActionEnum.Search, fArgs);
+                    Utilities.FeedFeeder.SetFeedActionV2(base.Activity, FeedActionEnum.SEARCHED_FOR, fArgs);
                 }
             }
         }

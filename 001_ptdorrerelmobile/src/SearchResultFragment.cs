@@ -20,7 +20,7 @@ using Android.Views.Animations;
 using Java.Lang;
 using String = System.String;
 using Object = Java.Lang.Object;
-using Xamarin.GoogleAnalyticsV2.Tracking;
+using Com.Google.Analytics.Tracking.Android;
 
 namespace pt.dorrerel.mobile
 {
@@ -57,7 +57,7 @@ namespace pt.dorrerel.mobile
             base.OnCreate(savedInstanceState);
 
             var tracker = GoogleAnalytics.GetInstance(this.Activity).GetTracker("UA-00000000-0");
-            tracker.SendView(ViewControllerName);
+            tracker.TrackView(ViewControllerName);
 
             // Arguments must be set before the fragment is created, because GetDataFromBundle
             // dereferences them.
@@ -198,7 +198,7 @@ namespace pt.dorrerel.mobile
             // Start action_result_activity
             //
             Intent actionResultIntent = new Intent(Activity, typeof(FragmentSearchAction));
-            actionResultIntent.PutExtra("search_action", (int)FragmentSearchAction.SearchActionType.Filter);
+            actionResultIntent.PutExtra("search_action", (int)SearchAction.Filter);
             actionResultIntent.PutExtra("selected_data", adapter.Filters);
             StartActivityForResult(actionResultIntent, FILTER_REQUEST_CODE);
         }
@@ -208,7 +208,7 @@ namespace pt.dorrerel.mobile
             // Start action_result_activity
             // 
             Intent actionResultIntent = new Intent(Activity, typeof(FragmentSearchAction));
-            actionResultIntent.PutExtra("search_action", (int)FragmentSearchAction.SearchActionType.Sort);
+            actionResultIntent.PutExtra("search_action", (int)SearchAction.Sort);
             actionResultIntent.PutExtra("selected_data", adapter.Sorters);
             StartActivityForResult(actionResultIntent, SORT_REQUEST_CODE);
         }

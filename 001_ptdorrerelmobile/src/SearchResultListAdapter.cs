@@ -13,7 +13,7 @@ using Java.Lang;
 using Android.Views.InputMethods;
 using String = System.String;
 using Object = Java.Lang.Object;
-using Xamarin.GoogleAnalyticsV2.Tracking;
+using Com.Google.Analytics.Tracking.Android;
 
 namespace pt.dorrerel.mobile
 {

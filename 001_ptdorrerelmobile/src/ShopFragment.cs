@@ -136,8 +136,8 @@ namespace pt.dorrerel.mobile
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
-            var tracker = Xamarin.GoogleAnalyticsV2.Tracking.GoogleAnalytics.GetInstance(Activity).GetTracker("UA-XXXXXXXX-X");
-            tracker.SendView(ViewControllerName);
+            var tracker = Com.Google.Analytics.Tracking.Android.GoogleAnalytics.GetInstance(Activity).GetTracker("UA-XXXXXXXX-X");
+            tracker.TrackView(ViewControllerName);
         }
 
         public override void OnViewCreated(View view, Bundle savedInstanceState)

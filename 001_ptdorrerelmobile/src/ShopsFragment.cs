@@ -80,8 +80,8 @@ namespace pt.dorrerel.mobile
             base.OnCreate(savedInstanceState);
             locationManager = (LocationManager)Activity.GetSystemService(Context.LocationService);
 
-            var tracker = Xamarin.GoogleAnalyticsV2.Tracking.GoogleAnalytics.GetInstance(Activity).GetTracker("UA-XXXXXXXX-X");
-            tracker.SendView(ViewControllerName);
+            var tracker = Com.Google.Analytics.Tracking.Android.GoogleAnalytics.GetInstance(Activity).GetTracker("UA-XXXXXXXX-X");
+            tracker.TrackView(ViewControllerName);
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
@@ -160,8 +160,8 @@ namespace pt.dorrerel.mobile
 
             if (btnNear.Selected)
             {
-                var tracker = Xamarin.GoogleAnalyticsV2.Tracking.GoogleAnalytics.GetInstance(Activity).GetTracker("UA-XXXXXXXX-X");
-                tracker.SendView(ViewControllerName + ": Loja mais próxima");
+                var tracker = Com.Google.Analytics.Tracking.Android.GoogleAnalytics.GetInstance(Activity).GetTracker("UA-XXXXXXXX-X");
+                tracker.TrackView(ViewControllerName + ": Loja mais próxima");
 
                 switcher.DisplayedChild = 0;
             }
@@ -169,8 +169,8 @@ namespace pt.dorrerel.mobile
             ImageButton btnShops = View.FindViewById<ImageButton>(Resource.Id.btnShops);
             if (btnShops.Selected)
             {
-                var tracker = Xamarin.GoogleAnalyticsV2.Tracking.GoogleAnalytics.GetInstance(Activity).GetTracker("UA-XXXXXXXX-X");
-                tracker.SendView(ViewControllerName + ": Lista de lojas");
+                var tracker = Com.Google.Analytics.Tracking.Android.GoogleAnalytics.GetInstance(Activity).GetTracker("UA-XXXXXXXX-X");
+                tracker.TrackView(ViewControllerName + ": Lista de lojas");
 
                 HandleShopsListLoaded(Shops);
                 switcher.DisplayedChild = 1;
@@ -179,8 +179,8 @@ namespace pt.dorrerel.mobile
             ImageButton btnMap = View.FindViewById<ImageButton>(Resource.Id.btnMap);
             if (btnMap.Selected)
             {
-                var tracker = Xamarin.GoogleAnalyticsV2.Tracking.GoogleAnalytics.GetInstance(Activity).GetTracker("UA-XXXXXXXX-X");
-                tracker.SendView(ViewControllerName + ": Mapa de lojas");
+                var tracker = Com.Google.Analytics.Tracking.Android.GoogleAnalytics.GetInstance(Activity).GetTracker("UA-XXXXXXXX-X");
+                tracker.TrackView(ViewControllerName + ": Mapa de lojas");
 
                 ShowShops(Shops);
                 switcher.DisplayedChild = 0;

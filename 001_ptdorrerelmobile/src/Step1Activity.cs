@@ -6,7 +6,7 @@ using Android.Support.V4.App;
 using Android.Views;
 using Android.Widget;
 using Android.Graphics;
-using Xamarin.GoogleAnalyticsV2.Tracking;
+using Com.Google.Analytics.Tracking.Android;
 using Android.Util;
 
 using Model;
@@ -39,7 +39,7 @@ namespace pt.dorrerel.mobile
             base.OnCreate(savedInstanceState);
 
             var tracker = GoogleAnalytics.GetInstance(Activity).GetTracker("UA-XXXXXXXX-X");
-            tracker.SendView(ViewControllerName);
+            tracker.TrackView(ViewControllerName);
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Android.OS.Bundle bundle)

@@ -14,7 +14,7 @@ using Android.Webkit;
 using Android.Widget;
 using Android.Support.V4.App;
 using ZXing.Mobile;
-using Xamarin.GoogleAnalyticsV2.Tracking;
+using Com.Google.Analytics.Tracking.Android;
 
 namespace pt.dorrerel.mobile
 {
@@ -36,8 +36,8 @@ namespace pt.dorrerel.mobile
         {
             base.OnCreate(savedInstanceState);
             // Reports the screen name from ViewControllerName once per fragment creation.
-            Tracker tracker = GoogleAnalytics.GetInstance(this.Activity).GetTracker("UA-XXXXXXXX-X");
-            tracker.SendView(this.ViewControllerName);
+            ITracker tracker = GoogleAnalytics.GetInstance(this.Activity).GetTracker("UA-XXXXXXXX-X");
+            tracker.TrackView(this.ViewControllerName);
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle bundle)

@@ -17,11 +17,9 @@ using Java.Util;
 using Java.Interop;
 
 using WebViewDorrerel;
-using Xamarin.GoogleAnalytics;
-using DataProviders;
 using Model;
-using KeyboardViews;
-using Xamarin.GoogleAnalyticsV2.Tracking;
+using Com.Google.Analytics.Tracking.Android;
+using Model.ShoppingBasket;
 
 namespace pt.dorrerel.mobile
 {
@@ -43,8 +41,8 @@ namespace pt.dorrerel.mobile
         {
             base.OnCreate(savedInstanceState);
             
-            Tracker tracker = GoogleAnalytics.GetInstance(this.Activity).GetTracker("UA-XXXXXXXX-X");
-            tracker.SendView(ViewControllerName);
+            ITracker tracker = GoogleAnalytics.GetInstance(this.Activity).GetTracker("UA-XXXXXXXX-X");
+            tracker.TrackView(ViewControllerName);
         }
 
         public override View OnCreateView(Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Bundle bundle)

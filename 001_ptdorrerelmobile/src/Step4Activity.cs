@@ -16,7 +16,8 @@ using Object = Java.Lang.Object;
 using System.Diagnostics;
 using System.Globalization;
 using Android.Webkit;
-using Xamarin.GoogleAnalyticsV2.Tracking;
+using Com.Google.Analytics.Tracking.Android;
+using Model.ShoppingBasket;
 
 namespace pt.dorrerel.mobile {
     public class Step4Activity : BaseFragment {
@@ -32,8 +33,8 @@ namespace pt.dorrerel.mobile {
         public override void OnCreate(Bundle savedInstanceState) {
             base.OnCreate(savedInstanceState);
 
-            Tracker t = GoogleAnalytics.GetInstance(this.Activity).GetTracker("UA-00000000-0");
-            t.SendView(ViewControllerName);
+            ITracker t = GoogleAnalytics.GetInstance(this.Activity).GetTracker("UA-00000000-0");
+            t.TrackView(ViewControllerName);
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle bundle) {

@@ -3,10 +3,11 @@ using System;
 using Android.App;
 using Android.Content;
 using Android.OS;
-using Xamarin.GoogleAnalyticsV2.Tracking;
+using Com.Google.Analytics.Tracking.Android;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
+using Model.ShoppingBasket;
 
 namespace pt.dorrerel.mobile
 {
@@ -30,7 +31,7 @@ namespace pt.dorrerel.mobile
         {
             base.OnCreate(savedInstanceState);
             var tracker = GoogleAnalytics.GetInstance(base.Activity).GetTracker("UA-XXXXXXXX-X");
-            tracker.SendView(ViewControllerName);
+            tracker.TrackView(ViewControllerName);
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle bundle)
@@ -39,13 +40,13 @@ namespace pt.dorrerel.mobile
             // removes both its label and its value.
             View view = inflater.Inflate(Resource.Layout.transferation_pay_ok, null);
             TextView txtNrEncomenda = view.FindViewById<TextView>(Resource.Id.details_content_order);
-            txtNrEncomenda.Text = MyApp.OrderInfo.OrderNumber;
+            txtNrEncomenda.Text = MyApp.OrderInfo.orderNumber;
             TextView txtEncomendaEfetuada = view.FindViewById<TextView>(Resource.Id.details_content_buy);
             // Equals on these strings throws if the value is null; only an empty string takes the
             // hide branch.
-            if (!MyApp.OrderInfo.OrderEntity.Equals(String.Empty))
+            if (!MyApp.OrderInfo.orderEntity.Equals(String.Empty))
             {
-                txtEncomendaEfetuada.Text = MyApp.OrderInfo.OrderEntity;
+                txtEncomendaEfetuada.Text = MyApp.OrderInfo.orderEntity;
             }
             else
             {
@@ -53,9 +54,9 @@ namespace pt.dorrerel.mobile
             }
 
             TextView txtReferencia = view.FindViewById<TextView>(Resource.Id.details_content_reference);
-            if (!MyApp.OrderInfo.OrderReference.Equals(String.Empty))
+            if (!MyApp.OrderInfo.orderReference.Equals(String.Empty))
             {
-                txtReferencia.Text = MyApp.OrderInfo.OrderReference;
+                txtReferencia.Text = MyApp.OrderInfo.orderReference;
             }
             else
             {
@@ -63,9 +64,9 @@ namespace pt.dorrerel.mobile
             }
 
             TextView txtValor = view.FindViewById<TextView>(Resource.Id.details_content_price);
-            if (!MyApp.OrderInfo.OrderPrice.Equals(String.Empty))
+            if (!MyApp.OrderInfo.orderPrice.Equals(String.Empty))
             {
-                txtValor.Text = MyApp.OrderInfo.OrderPrice;
+                txtValor.Text = MyApp.OrderInfo.orderPrice;
             }
             else
             {

@@ -6,7 +6,7 @@ namespace pt.dorrerel.mobile
 	using Android.OS;
 	using Android.Views;
 	using Android.Views.Animations;
-	using Xamarin.GoogleAnalyticsV2.Tracking;
+	using Com.Google.Analytics.Tracking.Android;
 
 	public class WebViewFragment : BaseFragment
 	{
@@ -34,10 +34,10 @@ namespace pt.dorrerel.mobile
 		{
 			base.OnCreate(savedInstanceState);
 
-			Tracker t = GoogleAnalytics.GetInstance(Activity).GetTracker("UA-00000000-0");
+			ITracker t = GoogleAnalytics.GetInstance(Activity).GetTracker("UA-00000000-0");
 
 			// Set screen name.
-			t.SendView(ViewControllerName);
+			t.TrackView(ViewControllerName);
 
 			this.content = Arguments.GetString(WEB_CONTENT_KEY);
 			this.title = Arguments.GetString(WEB_TITLE_KEY);

@@ -14,6 +14,7 @@ namespace Model
         AndroidN,
         AndroidL,
         AndroidXL,
+        Android,
         Unknown
     }
 }

@@ -7,6 +7,12 @@ namespace Model
     /// </summary>
     public class Prid
     {
+        /// <summary>The catalogues' numbers, as Catalog holds them.</summary>
+        public static class CatalogType
+        {
+            public const int CD = 2;
+        }
+
         [JsonProperty("Catalog")]
         public int Catalog { get; set; }
 

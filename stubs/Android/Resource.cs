@@ -14,5 +14,15 @@ namespace Android
             public const int Text1 = 16908308;
             public const int Text2 = 16908309;
         }
+
+        public sealed class Layout
+        {
+            public const int SimpleListItem2 = 17367044;
+        }
+
+        public sealed class Color
+        {
+            public const int Transparent = 17170445;
+        }
     }
 }

@@ -3,6 +3,7 @@
 // screen after each one once the device is idle.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Text.RegularExpressions;
@@ -13,6 +14,7 @@ static class Shell
     static readonly Dictionary<string, string> apps = new Dictionary<string, string>
     {
         { "maniecheck", "ManieCheck" },
+        { "dorrerel", "ptdorrerelmobile" },
     };
 
     const string Help = @"commands:
@@ -21,6 +23,14 @@ static class Shell
   dialog BUTTON-TEXT  press a button of the open dialog
   back                the back key
   tab N               show tab N (from 0)
+  item ID N           tap row N of a list (or show page N of a pager)
+  scroll ID           scroll a list down by a screen
+  type ID text        type the text into a text field
+  done ID             the keyboard's action key on a text field
+  check ID            tap a check box or radio button
+  network on|off      turn the device's network on or off
+  location LAT LON    set where the device is
+  scan CODE           the barcode the camera sees at the next scan
   quit";
 
     static int Main(string[] args)
@@ -73,6 +83,23 @@ static class Shell
             case "dialog": device.Dialog(rest.Trim('"')); return true;
             case "back": device.Back(); return true;
             case "tab": device.Tab(int.Parse(rest)); return true;
+            case "item":
+                var item = Regex.Match(rest, "^(\\S+)\\s+(\\d+)$");
+                device.Item(item.Groups[1].Value, int.Parse(item.Groups[2].Value));
+                return true;
+            case "scroll": device.Scroll(rest); return true;
+            case "type":
+                var typed = Regex.Match(rest, "^(\\S+)\\s*(.*)$");
+                device.Type(typed.Groups[1].Value, typed.Groups[2].Value.Trim('"'));
+                return true;
+            case "done": device.Done(rest); return true;
+            case "check": device.Check(rest); return true;
+            case "network": device.SetNetwork(rest == "on"); return true;
+            case "location":
+                var at = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                device.SetLocation(double.Parse(at[0], CultureInfo.InvariantCulture), double.Parse(at[1], CultureInfo.InvariantCulture));
+                return true;
+            case "scan": device.NextScan = rest; return true;
         }
         return false;
     }

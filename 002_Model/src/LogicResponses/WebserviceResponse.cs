@@ -18,5 +18,8 @@ namespace Model.LogicResponses
         public T Data { get; private set; }
         public Exception Exception { get; private set; }
         public bool IsCancelled { get; private set; }
+
+        /// <summary>Data came and nothing failed.</summary>
+        public bool Success { get { return Exception == null && !IsCancelled && Data != null; } }
     }
 }

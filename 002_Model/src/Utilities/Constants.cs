@@ -30,6 +30,21 @@ namespace Utilities
 
         public const string LocalizationCode = "PT";
 
+        public static class Integration
+        {
+            public static class IntegrationApi
+            {
+                /// <summary>
+                /// The address of a page of the live feed (newest first) as the user sees it:
+                /// skip and take page it; includeAnonymous keeps anonymous users' actions.
+                /// </summary>
+                public static string GetFriendsFeed(string userId, bool includeAnonymous, int skip, int take)
+                {
+                    return UrlServices + "userfeedsV2/getFeeds?skip=" + skip + "&take=" + take + "&actionID=0&user=" + Uri.EscapeDataString(userId ?? "") + "&anonymous=" + includeAnonymous + "&format=json";
+                }
+            }
+        }
+
         public static class Social
         {
             public static class Facebook

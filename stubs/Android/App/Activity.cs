@@ -24,6 +24,12 @@ namespace Android.App
         public ConfigChanges ConfigurationChanges { get; set; }
     }
 
+    /// <summary>The app's global context.</summary>
+    public static class Application
+    {
+        public static Context Context { get { return StandIn.Device.Current.AppContext; } }
+    }
+
     [Register("android/app/Activity", DoNotGenerateAcw = true)]
     public class Activity : Context
     {

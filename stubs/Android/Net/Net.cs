@@ -27,6 +27,9 @@ namespace Android.Net.Wifi
     {
         internal WifiInfo() { }
         public string MacAddress { get { return StandIn.Device.Current.MacAddress; } }
+
+        /// <summary>The device's own address on its network, as Android packs it (least significant byte first).</summary>
+        public int IpAddress { get { return 0x0100007F; } }
     }
 
     public class WifiManager : Java.Lang.Object

@@ -301,6 +301,8 @@ namespace StandIn
             }
         }
 
+        public string DrawableName(int id) { return ResourceName("Drawable", id); }
+
         /// <summary>An id of the app's own resources (not 0, not a platform id).</summary>
         public bool IsAppId(int id)
         {

@@ -23,6 +23,12 @@ namespace StandIn
         /// <summary>The code the camera sees at the next scan; null: the scan is cancelled.</summary>
         public string NextScan { get; set; }
 
+        class ApplicationContext : Context { }
+
+        Context appContext;
+
+        public Context AppContext { get { return appContext ?? (appContext = new ApplicationContext()); } }
+
         public Android.Content.Res.Resources Resources { get { return resources ?? (resources = new Android.Content.Res.Resources(this)); } }
 
         public Java.Lang.Object SystemService(string name)

@@ -27,6 +27,7 @@ namespace Android.Support.V4.App
         public string Tag { get; internal set; }
         public int Id { get; internal set; }
         public bool IsAdded { get { return Activity != null && Created; } }
+        public bool IsResumed { get { return Resumed; } }
         public Resources Resources { get { return Activity.Resources; } }
         internal FragmentManager Manager { get; set; }
 
@@ -214,6 +215,7 @@ namespace Android.Support.V4.App
             f.View = f.OnCreateView(LayoutInflater.From(activity), group, null);
             if (f.View != null)
             {
+                f.View.FillsParent = true;
                 group.AddView(f.View);
                 f.OnViewCreated(f.View, null);
             }

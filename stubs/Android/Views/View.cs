@@ -93,6 +93,8 @@ namespace Android.Views
 
         public Context Context { get; private set; }
         public ViewGroup.LayoutParams LayoutParameters { get; set; }
+        /// <summary>A page (a fragment's view) covers the whole of its frame.</summary>
+        internal bool FillsParent { get; set; }
         public int PaddingLeft { get; private set; }
         public int PaddingTop { get; private set; }
         public int PaddingRight { get; private set; }
@@ -199,6 +201,9 @@ namespace Android.Views
         /// <summary>Yields the view's line of the screen text, or null for none.</summary>
         internal virtual string Describe()
         {
+            // A plain container shows only its contents; one that can be tapped shows itself too.
+            if (this is ViewGroup && !HasClickHandlers)
+                return null;
             return StandIn.Device.Current.IsAppId(Id) ? GetType().Name + " " + StandIn.Device.Current.IdName(Id) : null;
         }
 

@@ -88,6 +88,8 @@ namespace Android.Views
         /// <summary>Answers the root when the views are attached to it, else the layout's top view.</summary>
         public View Inflate(int resource, ViewGroup root, bool attachToRoot)
         {
+            if (resource == Android.Resource.Layout.SimpleListItem2)
+                return Attach(TwoLineItem(), root, attachToRoot);
             var doc = StandIn.Device.Current.Layout(resource);
             var top = doc.Root;
             if (top.Name.LocalName == "merge")
@@ -96,13 +98,26 @@ namespace Android.Views
                     root.AddView(Build(e));
                 return root;
             }
-            var view = Build(top);
+            return Attach(Build(top), root, attachToRoot);
+        }
+
+        static View Attach(View view, ViewGroup root, bool attachToRoot)
+        {
             if (root != null && attachToRoot)
             {
                 root.AddView(view);
                 return root;
             }
             return view;
+        }
+
+        /// <summary>The platform's two-line list item: text1 over text2.</summary>
+        View TwoLineItem()
+        {
+            var item = new LinearLayout(context);
+            item.AddView(new TextView(context) { Id = Android.Resource.Id.Text1 });
+            item.AddView(new TextView(context) { Id = Android.Resource.Id.Text2 });
+            return item;
         }
 
         View Build(XElement element)

@@ -142,6 +142,12 @@ namespace Android.Webkit
         }
     }
 
+    /// <summary>Marks a method of an object added with AddJavascriptInterface that pages may call.</summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    public sealed class JavascriptInterfaceAttribute : Attribute
+    {
+    }
+
     public class WebViewClient : Java.Lang.Object
     {
         public virtual void OnPageFinished(WebView view, string url) { }

@@ -240,6 +240,7 @@ namespace Android.Widget
         public void SetItemChecked(int position, bool value)
         {
             if (value) checkedPositions.Add(position); else checkedPositions.Remove(position);
+            RequestLayout();
         }
 
         public long[] GetCheckItemIds()

@@ -21,7 +21,7 @@ namespace Android.Widget
 
         internal override string Describe()
         {
-            var labels = VisibleChildren().Select(v => (v.Selected ? "*" : "") + StandIn.Device.TextOf(v));
+            var labels = VisibleChildren().Select(v => (v.Selected ? "*" : "") + Label(v) + (v.Tag != null ? " [" + v.Tag + "]" : ""));
             return "tabs: " + string.Join(" | ", labels);
         }
 
@@ -29,6 +29,16 @@ namespace Android.Widget
         {
             if (Visibility == ViewStates.Visible)
                 screen.Append(' ', depth * 2).AppendLine(Describe());
+        }
+
+        /// <summary>An indicator's text, or the name of its image.</summary>
+        static string Label(View indicator)
+        {
+            string text = StandIn.Device.TextOf(indicator);
+            var image = indicator as ImageView;
+            if (text.Length == 0 && image != null && image.ImageResource != 0)
+                text = StandIn.Device.Current.DrawableName(image.ImageResource);
+            return text;
         }
     }
 
@@ -63,7 +73,7 @@ namespace Android.Widget
                 CurrentTab = 0;
         }
 
-        public int CurrentTab
+        public virtual int CurrentTab
         {
             get { return current; }
             set

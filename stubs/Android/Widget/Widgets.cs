@@ -98,7 +98,12 @@ namespace Android.Widget
         internal override void ApplyAttributes(LayoutAttributes a)
         {
             base.ApplyAttributes(a);
-            if (a["text"] != null) Text = StandIn.Device.Current.ResolveString(a["text"]);
+            string text = a["text"] == null ? null : StandIn.Device.Current.ResolveString(a["text"]);
+            // A text with markup (links) becomes styled text, as aapt makes it.
+            if (text != null && text.Contains("<") && text.Contains(">"))
+                TextFormatted = Android.Text.Html.FromHtml(text);
+            else if (text != null)
+                Text = text;
             if (a["hint"] != null) Hint = StandIn.Device.Current.ResolveString(a["hint"]);
         }
 
@@ -107,7 +112,7 @@ namespace Android.Widget
             string name = GetType().Name + (StandIn.Device.Current.IsAppId(Id) ? " " + StandIn.Device.Current.IdName(Id) : "");
             if (Text.Length == 0 && Hint == null)
                 return StandIn.Device.Current.IsAppId(Id) ? name : null;
-            return name + " \"" + Text + "\"" + (Hint != null && Text.Length == 0 ? " hint=\"" + Hint + "\"" : "");
+            return name + " \"" + Text + "\"" + (Hint != null && Text.Length == 0 ? " hint=\"" + Hint + "\"" : "") + (Selected ? " (selected)" : "");
         }
     }
 
@@ -289,10 +294,18 @@ namespace Android.Widget
         }
     }
 
+    /// <summary>Children lie on top of each other: a child that fills the frame (a fragment's page) hides those under it.</summary>
     public class FrameLayout : ViewGroup
     {
         public FrameLayout(Context context) : base(context) { }
         public FrameLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
+
+        internal override System.Collections.Generic.IEnumerable<View> VisibleChildren()
+        {
+            var all = System.Linq.Enumerable.ToList(base.VisibleChildren());
+            int top = all.FindLastIndex(v => v.FillsParent && v.Visibility == ViewStates.Visible);
+            return top <= 0 ? all : all.GetRange(top, all.Count - top);
+        }
     }
 
     public class RelativeLayout : ViewGroup
