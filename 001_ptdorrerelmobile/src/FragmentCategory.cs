@@ -183,11 +183,9 @@ namespace pt.dorrerel.mobile
 		/// </summary>
 		async void LoadData ()
 		{
-			// btnCategories is only assigned on the root page. The && means it is only read when
+			// btnCategories is only assigned on the root page. The || means it is only read when
 			// categoryId is 0.
-			if (this.categoryId == FragmentCategory.DEFAULT_CATEGORY_ID && this.selectedButton != this.btnCategories.Id) {
-				return;
-			}
+			if (this.categoryId != FragmentCategory.DEFAULT_CATEGORY_ID || this.selectedButton == this.btnCategories.Id) {
 
 			ITracker tracker = Com.Google.Analytics.Tracking.Android.GoogleAnalytics.GetInstance(this.Activity).GetTracker("UA-00000000-0");
 			
@@ -204,6 +202,7 @@ namespace pt.dorrerel.mobile
 				// could not load categories, but this isnt a critical
 			} catch (Exception ex) {
 				// could not load categories, but this isnt a critical
+			}
 			}
 
 			// The favorite list is part of the "base" categories page

@@ -90,6 +90,9 @@ namespace pt.dorrerel.mobile
 				convertView.FindViewById<TextView>(Resource.Id.LblTitle).Text = product.Title;
 				convertView.FindViewById<TextView>(Resource.Id.LblActPrice).Text = product.HasPrice ? product.ProductPrice.Price.ToCurrency() : string.Empty;
 				convertView.FindViewById<TextView>(Resource.Id.LblOgPrice).Text = product.HasPrice && product.ProductPrice.HasDiscount ? product.ProductPrice.OldPrice.ToCurrency() : string.Empty;
+				float rating;
+				convertView.FindViewById<RatingBar>(Resource.Id.LblRating).Rating =
+					float.TryParse(product.UserReviewAverage, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out rating) ? rating : 0;
 				ImageView image = convertView.FindViewById<ImageView>(Resource.Id.ImgImage);
 				if (product.Medias != null && product.Medias.Count > 0)
 					Picasso.With(context).Load(product.Medias[0].Url).Placeholder(Resource.Drawable.GenericProductImage).Into(image);

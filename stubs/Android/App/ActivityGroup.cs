@@ -60,7 +60,7 @@ namespace Android.App
             get { return manager ?? (manager = new LocalActivityManager(this)); }
         }
 
-        internal Activity CurrentChild { get { return manager == null ? null : manager.CurrentActivity; } }
+        public Activity CurrentActivity { get { return manager == null ? null : manager.CurrentActivity; } }
 
         internal override void DispatchStart() { base.DispatchStart(); LocalActivityManager.DispatchStart(); }
         internal override void DispatchRestart() { base.DispatchRestart(); LocalActivityManager.DispatchRestart(); }

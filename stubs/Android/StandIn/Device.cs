@@ -68,11 +68,12 @@ namespace StandIn
         }
 
         /// <summary>Starts the app's MainLauncher activity on a new device.</summary>
-        public static Device Start(Assembly app, bool clearData = false)
+        public static Device Start(Assembly app, bool clearData = false, bool networkOn = true)
         {
             if (Current != null)
                 Current.Stop();
             var device = Current = new Device(app, clearData);
+            device.NetworkOn = networkOn;
             device.ui.Start();
             var launcher = app.GetTypes().First(t => t.GetCustomAttributes<ActivityAttribute>().Any(a => a.MainLauncher));
             device.Post(() => device.Launch(new Intent(null, launcher)));
@@ -121,6 +122,11 @@ namespace StandIn
         /// <summary>Runs on the UI thread and answers once the device is idle again.</summary>
         public void Run(Action action)
         {
+            if (OnUiThread)
+            {
+                action();
+                return;
+            }
             Post(action);
             WaitIdle();
         }

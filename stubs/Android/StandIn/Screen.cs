@@ -50,7 +50,7 @@ namespace StandIn
 
         static Activity CurrentChild(Activity top)
         {
-            return top is ActivityGroup ? ((ActivityGroup)top).CurrentChild : null;
+            return top is ActivityGroup ? ((ActivityGroup)top).CurrentActivity : null;
         }
 
         /// <summary>The dialog on screen: the top activity's, or its current child's.</summary>
@@ -85,16 +85,13 @@ namespace StandIn
         /// <summary>The view on screen named by its id, or by its text in quotes.</summary>
         public View Find(string target)
         {
-            return Run(() =>
-            {
-                bool byText = target.StartsWith("\"");
-                string text = target.Trim('"');
-                var found = ShownViews().FirstOrDefault(v => byText ? v is TextView && ((TextView)v).Text == text : v.Id != 0 && IdName(v.Id) == target)
-                    ?? (byText ? ShownViews().FirstOrDefault(v => v is TextView && ((TextView)v).Text.Contains(text)) : null);
-                if (found == null)
-                    throw new ArgumentException("nothing on screen is " + target);
-                return found;
-            });
+            bool byText = target.StartsWith("\"");
+            string text = target.Trim('"');
+            var found = Run(() => ShownViews().FirstOrDefault(v => byText ? v is TextView && ((TextView)v).Text == text : v.Id != 0 && IdName(v.Id) == target)
+                ?? (byText ? ShownViews().FirstOrDefault(v => v is TextView && ((TextView)v).Text.Contains(text)) : null));
+            if (found == null)
+                throw new ArgumentException("nothing on screen is " + target);
+            return found;
         }
 
         /// <summary>
@@ -205,9 +202,14 @@ namespace StandIn
         /// <summary>Presses a button (or item) of the open dialog.</summary>
         public void Dialog(string button)
         {
-            if (Run(() => OpenDialog(Top)) == null)
+            var dialog = Run(() => OpenDialog(Top));
+            if (dialog == null)
                 throw new ArgumentException("no dialog is open");
-            Tap("\"" + button + "\"");
+            var pressed = Run(() => dialog.Decor.Shown().OfType<Button>().FirstOrDefault(b => b.Text == button));
+            if (pressed != null)
+                Run(() => pressed.PerformClick());
+            else
+                Tap("\"" + button + "\"");
         }
 
         public void Tab(int index)

@@ -17,7 +17,7 @@ namespace StandIn
         Android.Content.Res.Resources resources;
         double[] location;
 
-        public bool NetworkOn { get; private set; } = true;
+        public bool NetworkOn { get; internal set; } = true;
         public string MacAddress { get { return "02:00:00:4d:41:43"; } }
 
         /// <summary>The code the camera sees at the next scan; null: the scan is cancelled.</summary>

@@ -152,9 +152,9 @@ namespace Android.Widget
         {
             if (Visibility != ViewStates.Visible)
                 return;
-            string name = GetType().Name + (StandIn.Device.Current.IsAppId(Id) ? " " + StandIn.Device.Current.IdName(Id) : "");
+            string name = GetType().Name + (Id != 0 ? " " + StandIn.Device.Current.IdName(Id) : "");
             screen.Append(' ', depth * 2).AppendLine(RowCount == 0 ? name + " (no rows)"
-                : name + " (rows " + FirstVisiblePosition + "-" + (FirstVisiblePosition + ChildCount - 1) + " of " + RowCount + ")");
+                : name + " (rows " + FirstVisiblePosition + "-" + (FirstVisiblePosition + ChildCount - 1) + " of " + RowCount + (this is GridView ? ", " + ((GridView)this).NumColumns + " columns" : "") + ")");
             for (int i = 0; i < ChildCount; i++)
             {
                 var row = new StringBuilder();

@@ -262,9 +262,11 @@ namespace Android.Widget
 
         internal override string Describe()
         {
-            if (!StandIn.Device.Current.IsAppId(Id))
+            bool named = StandIn.Device.Current.IsAppId(Id);
+            if (!named && ImageUrl == null)
                 return null;
-            return GetType().Name + " " + StandIn.Device.Current.IdName(Id) + (ImageUrl != null ? " <" + ImageUrl + ">" : "");
+            return GetType().Name + (named ? " " + StandIn.Device.Current.IdName(Id) : "") + (ImageUrl != null ? " <" + ImageUrl + ">" : "")
+                + (ImageResource != 0 ? " (" + StandIn.Device.Current.DrawableName(ImageResource) + ")" : "");
         }
     }
 
@@ -275,7 +277,8 @@ namespace Android.Widget
 
         internal override string Describe()
         {
-            return "ImageButton" + (StandIn.Device.Current.IsAppId(Id) ? " " + StandIn.Device.Current.IdName(Id) : "") + (Selected ? " (selected)" : "");
+            return "ImageButton" + (StandIn.Device.Current.IsAppId(Id) ? " " + StandIn.Device.Current.IdName(Id) : "")
+                + (ImageResource != 0 ? " (" + StandIn.Device.Current.DrawableName(ImageResource) + ")" : "") + (Selected ? " (selected)" : "");
         }
     }
 
