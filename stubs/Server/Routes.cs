@@ -250,7 +250,7 @@ namespace Server
             };
         }
 
-        /// <summary>A promotion screen's cell: a product (type 0) or a category (type 1).</summary>
+        /// <summary>A promotion screen's cell: a product (type 1) or a category (type 2).</summary>
         static JsonObject ScreenHighlight(Shop shop, JsonObject h, string baseUrl)
         {
             var p = h["product"] == null ? null : shop.Product((string)h["product"]);
@@ -260,7 +260,7 @@ namespace Server
                 ["id"] = (int)h["id"],
                 ["linkID"] = p != null ? int.Parse((string)p["id"]) : Shop.Id(c),
                 ["isLeaf"] = c != null && shop.IsLeaf(Shop.Id(c)),
-                ["type"] = p != null ? 0 : 1,
+                ["type"] = p != null ? 1 : 2,
                 ["title"] = p != null ? (string)p["title"] : WebUtility.HtmlDecode((string)c["name"]),
                 ["text1"] = p != null ? (string)p["title"] : WebUtility.HtmlDecode((string)c["name"]),
                 ["text2"] = p != null ? Euros(Shop.Price(p)) : "",

@@ -105,6 +105,9 @@ namespace Android.Widget
             else if (text != null)
                 Text = text;
             if (a["hint"] != null) Hint = StandIn.Device.Current.ResolveString(a["hint"]);
+            Android.Views.InputMethods.ImeAction action;
+            if (a["imeOptions"] != null && Enum.TryParse(a["imeOptions"].Replace("action", ""), true, out action))
+                ImeOptions = action;
         }
 
         internal override string Describe()

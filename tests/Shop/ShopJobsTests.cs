@@ -1,0 +1,121 @@
+using System.Linq;
+using Model;
+using pt.dorrerel.mobile;
+using StandIn;
+using Xunit;
+
+namespace Tests.Shop
+{
+    [Collection("shop")]
+    public class ShopJobsTests
+    {
+        [Fact]
+        public void PromotionsOpenTheirProductOrCategory()
+        {
+            var device = ShopApp.Start();
+            device.Tab(1);
+            Assert.True(device.Shows("campaignList (rows 0-4 of 5)"));
+            device.Item("campaignList", 0);
+            Assert.True(device.Shows("product_title \"O Segredo do Rio\""));
+            device.Back();
+            device.Item("campaignList", 2);
+            Assert.True(device.Shows("LblTitle \"Jazz no Cais\""));
+            device.Back();
+            device.Tap("btnNotifications");
+            Assert.True(device.Shows("LblNotificationTitle \"Telemóvel Lumen 8\""));
+            Assert.DoesNotContain("Campanha terminada", device.Screen());
+            device.Item("notificationList", 1);
+            Assert.True(device.Shows("product_title \"Telemóvel Lumen 8\""));
+            device.NoCrash();
+        }
+
+        [Fact]
+        public void SearchFindsSortsFiltersAndRemembersSearches()
+        {
+            var device = ShopApp.Start();
+            device.Tab(3);
+            device.Tap("search_tab_search_button");
+            Assert.Contains("Insira pelo menos 2 carateres", string.Join("\n", DeviceLog.All));
+            device.Type("search_tab_search_text", "radio");
+            Assert.True(device.Shows("title \"Rádio Digital Clássico\""));
+            device.Tap("btnSort");
+            Assert.Equal("FragmentSearchAction", device.Top.LocalClassName);
+            device.Item("List", 1);
+            device.Tap("btnApply");
+            Assert.True(device.Shows("#2 ImageView product_image"));
+            var titles = device.Screen().Split('\n').Where(l => l.Contains("TextView title")).ToList();
+            Assert.Contains("Rádio Lisboa", titles[0]);
+            device.Tap("btnFilter");
+            device.Tap("\"0 a 20 € (1)\"");
+            device.Tap("btnApply");
+            Assert.True(device.WaitFor(() => !device.Screen().Contains("Rádio Despertador Sol")));
+            Assert.Contains("Rádio Lisboa", device.Screen());
+
+            device.Done("search_tab_search_text");
+            device.Back();
+            device.Tap("search_tab_history");
+            Assert.True(device.Shows("\"radio\""));
+            device.Tap("search_tab_feed");
+            Assert.True(device.Shows("searched for radio"));
+            device.NoCrash();
+        }
+
+        [Fact]
+        public void ScannedBarcodeOpensItsProductOrTheError()
+        {
+            var device = ShopApp.Start();
+            device.Tab(3);
+            device.NextScan = "5600000799819";
+            device.Tap("search_tab_search_scan");
+            Assert.True(device.Shows("product_title \"O Segredo do Rio\""));
+            device.Back();
+            device.NextScan = "5609999999999";
+            device.Tap("search_tab_search_scan");
+            Assert.True(device.Shows("Não foi possível encontrar o produto."));
+            device.NoCrash();
+        }
+
+        [Fact]
+        public void ShopsShowTheNearestOnesTheListTheMapAndDetails()
+        {
+            var device = ShopApp.Start();
+            device.SetLocation(41.15, -8.61);
+            device.Tab(4);
+            device.Item("List", 2);
+            Assert.True(device.Shows("marker \"Dorrerel Gaia\""));
+            var near = device.Screen().Split('\n').Where(l => l.Contains("marker \"")).ToList();
+            Assert.Equal(2, near.Count);
+            Assert.Contains("Dorrerel Santa Catarina", near[0]);
+            device.Tap("btnShops");
+            Assert.True(device.Shows("List (rows 0-7 of 12)"));
+            device.Tap("btnMap");
+            Assert.Equal(12, device.Screen().Split('\n').Count(l => l.Contains("marker \"")));
+            device.Tap("\"Dorrerel Faro\"");
+            Assert.True(device.Shows("adress \"Rua de Santo António 50"));
+            device.Tap("online_shop_email");
+            Assert.Contains(DeviceLog.All, l => l.Contains("faro@dorrerel.example"));
+            device.NoCrash();
+        }
+
+        [Fact]
+        public void HelpShowsTopicsTheirPagesAndNotificationPreferences()
+        {
+            var device = ShopApp.Start();
+            device.Tab(4);
+            Assert.True(device.Shows("LblTitle \"Pagamentos\""));
+            device.Item("List", 6);
+            Assert.True(device.Shows("Aceitamos pagamento por referência Multibanco"));
+            device.Back();
+            device.Item("List", 0);
+            Assert.True(device.Shows("LblTitle \"Tecnologia\""));
+            device.Check("checkBoxReceiveNotif");
+            device.Item("List", 1);
+            Assert.Contains("[x] CheckBox checkBoxNotificationEnabled", device.Screen());
+            device.Back();
+            var prefs = device.Preferences("data");
+            Assert.True(prefs.GetBoolean("ReceiveNotifications", false));
+            Assert.Equal("2;", prefs.GetString("NotificationCategories", ""));
+            device.NoCrash();
+        }
+    }
+}
