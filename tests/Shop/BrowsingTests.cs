@@ -45,8 +45,10 @@ namespace Tests.Shop
             device.Item("TopSales_Pager", 2);
             Assert.True(device.Shows("TopSales_Title \"Tecnologia\""));
             device.Tap("Home_btnFeed");
-            Assert.True(device.Shows("Um utilizador viu Noites de Verão"));
-            device.Item("Feed_List", 3);
+            Assert.True(device.Shows("Um utilizador viu"));
+            for (int i = 0; i < 3 && !device.Screen().Contains("Um utilizador viu Noites de Verão"); i++)
+                device.Scroll("Feed_List");
+            device.Tap("\"Um utilizador viu Noites de Verão\"");
             Assert.True(device.Shows("product_title \"Noites de Verão\""));
             device.NoCrash();
         }
