@@ -101,6 +101,7 @@ namespace Tests.Shop
         public void HelpShowsTopicsTheirPagesAndNotificationPreferences()
         {
             var device = ShopApp.Start();
+            device.Preferences(pt.dorrerel.mobile.notifMA.GcmClient.PREFERENCES).Edit().PutString(pt.dorrerel.mobile.notifMA.GcmClient.REGISTRATION_ID_KEY, "reg-1").Commit();
             device.Tab(4);
             Assert.True(device.Shows("LblTitle \"Pagamentos\""));
             device.Item("List", 6);
@@ -115,6 +116,8 @@ namespace Tests.Shop
             var prefs = device.Preferences("data");
             Assert.True(prefs.GetBoolean("ReceiveNotifications", false));
             Assert.Equal("2;", prefs.GetString("NotificationCategories", ""));
+            using (var http = new System.Net.Http.HttpClient())
+                Assert.True(device.WaitFor(() => http.GetStringAsync(Utilities.Constants.UrlServices + "userpref/get/0200004d4143/").Result.Contains("PDEVTK=reg-1;NOT=True;DEV=android;CATS={2;};")));
             device.NoCrash();
         }
     }
