@@ -20,10 +20,7 @@ namespace Tests
 
         public ShopServer()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = FreePort(), sitePort = FreePort();
             string config = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar)).Parent.Name;
             string root = AppContext.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "ClientApps.sln")))
@@ -34,6 +31,7 @@ namespace Tests
                 RedirectStandardOutput = true
             };
             start.Environment["DORREREL_SERVER_PORT"] = port.ToString();
+            start.Environment["DORREREL_SITE_PORT"] = sitePort.ToString();
             process = Process.Start(start);
             Url = "http://127.0.0.1:" + port + "/";
             using (var client = new HttpClient())
@@ -43,6 +41,24 @@ namespace Tests
                     catch (Exception) when (i < 100) { Thread.Sleep(100); }
                 }
             Environment.SetEnvironmentVariable(Constants.ServicesUrlSetting, Url);
+            // The browser of the app reaches the shop's sites here, as a hosts file would.
+            Environment.SetEnvironmentVariable("STANDIN_HOSTS", "secure.shop.example:443=127.0.0.1:" + sitePort + ",www.shop.example:80=127.0.0.1:" + port);
+        }
+
+        static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        /// <summary>Sets whether the card gateway accepts payments (it refuses unless told otherwise).</summary>
+        public void GatewayAccepts(bool accept)
+        {
+            using (var client = new HttpClient())
+                client.PostAsync(Url + "test/gateway?accept=" + (accept ? "true" : "false"), null).Result.EnsureSuccessStatusCode();
         }
 
         public string Url { get; private set; }

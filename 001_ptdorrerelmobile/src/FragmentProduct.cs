@@ -15,8 +15,9 @@ namespace pt.dorrerel.mobile
 {
 	/// <summary>
 	/// The product screen: title, pictures, price and old price, availability, rating and
-	/// description, its specifications and reviews, and its favourite toggle. Opened with the
-	/// product's id and title; the id "0" means the product could not be found.
+	/// description, its specifications and reviews, its favourite toggle, and the add to basket
+	/// (in the shop's basket, through the hidden browser, and in MyApp.basketProducts). Opened with
+	/// the product's id and title; the id "0" means the product could not be found.
 	/// </summary>
 	public class FragmentProduct : BaseFragment
 	{
@@ -49,6 +50,7 @@ namespace pt.dorrerel.mobile
 			view.FindViewById<Button>(Resource.Id.btn_factsheet).Click += btnFactsheet_Click;
 			view.FindViewById<Button>(Resource.Id.btn_reviews).Click += btnReviews_Click;
 			view.FindViewById<FavoriteButton>(Resource.Id.btnFavorite).Click += btnFavorite_Click;
+			view.FindViewById<Button>(Resource.Id.btnAddToBasket).Click += btnAddToBasket_Click;
 			return view;
 		}
 
@@ -176,8 +178,41 @@ namespace pt.dorrerel.mobile
 			((ImageButton)sender).Selected = !isFavorite;
 		}
 
+		private void btnAddToBasket_Click(object sender, EventArgs e)
+		{
+			if (product == null || !product.IsAvailable)
+				return;
+			MainActivity.loader.Start(string.Empty);
+			if (!MyApp.basketProducts.ContainsKey(product.Id))
+				MyApp.basketProducts[product.Id] = product;
+			MyApp.webViewClient.Loaded += AddToBasket_Loaded;
+			MyApp.browser.LoadUrl("https://secure.shop.example/OrderPipe/genstep.aspx?step=DisplayBasket&pipe=default&add=" + product.Id);
+		}
+
+		/// <summary>
+		/// The shop's basket page after the add: its lines become the app's basket, and the basket
+		/// button shows the new count.
+		/// </summary>
+		private void AddToBasket_Loaded(object sender, EventArgs e)
+		{
+			MyApp.webViewClient.Loaded -= AddToBasket_Loaded;
+			MyApp.BasketStep = Model.ShoppingBasket.BasketSteps.Step1;
+			Util.SelectDataFromPage().ContinueWith(task => Activity.RunOnUiThread(() =>
+			{
+				MainActivity.loader.Stop();
+				if (View == null)
+					return;
+				int count = MyApp.basketProducts.Values.Sum(p => p.QuantityToBuy) + MyApp.basketPromo.Count;
+				Button basket = View.FindViewById<Button>(Resource.Id.btnBasket);
+				basket.Selected = count > 0;
+				basket.Text = count > 0 ? count.ToString() : string.Empty;
+				Util.CreateToast(Activity, "Adicionado ao cesto", ToastLength.Short).Show();
+			}));
+		}
+
 		public override void OnDestroyView()
 		{
+			View.FindViewById<Button>(Resource.Id.btnAddToBasket).Click -= btnAddToBasket_Click;
 			View.FindViewById<Button>(Resource.Id.btn_factsheet).Click -= btnFactsheet_Click;
 			View.FindViewById<Button>(Resource.Id.btn_reviews).Click -= btnReviews_Click;
 			View.FindViewById<FavoriteButton>(Resource.Id.btnFavorite).Click -= btnFavorite_Click;

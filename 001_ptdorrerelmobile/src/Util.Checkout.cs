@@ -86,6 +86,7 @@ hasDorrerelCard: $('input[name=""OPControl1$ctl00$MainPaymentSlot""][value=Dorre
 etanto: $('#etantoText p').map(function(i,r){ return $(r).text(); }).get(),
 payWithEtanto: $('#OPControl1_ctl00_PersonnalAdvantagesSlot_ctl04_ccvaccount_CheckCCV').is(':checked'),
 cardMethods: $('input[id^=""OPControl1_ctl00_MainPaymentSlot_ctl04_creditList_Repeater1_GlobalRadioButton1_""]').map(function(i,r){ return $('label[for=""'+r.id+'""]').text(); }).get(),
+loginError: $('#OPControl1_ctl00_LoginControlSlot_ctl00_lblError').text(),
 order: {number: $('#orderNumber').text(), entity: $('#orderEntity').text(), reference: $('#orderReference').text(), price: $('#orderAmount').text()}
 })";
 
@@ -152,6 +153,10 @@ order: {number: $('#orderNumber').text(), entity: $('#orderEntity').text(), refe
 			MyApp.EtantoText = etanto.Length > 0 ? etanto : null;
 			MyApp.PayWithEtanto = (bool)page["payWithEtanto"];
 			MyApp.DorrerelCardMethods = page["cardMethods"].Select(s => (string)s).ToList();
+
+			string loginError = (string)page["loginError"];
+			if (!string.IsNullOrEmpty(loginError))
+				MyApp.browser.Post(() => CreateToast(MyApp.browser.Context, loginError, Android.Widget.ToastLength.Long).Show());
 
 			JToken order = page["order"];
 			MyApp.OrderInfo = new OrderInfo((string)order["number"], (string)order["entity"], (string)order["reference"], (string)order["price"]);

@@ -31,6 +31,8 @@ static class Shell
   network on|off      turn the device's network on or off
   location LAT LON    set where the device is
   scan CODE           the barcode the camera sees at the next scan
+  web ID text         fill a field of the web page on screen
+  webtap ID           press a field of the web page on screen
   quit";
 
     static int Main(string[] args)
@@ -100,6 +102,11 @@ static class Shell
                 device.SetLocation(double.Parse(at[0], CultureInfo.InvariantCulture), double.Parse(at[1], CultureInfo.InvariantCulture));
                 return true;
             case "scan": device.NextScan = rest; return true;
+            case "web":
+                var field = Regex.Match(rest, "^(\\S+)\\s*(.*)$");
+                device.Web(field.Groups[1].Value, field.Groups[2].Value.Trim('"'));
+                return true;
+            case "webtap": device.Web(rest, null); return true;
         }
         return false;
     }

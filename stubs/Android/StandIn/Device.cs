@@ -138,6 +138,19 @@ namespace StandIn
             return result;
         }
 
+        readonly List<Func<bool>> busyChecks = new List<Func<bool>>();
+
+        /// <summary>Work of the device outside the UI thread (a browser page loading) that idle waits for.</summary>
+        internal void BeginWork() { Interlocked.Increment(ref operations); }
+        internal void EndWork() { Interlocked.Decrement(ref operations); }
+        internal void AddBusyCheck(Func<bool> busy) { lock (busyChecks) busyChecks.Add(busy); }
+
+        bool Busy()
+        {
+            lock (busyChecks)
+                return busyChecks.Any(b => b());
+        }
+
         /// <summary>Returns once nothing is queued on the UI thread and no async work of it is pending.</summary>
         public void WaitIdle(int timeoutMs = 30000)
         {
@@ -145,7 +158,7 @@ namespace StandIn
             int quiet = 0;
             while (quiet < 3)
             {
-                if (Volatile.Read(ref running) == 0 && Volatile.Read(ref operations) == 0) quiet++;
+                if (Volatile.Read(ref running) == 0 && Volatile.Read(ref operations) == 0 && !Busy()) quiet++;
                 else quiet = 0;
                 if (DateTime.UtcNow > end)
                     throw new TimeoutException("the device did not become idle");

@@ -174,6 +174,16 @@ namespace StandIn
             Run(() => view.OnEditorAction(view.ImeOptions == 0 ? Android.Views.InputMethods.ImeAction.Done : view.ImeOptions));
         }
 
+        /// <summary>Fills a field of the web page on screen (text), or presses it (text null).</summary>
+        public void Web(string fieldId, string text)
+        {
+            var page = Run(() => ShownViews().OfType<Android.Webkit.WebView>().FirstOrDefault());
+            if (page == null)
+                throw new ArgumentException("no web page is on screen");
+            Run(() => page.Field(fieldId, text));
+            WaitIdle();
+        }
+
         /// <summary>Taps a check box or radio button.</summary>
         public void Check(string target)
         {

@@ -27,7 +27,13 @@ namespace Android.Webkit
 
         public void SetWebViewClient(WebViewClient client) { Client = client; }
         public void SetWebChromeClient(WebChromeClient client) { ChromeClient = client; }
-        public void AddJavascriptInterface(Java.Lang.Object obj, string interfaceName) { Interfaces[interfaceName] = obj; }
+
+        public void AddJavascriptInterface(Java.Lang.Object obj, string interfaceName)
+        {
+            Interfaces[interfaceName] = obj;
+            if (Settings.JavaScriptEnabled)
+                Chromium.AddInterface(obj, interfaceName);
+        }
 
         /// <summary>
         /// Fetches the page over HTTP in the background and reports it finished on the UI thread.
@@ -35,11 +41,39 @@ namespace Android.Webkit
         /// </summary>
         public void LoadUrl(string url)
         {
+            if (Settings.JavaScriptEnabled)
+            {
+                if (url.StartsWith("javascript:", StringComparison.OrdinalIgnoreCase))
+                    Chromium.Evaluate(url.Substring("javascript:".Length));
+                else
+                {
+                    Progress = 10;
+                    Chromium.Navigate(url);
+                }
+                return;
+            }
             if (url.StartsWith("javascript:", StringComparison.OrdinalIgnoreCase))
                 return;
             if (Url != null)
                 history.Push(Url);
             Navigate(url);
+        }
+
+        ChromiumPage chromium;
+        string chromiumText;
+
+        ChromiumPage Chromium { get { return chromium ?? (chromium = new ChromiumPage(this, StandIn.Device.Current)); } }
+
+        internal void ChromiumFinished(string url, string text)
+        {
+            chromiumText = text;
+            Finished(url, null);
+        }
+
+        /// <summary>Fills (text) or presses (text null) a field of the page with JavaScript on.</summary>
+        public void Field(string id, string text)
+        {
+            Chromium.Field(id, text, text == null);
         }
 
         void Navigate(string url)
@@ -70,7 +104,9 @@ namespace Android.Webkit
 
         public void GoBack()
         {
-            if (history.Count > 0)
+            if (Settings.JavaScriptEnabled)
+                Chromium.GoBack();
+            else if (history.Count > 0)
                 Navigate(history.Pop());
         }
 
@@ -89,6 +125,8 @@ namespace Android.Webkit
         {
             get
             {
+                if (chromium != null)
+                    return chromiumText ?? "";
                 if (Html == null)
                     return "";
                 string t = Regex.Replace(Html, "<(style|script)[^>]*>.*?</\\1>", "", RegexOptions.Singleline | RegexOptions.IgnoreCase);
