@@ -114,12 +114,12 @@ namespace Server
             app.MapPost("/test/gateway", (HttpRequest r) => { checkout.GatewayAccepts = r.Query["accept"] == "true"; return Results.Ok(); });
 
             app.MapGet("/OrderPipe/genstep.aspx", (HttpContext c) => Show(c, checkout));
-            app.MapPost("/OrderPipe/genstep.aspx", async (HttpContext c) => Handle(c, checkout, await c.Request.ReadFormAsync()));
+            app.MapPost("/OrderPipe/genstep.aspx", async (HttpContext c, HttpRequest r) => Handle(c, checkout, await r.ReadFormAsync()));
 
             app.MapGet("/Account/Logon/GetPassword.aspx", (HttpContext c) => PasswordPage(""));
-            app.MapPost("/Account/Logon/GetPassword.aspx", async (HttpContext c) =>
+            app.MapPost("/Account/Logon/GetPassword.aspx", async (HttpRequest r) =>
             {
-                var form = await c.Request.ReadFormAsync();
+                var form = await r.ReadFormAsync();
                 var account = checkout.Account(form["Password_tbEmail"]);
                 if (account == null)
                     return PasswordPage("<span id='Password_valCheckUser'>Não existe nenhuma conta com esse email.</span>");

@@ -36,7 +36,9 @@ namespace StandIn
                     else
                         w.TitleBar.Render(sb, 0);
                     sb.AppendLine("--");
-                    w.Content.Render(sb, 0);
+                    for (int i = 0; i < w.DecorView.ChildCount; i++)
+                        if (w.DecorView.GetChildAt(i) != w.TitleBar)
+                            w.DecorView.GetChildAt(i).Render(sb, 0);
                     var dialog = OpenDialog(top);
                     if (dialog != null)
                         sb.AppendLine("-- " + dialog.Describe());
