@@ -180,6 +180,8 @@ namespace Server
                         return Results.Redirect(Step("DisplayLogin"));
                     if (!v.ShopMode && !checkout.Addresses(v).Any())
                         return Results.Redirect(Step("DisplayNewAddress"));
+                    if (checkout.Address(v, v.AddressId) == null)
+                        v.AddressId = (string)checkout.Addresses(v).FirstOrDefault()?["id"];
                     return Page("Entrega", Post("DisplayShipping", Delivery(checkout, v)));
                 case "DisplayNewAddress":
                     return Page("Nova morada", Post("DisplayNewAddress", AddressForm(v)));
