@@ -1,5 +1,5 @@
-// Replacement of the shop's checkout site: its pages (the OrderPipe steps, password recovery, the
-// account page and the card gateway) with the element ids the app's scripts use, and forms that
+// Replacement of the shop's checkout site: its pages (the OrderPipe steps, password recovery and
+// the card gateway) with the element ids the app's scripts use, and forms that
 // post back as those scripts expect. Each page includes jQuery, served from the npm package.
 using System;
 using System.Collections.Generic;
@@ -125,8 +125,6 @@ namespace Server
                     return PasswordPage("<span id='Password_valCheckUser'>Não existe nenhuma conta com esse email.</span>");
                 return Page("Palavra-passe", "<p id='passwordSent'>Enviámos para " + E(account["email"]) + " as instruções para criar uma nova palavra-passe.</p>");
             });
-            app.MapGet("/Account/Default.aspx", (HttpContext c) =>
-                Page("A minha conta", "<p>Bem-vindo à sua conta.</p><a href='" + Step("DisplayBasket") + "'>Voltar ao cesto</a>"));
 
             app.MapGet("/Gateway/Pay.aspx", (HttpContext c) => Page("Pagamento com cartão",
                 "<form id='ccvPaymentForm' method='post' action='/Gateway/Pay.aspx'><p>Encomenda " + E(VisitorOf(c, checkout).Order?["number"]) + " - "
@@ -167,11 +165,12 @@ namespace Server
                         + "<div>" + Input(Code + "txtAdvCode") + Submit(Code + "btnSubmit", "Aplicar") + Submit(Code + "Remove", "Remover vale") + "</div>"
                         + Totals(checkout, v) + Submit(Continue, "Continuar")));
                 case "DisplayLogin":
+                    string error = Take(v);
                     return Page("Identificação", Post("DisplayLogin",
-                        "<h2>Já sou cliente</h2><span id='" + Login + "lblError'>" + E(Take(v)) + "</span>" + Input(Login + "txtEmail") + "<input type='password' id='" + Login + "txtPassword' name='" + Login + "txtPassword'/>" + Submit(Login + "btnPoursuivre", "Entrar")
+                        "<h2>Já sou cliente</h2><span id='" + Login + "lblError'>" + E(error == "exists" || error == "ping" ? "" : error) + "</span>" + Input(Login + "txtEmail") + "<input type='password' id='" + Login + "txtPassword' name='" + Login + "txtPassword'/>" + Submit(Login + "btnPoursuivre", "Entrar")
                         + "<h2>Novo cliente</h2>" + Input(Register + "txtEmail") + "<input type='password' id='" + Register + "txtPassword1' name='" + Register + "txtPassword1'/><input type='password' id='" + Register + "txtPassword2' name='" + Register + "txtPassword2'/>"
-                        + Check(Register + "chkacceptCGV", false) + "<span id='" + Register + "valEmailExists' style='display:" + (v.Error == "exists" ? "inline" : "none") + "'>Este email já está registado.</span>"
-                        + "<span id='" + Register + "valEmailPing' style='display:" + (v.Error == "ping" ? "inline" : "none") + "'>O servidor de email não responde.</span>" + Check(Register + "ckMailIsValid", false)
+                        + Check(Register + "chkacceptCGV", false) + "<span id='" + Register + "valEmailExists' style='display:" + (error == "exists" ? "inline" : "none") + "'>Este email já está registado.</span>"
+                        + "<span id='" + Register + "valEmailPing' style='display:" + (error == "ping" ? "inline" : "none") + "'>O servidor de email não responde.</span>" + Check(Register + "ckMailIsValid", false)
                         + Submit(Register + "lnkBtnValidate", "Criar conta")));
                 case "NewAccount":
                     return Page("Os seus dados", Post("NewAccount", Input(NewAccount + "txtFirstName") + Input(NewAccount + "txtLastName") + Input(NewAccount + "txtPhone") + Submit(NewAccount + "btnValidate", "Continuar")));
@@ -292,7 +291,7 @@ namespace Server
                     + "<p>Referência <span id='orderReference'>" + E(o["reference"]) + "</span></p><p>Valor <span id='orderAmount'>" + E(o["total"]) + "</span></p>");
             if ((bool)o["paid"])
                 return Page("Pagamento aceite", "<p id='payAccepted'>O pagamento da encomenda <span id='orderNumber'>" + E(o["number"]) + "</span> foi aceite.</p>");
-            return Page("Pagamento recusado", "<p id='payRefused'>O pagamento da encomenda <span id='orderNumber'>" + E(o["number"]) + "</span> foi recusado.</p><a class='pictocompte' href='/Account/Default.aspx'>A minha conta</a>");
+            return Page("Pagamento recusado", "<p id='payRefused'>O pagamento da encomenda <span id='orderNumber'>" + E(o["number"]) + "</span> foi recusado.</p><a class='pictocompte' href='" + Step("DisplayBasket") + "'>Refazer a encomenda</a>");
         }
 
         static IResult Handle(HttpContext c, Checkout checkout, IFormCollection f)
