@@ -109,9 +109,11 @@ order: {number: $('#orderNumber').text(), entity: $('#orderEntity').text(), refe
 				foreach (JToken line in page["lines"])
 				{
 					string id = (string)line["id"];
-					Product product;
-					if (!MyApp.basketProducts.TryGetValue(id, out product))
-						product = new Product { Id = id };
+					// A new line object: the product added from its screen may be shared with the
+					// loaders' cache, so it is not changed.
+					Product known;
+					MyApp.basketProducts.TryGetValue(id, out known);
+					var product = new Product { Id = id, EAN = known == null ? null : known.EAN, Medias = known == null ? null : known.Medias };
 					product.Title = (string)line["title"];
 					int qty;
 					product.QuantityToBuy = int.TryParse((string)line["qty"], out qty) ? qty : 1;
