@@ -21,7 +21,7 @@ namespace Tests.Shop
             Assert.True(device.Shows("Button btnAddToBasket"));
         }
 
-        static Device WithBasket(params string[] ids)
+        internal static Device WithBasket(params string[] ids)
         {
             var device = ShopApp.Start();
             DeviceLog.TakeNew();
@@ -37,7 +37,7 @@ namespace Tests.Shop
             return device;
         }
 
-        static void LogIn(Device device, string email, string password)
+        internal static void LogIn(Device device, string email, string password)
         {
             device.Tap("basketemail_btnConfirmar");
             Assert.True(device.Shows("Já sou cliente"));
