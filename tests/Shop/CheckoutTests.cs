@@ -1,5 +1,7 @@
 using System.Linq;
 using Android.App;
+using Android.Views;
+using Android.Widget;
 using Model.ShoppingBasket;
 using pt.dorrerel.mobile;
 using StandIn;
@@ -218,6 +220,24 @@ namespace Tests.Shop
                 Assert.True(device.Shows("foi registada"));
             }
             finally { server.GatewayAccepts(false); }
+            device.NoCrash();
+        }
+
+        [Fact]
+        public void BillingAddressIsChosenFromTheAccountsAddresses()
+        {
+            var device = WithBasket("101");
+            LogIn(device, "ana@example.pt", "segredo123");
+            Assert.True(device.Shows("3. Entrega"));
+            device.Tap("btnContinue");
+            Assert.True(device.Shows("4. Pagamento"));
+            device.Tap("tvBillingAddress");
+            Assert.True(device.Shows("Morada de faturação"));
+            device.Run(() => ((ViewGroup)device.Top.Window.DecorView.FindViewById<LinearLayout>(Resource.Id.ll_addresses).GetChildAt(1)).FindViewById<RadioButton>(Resource.Id.rbtn_address).PerformClick());
+            device.Tap("btn_continue");
+            Assert.True(device.Shows("4. Pagamento"));
+            Assert.Equal("Av. da Liberdade 200", MyApp.ShippingAddress.ElementAt(1));
+            Assert.Equal("Rua das Flores 10", MyApp.SendAddress.ElementAt(1));
             device.NoCrash();
         }
 

@@ -133,7 +133,7 @@ namespace Android.Widget
 
     public abstract class CompoundButton : Button
     {
-        bool isChecked;
+        bool isChecked, broadcasting;
 
         protected CompoundButton(Context context) : base(context) { }
         protected CompoundButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
@@ -149,8 +149,12 @@ namespace Android.Widget
                     return;
                 isChecked = value;
                 var handler = CheckedChange;
-                if (handler != null)
-                    handler(this, new CheckedChangeEventArgs(value));
+                // As on Android, a change made by a listener while it hears of one isn't told again.
+                if (handler == null || broadcasting)
+                    return;
+                broadcasting = true;
+                try { handler(this, new CheckedChangeEventArgs(value)); }
+                finally { broadcasting = false; }
             }
         }
 
