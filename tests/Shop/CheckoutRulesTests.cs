@@ -68,10 +68,7 @@ namespace Tests.Shop
         [Fact]
         public void PaymentStepTakesADiscountTheStoreCardAndAGiftCard()
         {
-            var device = CheckoutTests.WithBasket("101", "104");
-            CheckoutTests.LogIn(device, "ana@example.pt", "segredo123");
-            Assert.True(device.Shows("3. Entrega"));
-            device.Tap("btnContinue");
+            var device = CheckoutTests.AtPayment("101", "104");
             Assert.True(device.Shows("lblTotalOrder \"49,73 €\""));
 
             device.Type("txtDiscount", "MENOS5");

@@ -23,7 +23,7 @@ namespace Tests.Shop
             Assert.True(device.Shows("Button btnAddToBasket"));
         }
 
-        internal static Device WithBasket(params string[] ids)
+        static Device WithBasket(params string[] ids)
         {
             var device = ShopApp.Start();
             DeviceLog.TakeNew();
@@ -39,13 +39,24 @@ namespace Tests.Shop
             return device;
         }
 
-        internal static void LogIn(Device device, string email, string password)
+        static void LogIn(Device device, string email, string password)
         {
             device.Tap("basketemail_btnConfirmar");
             Assert.True(device.Shows("Já sou cliente"));
             device.Type("edEmail", email);
             device.Type("edPass", password);
             device.Tap("btnContinue");
+        }
+
+        /// <summary>A basket of the products, and ana logged in with her delivery kept: the payment step.</summary>
+        internal static Device AtPayment(params string[] ids)
+        {
+            var device = WithBasket(ids);
+            LogIn(device, "ana@example.pt", "segredo123");
+            Assert.True(device.Shows("3. Entrega"));
+            device.Tap("btnContinue");
+            Assert.True(device.Shows("4. Pagamento"));
+            return device;
         }
 
         static bool Toasted(string text) { return DeviceLog.All.Contains("toast: " + text); }
@@ -176,11 +187,7 @@ namespace Tests.Shop
         [Fact]
         public void PaymentByReferenceEmptiesTheBasket()
         {
-            var device = WithBasket("101", "104");
-            LogIn(device, "ana@example.pt", "segredo123");
-            Assert.True(device.Shows("3. Entrega"));
-            device.Tap("btnContinue");
-            Assert.True(device.Shows("4. Pagamento"));
+            var device = AtPayment("101", "104");
             Assert.Contains("lblTotalOrder \"49,73 €\"", device.Screen());
             device.Tap("btnTypeMbWay");
             device.Tap("btnContinue");
@@ -193,11 +200,7 @@ namespace Tests.Shop
         [Fact]
         public void CardPaymentOnTheGatewayIsRefusedUnlessItAccepts()
         {
-            var device = WithBasket("101");
-            LogIn(device, "ana@example.pt", "segredo123");
-            Assert.True(device.Shows("3. Entrega"));
-            device.Tap("btnContinue");
-            Assert.True(device.Shows("4. Pagamento"));
+            var device = AtPayment("101");
             device.Tap("btnContinue");
             Assert.True(device.Shows("Pagamento com cartão"));
             device.Web("cardNumber", "4111111111111111");
@@ -226,11 +229,7 @@ namespace Tests.Shop
         [Fact]
         public void BillingAddressIsChosenFromTheAccountsAddresses()
         {
-            var device = WithBasket("101");
-            LogIn(device, "ana@example.pt", "segredo123");
-            Assert.True(device.Shows("3. Entrega"));
-            device.Tap("btnContinue");
-            Assert.True(device.Shows("4. Pagamento"));
+            var device = AtPayment("101");
             device.Tap("tvBillingAddress");
             Assert.True(device.Shows("Morada de faturação"));
             device.Run(() => ((ViewGroup)device.Top.Window.DecorView.FindViewById<LinearLayout>(Resource.Id.ll_addresses).GetChildAt(1)).FindViewById<RadioButton>(Resource.Id.rbtn_address).PerformClick());
