@@ -122,9 +122,10 @@ namespace Server
 
         public string ApplyDiscount(Visitor v, string code)
         {
-            if (DiscountCode(code) == null)
+            var discount = DiscountCode(code);
+            if (discount == null)
                 return "O código " + code + " não é válido.";
-            v.Discount = DiscountCode(code)["code"].ToString();
+            v.Discount = discount["code"].ToString();
             return "";
         }
 
@@ -144,7 +145,8 @@ namespace Server
         /// <summary>Shipping: the mode's price for home delivery, nothing for a shop pick-up.</summary>
         public decimal Shipping(Visitor v)
         {
-            return v.ShopMode || Mode(v.ModeId) == null ? 0 : (decimal)(double)Mode(v.ModeId)["price"];
+            var mode = v.ShopMode ? null : Mode(v.ModeId);
+            return mode == null ? 0 : (decimal)(double)mode["price"];
         }
 
         public decimal WrapPrice(Visitor v) { return v.Wrap ? (decimal)(double)Data["wrapPrice"] : 0; }
@@ -172,7 +174,10 @@ namespace Server
         {
             decimal total = Subtotal(v) - DiscountValue(v) + Shipping(v) + WrapPrice(v);
             if (withCards)
-                total -= StoreCardUse(v) + Math.Min(v.GiftAmount, total - StoreCardUse(v));
+            {
+                decimal storeCard = StoreCardUse(v);
+                total -= storeCard + Math.Min(v.GiftAmount, total - storeCard);
+            }
             return Math.Max(0, total);
         }
 
