@@ -401,7 +401,7 @@ namespace pt.dorrerel.mobile
 			if (item.ID == null && item.MobileCategory == 0)
 				return;
 
-			((BaseFragmentActivity)Activity).ShowData (new NavigationArgs { Id = item.ID, IsLeaf = item.IsLeaf , Title = item.Title , CategoryId = item.MobileCategory});
+			((BaseFragmentActivity)Activity).ShowData (new NavigationArgs { ProductId = item.ID, IsLeaf = item.IsLeaf , Title = item.Title , CategoryId = item.MobileCategory});
 		}
 
 		void TopSalesItem_Click(object sender, AdapterView.ItemClickEventArgs e)

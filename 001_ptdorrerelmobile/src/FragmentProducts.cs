@@ -89,7 +89,7 @@ namespace pt.dorrerel.mobile
 			// Animation is switched off while the initial state is set so opening the screen does
 			// not play the favourite animation.
 			btnFavorite.CanAnimate = false;
-			btnFavorite.Selected = FavoriteData.SharedInstance.Contains(categoryId.ToString(), FavoriteType.Category);
+			btnFavorite.Selected = FavoriteData.SharedInstance.Contains(categoryId.ToString(), FavoriteType.LeafCategory);
 			btnFavorite.CanAnimate = true;
 			btnFavorite.Click += btnFavorite_Click;
 
@@ -272,14 +272,14 @@ namespace pt.dorrerel.mobile
 			string id = categoryId.ToString();
 			// The stored state is read again on every click, so the button follows the store even
 			// if the favourite changed somewhere else.
-			bool isFavorite = FavoriteData.SharedInstance.Contains(id, FavoriteType.Category);
+			bool isFavorite = FavoriteData.SharedInstance.Contains(id, FavoriteType.LeafCategory);
 			if(isFavorite) {
-				FavoriteData.SharedInstance.TryRemove(id, FavoriteType.Category);
+				FavoriteData.SharedInstance.TryRemove(id, FavoriteType.LeafCategory);
 			} else {
-				FavoriteData.SharedInstance[categoryId.ToString(), FavoriteType.Category] = new Favorite() { 
+				FavoriteData.SharedInstance[categoryId.ToString(), FavoriteType.LeafCategory] = new Favorite() { 
                     ID = categoryId.ToString(),
 					Title = title,
-					Type = FavoriteType.Category
+					Type = FavoriteType.LeafCategory
 				};
 			}
 

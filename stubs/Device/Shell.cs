@@ -19,7 +19,7 @@ static class Shell
 
     const string Help = @"commands:
   screen              show the screen
-  tap ID | tap ""text"" tap a view by its id or its text
+  tap ID | tap ""text"" tap a view by its id or its text; ID[N]: view N (from 0) of those with the id
   dialog BUTTON-TEXT  press a button of the open dialog
   back                the back key
   tab N               show tab N (from 0)
@@ -48,30 +48,49 @@ static class Shell
         Console.SetOut(TextWriter.Null);
         TextReader input = args.Length > 1 ? File.OpenText(args[1]) : Console.In;
 
-        var device = Device.Start(Assembly.Load(apps[name]));
-        output.WriteLine(device.Screen());
-        string line;
-        while ((line = input.ReadLine()) != null)
+        // STANDIN_NETWORK=off starts the device with its network off.
+        var device = Device.Start(Assembly.Load(apps[name]), networkOn: Environment.GetEnvironmentVariable("STANDIN_NETWORK") != "off");
+        try
         {
-            line = line.Trim();
-            if (line.Length == 0)
-                continue;
-            if (line == "quit")
-                break;
-            output.WriteLine("> " + line);
-            try
+            PrintScreen(device, output);
+            string line;
+            while ((line = input.ReadLine()) != null)
             {
-                if (!Execute(device, line))
-                    output.WriteLine(Help);
+                line = line.Trim();
+                if (line.Length == 0)
+                    continue;
+                if (line == "quit")
+                    break;
+                output.WriteLine("> " + line);
+                try
+                {
+                    if (!Execute(device, line))
+                        output.WriteLine(Help);
+                }
+                catch (Exception e) when (e is ArgumentException || e is InvalidOperationException || e is TimeoutException)
+                {
+                    output.WriteLine("! " + e.Message);
+                }
+                PrintScreen(device, output);
             }
-            catch (Exception e) when (e is ArgumentException || e is InvalidOperationException || e is TimeoutException)
-            {
-                output.WriteLine("! " + e.Message);
-            }
+        }
+        finally
+        {
+            device.Stop();
+        }
+        return 0;
+    }
+
+    static void PrintScreen(Device device, TextWriter output)
+    {
+        try
+        {
             output.WriteLine(device.Screen());
         }
-        device.Stop();
-        return 0;
+        catch (TimeoutException e)
+        {
+            output.WriteLine("! " + e.Message);
+        }
     }
 
     static bool Execute(Device device, string line)

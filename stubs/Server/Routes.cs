@@ -104,7 +104,7 @@ namespace Server
                 int kind;
                 if (!int.TryParse(a[0], out kind) || s.Length < 4)
                     return Results.BadRequest();
-                shop.AddFeed(kind, s[0], s[1], s[2], s[3], product == "0" ? null : product, a.Length > 8 ? a[8] : null);
+                shop.AddFeed(kind, s[0], s[1], s[2], s[3], product, a.Length > 8 ? a[8] : null);
                 return Json(new JsonObject { ["result"] = new JsonObject { ["status"] = 0 } });
             });
 
@@ -168,9 +168,12 @@ namespace Server
             return new JsonObject { ["StandardPrice"] = p["oldPrice"] != null ? (double)p["oldPrice"] : Shop.Price(p), ["DorrerelOffer"] = offer };
         }
 
+        /// <summary>Each of the product's pictures (one, or its "pictures" count) as a Zoom and a Small media.</summary>
         static JsonArray Medias(JsonObject p, string baseUrl)
         {
-            return new JsonArray(new JsonObject { ["Id"] = "Zoom", ["Url"] = Image(p, baseUrl) }, new JsonObject { ["Id"] = "Small", ["Url"] = Image(p, baseUrl) });
+            int pictures = p["pictures"] == null ? 1 : (int)p["pictures"];
+            return Array(Enumerable.Range(1, pictures).Select(i => i == 1 ? Image(p, baseUrl) : baseUrl + "images/p" + (string)p["id"] + "-" + i + ".png")
+                .SelectMany(url => new[] { new JsonObject { ["Id"] = "Zoom", ["Url"] = url }, new JsonObject { ["Id"] = "Small", ["Url"] = url } }));
         }
 
         static JsonObject Brand(JsonObject p)
@@ -296,6 +299,11 @@ namespace Server
                 var inCategory = new HashSet<int>(shop.Subtree(category));
                 found = found.Where(p => inCategory.Contains((int)p["category"])).ToList();
             }
+            var filters = new JsonArray(
+                Filter("brand", "Marca", found.GroupBy(p => (int)p["brand"]["id"]).Select(g => Value(g.Key.ToString(), (string)g.First()["brand"]["name"], g.Count()))),
+                Filter("price", "Preço", Shop.PriceRanges.Select(range => Value(range, range.EndsWith("-") ? "Mais de " + range.TrimEnd('-') + " €" : range.Replace("-", " a ") + " €", found.Count(p => Shop.PriceRange(p) == range))).Where(v => (int)v["Count"] > 0)));
+            foreach (var f in (r.Query["filters"].ToString() ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries))
+                found = found.Where(p => Shop.Matches(p, f)).ToList();
             var categories = found.GroupBy(p => shop.RootOf((int)p["category"])).OrderByDescending(g => g.Count()).Select(g => new JsonObject
             {
                 ["Id"] = g.Key,
@@ -311,11 +319,6 @@ namespace Server
                     ["Children"] = new JsonArray()
                 }))
             });
-            var filters = new JsonArray(
-                Filter("brand", "Marca", found.GroupBy(p => (int)p["brand"]["id"]).Select(g => Value(g.Key.ToString(), (string)g.First()["brand"]["name"], g.Count()))),
-                Filter("price", "Preço", Shop.PriceRanges.Select(range => Value(range, range.EndsWith("-") ? "Mais de " + range.TrimEnd('-') + " €" : range.Replace("-", " a ") + " €", found.Count(p => Shop.PriceRange(p) == range))).Where(v => (int)v["Count"] > 0)));
-            foreach (var f in (r.Query["filters"].ToString() ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries))
-                found = found.Where(p => Shop.Matches(p, f)).ToList();
             int size = Math.Max(1, Int(r, "ps", 15)), page = Math.Max(1, Int(r, "pi", 1));
             var sorted = Shop.Sort(found, r.Query["s"]).ToList();
             return new JsonObject

@@ -136,6 +136,19 @@ namespace Tests.ManieCheckApp
         }
 
         [Fact]
+        public void BackToTheTabsStartsOnlyTheCurrentTabAgain()
+        {
+            var device = Start();
+            device.Tab(1);
+            device.Tab(2);
+            device.Tap("txtDisclaimer");
+            DeviceLog.TakeNew();
+            device.Back();
+            var starts = DeviceLog.TakeNew().Where(l => l.StartsWith("activityStart")).ToList();
+            Assert.Equal(new[] { "activityStart(ActivityTab)", "activityStart(ActivityInformatie)" }, starts);
+        }
+
+        [Fact]
         public void OkOnTheStartScreenClearsEarlierAnswers()
         {
             var device = Start();

@@ -54,6 +54,45 @@ namespace Tests.Shop
         }
 
         [Fact]
+        public void TappingTheBigHighlightOpensItsProduct()
+        {
+            var device = ShopApp.Start();
+            device.Tap("viewpager");
+            Assert.True(device.Shows("product_title \"Noites de Verão\""));
+            device.NoCrash();
+        }
+
+        [Fact]
+        public void FeedItemOfASearchReachesTheProductScreensError()
+        {
+            var device = ShopApp.Start();
+            device.Tap("Home_btnFeed");
+            Assert.True(device.Shows("Um utilizador viu"));
+            for (int i = 0; i < 3 && !device.Screen().Contains("Um utilizador viu fado"); i++)
+                device.Scroll("Feed_List");
+            device.Tap("\"Um utilizador viu fado\"");
+            Assert.True(device.Shows("product_error_text \"Não foi possível encontrar o produto.\""));
+            device.NoCrash();
+        }
+
+        [Fact]
+        public void FavouriteProductListOpensItsProducts()
+        {
+            var device = ShopApp.Start();
+            device.Tab(0);
+            device.Item("category_listview", 1);
+            device.Item("category_listview", 2);
+            Assert.True(device.Shows("LblTitle \"Jazz no Cais\""));
+            device.Tap("btnFavorite");
+            device.Back();
+            device.Back();
+            device.Tap("buttonFavorites");
+            device.Tap("\"Jazz\"");
+            Assert.True(device.Shows("LblTitle \"Jazz no Cais\""));
+            device.NoCrash();
+        }
+
+        [Fact]
         public void CatalogueLeadsFromRootsToAProductListAndKeepsFavourites()
         {
             var device = ShopApp.Start();
@@ -106,7 +145,7 @@ namespace Tests.Shop
             string screen = device.Screen();
             Assert.Contains("product_old_price \"27,57 €\"", screen);
             Assert.Contains("product_availability \"Disponível\"", screen);
-            Assert.Contains("ViewPager product_images (page 0 of 1)", screen);
+            Assert.Contains("ViewPager product_images (page 0 of 3)", screen);
             device.Tap("btnFavorite");
             Assert.NotNull(FavoriteData.SharedInstance["104", Model.FavoriteType.Product]);
             device.Tap("btn_reviews");

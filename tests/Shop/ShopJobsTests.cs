@@ -38,6 +38,8 @@ namespace Tests.Shop
             Assert.Contains("Insira pelo menos 2 carateres", string.Join("\n", DeviceLog.All));
             device.Type("search_tab_search_text", "radio");
             Assert.True(device.Shows("title \"Rádio Digital Clássico\""));
+            Assert.DoesNotContain("btnSort", device.Screen());
+            device.Done("search_tab_search_text");
             device.Tap("btnSort");
             Assert.Equal("FragmentSearchAction", device.Top.LocalClassName);
             device.Item("List", 1);
@@ -51,12 +53,29 @@ namespace Tests.Shop
             Assert.True(device.WaitFor(() => !device.Screen().Contains("Rádio Despertador Sol")));
             Assert.Contains("Rádio Lisboa", device.Screen());
 
-            device.Done("search_tab_search_text");
             device.Back();
             device.Tap("search_tab_history");
             Assert.True(device.Shows("\"radio\""));
             device.Tap("search_tab_feed");
             Assert.True(device.Shows("searched for radio"));
+            device.NoCrash();
+        }
+
+        [Fact]
+        public void FiltersThatLeaveNoResultsHideFilterAndSort()
+        {
+            var device = ShopApp.Start();
+            device.Tab(3);
+            device.Type("search_tab_search_text", "radio");
+            device.Done("search_tab_search_text");
+            Assert.True(device.Shows("title \"Rádio Lisboa\""));
+            device.Tap("btnFilter");
+            device.Tap("\"Vento (1)\"");
+            device.Tap("\"0 a 20 € (1)\"");
+            device.Tap("btnApply");
+            Assert.True(device.Shows("Sem resultados"));
+            Assert.DoesNotContain("btnFilter", device.Screen());
+            Assert.DoesNotContain("btnSort", device.Screen());
             device.NoCrash();
         }
 

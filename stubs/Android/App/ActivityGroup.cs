@@ -12,6 +12,7 @@ namespace Android.App
     {
         readonly Activity parent;
         readonly Dictionary<string, Activity> children = new Dictionary<string, Activity>();
+        readonly HashSet<Activity> startedOnce = new HashSet<Activity>(), running = new HashSet<Activity>();
         internal Activity CurrentActivity { get; private set; }
         bool started, resumed;
 
@@ -30,11 +31,21 @@ namespace Android.App
                 children[id] = child;
                 CurrentActivity = child;
                 child.DispatchCreate();
-                if (started) child.DispatchStart();
             }
             CurrentActivity = child;
+            if (started) StartChild(child);
             if (resumed) child.DispatchResume();
             return child.Window;
+        }
+
+        /// <summary>Starts the child, or restarts it when it was stopped; one that runs stays as it is.</summary>
+        void StartChild(Activity child)
+        {
+            if (!running.Add(child))
+                return;
+            if (!startedOnce.Add(child))
+                child.DispatchRestart();
+            child.DispatchStart();
         }
 
         public Activity GetActivity(string id)
@@ -43,12 +54,12 @@ namespace Android.App
             return children.TryGetValue(id, out a) ? a : null;
         }
 
-        internal void DispatchStart() { started = true; foreach (var c in children.Values.ToList()) c.DispatchStart(); }
-        internal void DispatchRestart() { foreach (var c in children.Values.ToList()) c.DispatchRestart(); }
+        /// <summary>As on Android, only the current child starts (or restarts) and resumes with its parent; every running child stops with it.</summary>
+        internal void DispatchStart() { started = true; if (CurrentActivity != null) StartChild(CurrentActivity); }
         internal void DispatchResume() { resumed = true; if (CurrentActivity != null) CurrentActivity.DispatchResume(); }
         internal void DispatchPause() { resumed = false; if (CurrentActivity != null) CurrentActivity.DispatchPause(); }
-        internal void DispatchStop() { started = false; foreach (var c in children.Values.ToList()) c.DispatchStop(); }
-        internal void DispatchDestroy() { foreach (var c in children.Values.ToList()) c.DispatchDestroy(); children.Clear(); }
+        internal void DispatchStop() { started = false; foreach (var c in running.ToList()) c.DispatchStop(); running.Clear(); }
+        internal void DispatchDestroy() { foreach (var c in children.Values.ToList()) c.DispatchDestroy(); children.Clear(); running.Clear(); startedOnce.Clear(); }
     }
 
     public class ActivityGroup : Activity
@@ -63,7 +74,6 @@ namespace Android.App
         public Activity CurrentActivity { get { return manager == null ? null : manager.CurrentActivity; } }
 
         internal override void DispatchStart() { base.DispatchStart(); LocalActivityManager.DispatchStart(); }
-        internal override void DispatchRestart() { base.DispatchRestart(); LocalActivityManager.DispatchRestart(); }
         internal override void DispatchResume() { base.DispatchResume(); LocalActivityManager.DispatchResume(); }
         internal override void DispatchPause() { LocalActivityManager.DispatchPause(); base.DispatchPause(); }
         internal override void DispatchStop() { LocalActivityManager.DispatchStop(); base.DispatchStop(); }

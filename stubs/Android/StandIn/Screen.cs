@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using Android.App;
 using Android.Views;
 using Android.Widget;
@@ -84,12 +85,22 @@ namespace StandIn
             return dialog != null ? dialog.Decor.Shown() : top.Window.DecorView.Shown();
         }
 
-        /// <summary>The view on screen named by its id, or by its text in quotes.</summary>
+        /// <summary>
+        /// The view on screen named by its id, or by its text in quotes; ID[N] is view N (from 0),
+        /// in screen order, of those with the id.
+        /// </summary>
         public View Find(string target)
         {
             bool byText = target.StartsWith("\"");
-            string text = target.Trim('"');
-            var found = Run(() => ShownViews().FirstOrDefault(v => byText ? v is TextView && ((TextView)v).Text == text : v.Id != 0 && IdName(v.Id) == target)
+            string text = target.Trim('"'), id = target;
+            int index = 0;
+            var nth = Regex.Match(target, @"^(\w+)\[(\d+)\]$");
+            if (nth.Success)
+            {
+                id = nth.Groups[1].Value;
+                index = int.Parse(nth.Groups[2].Value);
+            }
+            var found = Run(() => ShownViews().Where(v => byText ? v is TextView && ((TextView)v).Text == text : v.Id != 0 && IdName(v.Id) == id).ElementAtOrDefault(index)
                 ?? (byText ? ShownViews().FirstOrDefault(v => v is TextView && ((TextView)v).Text.Contains(text)) : null));
             if (found == null)
                 throw new ArgumentException("nothing on screen is " + target);
@@ -98,8 +109,8 @@ namespace StandIn
 
         /// <summary>
         /// Taps the view: the touch reaches the touch listeners from the view up to the window,
-        /// then the nearest view, itself or a parent, that handles clicks; a row of a list is an
-        /// item click of the list.
+        /// then the nearest view, itself or a parent, that handles clicks or takes the touch; a
+        /// row of a list is an item click of the list.
         /// </summary>
         public void Tap(string target)
         {
@@ -117,7 +128,7 @@ namespace StandIn
                         Item(list, list.FirstVisiblePosition + IndexIn(list, v));
                         return;
                     }
-                    if (v.PerformClick())
+                    if (v.PerformClick() || v.TakesTouch)
                         return;
                 }
             });

@@ -86,6 +86,9 @@ namespace Android.Support.V4.View
                     items[p] = adapter.InstantiateItem(this, p);
         }
 
+        /// <summary>A pager with pages takes each touch, as a swipe may begin with it.</summary>
+        internal override bool TakesTouch { get { return adapter != null && adapter.Count > 0; } }
+
         internal override IEnumerable<Android.Views.View> VisibleChildren()
         {
             Java.Lang.Object item;

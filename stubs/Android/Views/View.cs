@@ -138,6 +138,9 @@ namespace Android.Views
             return touchListener != null && touchListener.OnTouch(this, e);
         }
 
+        /// <summary>Whether the view takes a touch that none of its listeners used (a pager's swipe), so no parent gets it.</summary>
+        internal virtual bool TakesTouch { get { return false; } }
+
         public virtual int Id { get; set; }
         public Java.Lang.Object Tag { get; set; }
         public virtual ViewStates Visibility { get; set; }

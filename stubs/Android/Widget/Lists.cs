@@ -27,6 +27,7 @@ namespace Android.Widget
         View GetChildView(int groupPosition, int childPosition, bool isLastChild, View convertView, ViewGroup parent);
         long GetChildId(int groupPosition, int childPosition);
         long GetGroupId(int groupPosition);
+        bool IsChildSelectable(int groupPosition, int childPosition);
     }
 
     /// <summary>Lets an adapter tell the views that show it that its data changed.</summary>
@@ -226,6 +227,8 @@ namespace Android.Widget
         }
     }
 
+    public enum ChoiceMode { None = 0, Single = 1, Multiple = 2, MultipleModal = 3 }
+
     public class ListView : AbsListView
     {
         readonly HashSet<int> checkedPositions = new HashSet<int>();
@@ -235,12 +238,30 @@ namespace Android.Widget
 
         public int DividerHeight { get; set; }
 
+        /// <summary>Without a choice mode the list keeps no checked items, as on Android.</summary>
+        public ChoiceMode ChoiceMode { get; set; }
+
         public bool IsItemChecked(int position) { return checkedPositions.Contains(position); }
 
         public void SetItemChecked(int position, bool value)
         {
+            if (ChoiceMode == ChoiceMode.None)
+                return;
+            if (value && ChoiceMode == ChoiceMode.Single)
+                checkedPositions.Clear();
             if (value) checkedPositions.Add(position); else checkedPositions.Remove(position);
             RequestLayout();
+        }
+
+        internal override void ApplyAttributes(LayoutAttributes a)
+        {
+            base.ApplyAttributes(a);
+            switch (a["choiceMode"])
+            {
+                case "singleChoice": ChoiceMode = ChoiceMode.Single; break;
+                case "multipleChoice": ChoiceMode = ChoiceMode.Multiple; break;
+                case "multipleChoiceModal": ChoiceMode = ChoiceMode.MultipleModal; break;
+            }
         }
 
         public long[] GetCheckItemIds()
@@ -356,7 +377,7 @@ namespace Android.Widget
             UpdateEmptyStatus();
         }
 
-        /// <summary>A group's row asks the group click listener, else toggles the group; a child's row reports a child click.</summary>
+        /// <summary>A group's row asks the group click listener, else toggles the group; a selectable child's row reports a child click.</summary>
         public override bool PerformItemClick(View view, int position, long id)
         {
             Flatten();
@@ -370,6 +391,8 @@ namespace Android.Widget
                 Layout();
                 return true;
             }
+            if (!adapter.IsChildSelectable(r.Key, r.Value))
+                return false;
             var handler = ChildClick;
             if (handler != null)
                 handler(this, new ChildClickEventArgs(this, view, r.Key, r.Value, id));
