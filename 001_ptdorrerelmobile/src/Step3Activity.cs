@@ -247,7 +247,10 @@ namespace pt.dorrerel.mobile
                 textMethodPrice.Text = MyApp.ExpeditionPrice;
                 //Escolhe o embrulho caso seja necessário
                 CheckBox chkWrapOrder = View.FindViewById<CheckBox>(Resource.Id.chkWrapOrder);
+                // The re-sync is no toggle: the handler that clicks the page is off while it runs.
+                chkWrapOrder.CheckedChange -= chkWrapOrder_Change;
                 chkWrapOrder.Checked = MyApp.WrapOrder;
+                chkWrapOrder.CheckedChange += chkWrapOrder_Change;
                 
             });
             View wrapOrder = View.FindViewById(Resource.Id.layoutWrapInCart);
@@ -593,9 +596,7 @@ namespace pt.dorrerel.mobile
         }
 
         /// <summary>
-        /// The wrap change needs no screen rebuild, so this handler only stops the loader. It does
-        /// not call UpdateView, because that sets the wrap checkbox, which would fire the change
-        /// handler and click the page again.
+        /// The wrap change needs no screen rebuild, so this handler only stops the loader.
         /// </summary>
         private void WrapOrderAction_Loaded(object sender, EventArgs e)
         {

@@ -240,7 +240,10 @@ namespace pt.dorrerel.mobile {
             }
 
             var chkPayWithEtanto = View.FindViewById<CheckBox>(Resource.Id.chkPayWithEtanto);
+            // The re-sync is no toggle: the handler that clicks the page is off while it runs.
+            chkPayWithEtanto.CheckedChange -= chkPayWithEtanto_CheckedChange;
             chkPayWithEtanto.Checked = MyApp.PayWithEtanto;
+            chkPayWithEtanto.CheckedChange += chkPayWithEtanto_CheckedChange;
             #endregion
 
             // When a code is already applied, the first child of the discount section (the

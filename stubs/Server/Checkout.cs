@@ -19,6 +19,8 @@ namespace Server
         public bool ShopMode;
         public string AddressId, BillingAddressId;
         public string ModeId = "standard";
+        public bool OtherCountry;
+        public int CountryId = 1;
         public int ShopCity = 1;
         public bool AnotherPerson;
         public bool Wrap;
@@ -223,7 +225,7 @@ namespace Server
             return order;
         }
 
-        /// <summary>An order paid (or put for payment by reference) empties the basket.</summary>
+        /// <summary>An order paid (or put for payment by reference) empties the basket, and the next one starts afresh.</summary>
         public void Close(Visitor v, bool paid)
         {
             v.Order["paid"] = paid;
@@ -234,6 +236,9 @@ namespace Server
                 v.GiftCard = null;
                 v.GiftAmount = 0;
                 v.PayWithStoreCard = false;
+                v.ModeId = "standard";
+                v.Wrap = false;
+                v.Message = "";
             }
         }
     }

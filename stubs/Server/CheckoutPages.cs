@@ -183,10 +183,10 @@ namespace Server
                         v.AddressId = (string)checkout.Addresses(v).FirstOrDefault()?["id"];
                     return Page("Entrega", Post("DisplayShipping", Delivery(checkout, v)));
                 case "DisplayNewAddress":
-                    return Page("Nova morada", Post("DisplayNewAddress", AddressForm(v)));
+                    return Page("Nova morada", Post("DisplayNewAddress", AddressForm(checkout, v)));
                 case "DisplayBilling":
                     return Page("Morada de faturação", Post("DisplayBilling",
-                        string.Concat(checkout.Addresses(v).Select(a => AddressRadio(a, "billing", a["id"].ToString() == (v.BillingAddressId ?? v.AddressId), ""))) + Submit("billingAdressManager_btnChoixAddressPostal", "Continuar")));
+                        string.Concat(checkout.Addresses(v).Select(a => AddressRadio(checkout, a, "billing", a["id"].ToString() == (v.BillingAddressId ?? v.AddressId), ""))) + Submit("billingAdressManager_btnChoixAddressPostal", "Continuar")));
                 case "DisplayPayment":
                     return Page("Pagamento", Post("DisplayPayment", PaymentPage(checkout, v)));
                 case "OrderResult":
@@ -195,9 +195,16 @@ namespace Server
             return Results.Redirect(Step("DisplayBasket"));
         }
 
-        static string AddressRadio(JsonObject a, string group, bool on, string extra)
+        /// <summary>An address's postal code (one line, or the two parts of a Portuguese one), city, and country when it isn't Portugal.</summary>
+        static string Place(Checkout checkout, JsonObject a)
         {
-            string text = a["address"] + ", " + a["zip1"] + "-" + a["zip2"] + " " + a["city"];
+            var country = checkout.Data["countries"].AsArray().First(c => (int)c["id"] == (int)a["country"]);
+            return ((string)a["zip2"] == "" ? a["zip1"] : a["zip1"] + "-" + a["zip2"]) + " " + a["city"] + ((int)a["country"] == 1 ? "" : ", " + country["name"]);
+        }
+
+        static string AddressRadio(Checkout checkout, JsonObject a, string group, bool on, string extra)
+        {
+            string text = a["address"] + ", " + Place(checkout, a);
             return "<p>" + Radio((string)a["id"], group, (string)a["id"], on, "class='addressRadio' data-name='" + E(a["alias"]) + "' data-address='" + E(text) + "' " + extra) + E(a["alias"]) + "</p>";
         }
 
@@ -221,7 +228,7 @@ namespace Server
             else
             {
                 foreach (var a in checkout.Addresses(v))
-                    sb.Append(AddressRadio(a, "address", (string)a["id"] == v.AddressId, Resubmit));
+                    sb.Append(AddressRadio(checkout, a, "address", (string)a["id"] == v.AddressId, Resubmit));
                 foreach (var m in checkout.Data["modes"].AsArray())
                     sb.Append("<p>" + Radio("mode_" + m["id"], "mode", (string)m["id"], (string)m["id"] == v.ModeId, "class='modeRadio' data-name='" + E(m["name"]) + "' data-price='" + E(Checkout.Euros((decimal)(double)m["price"])) + "' " + Resubmit) + E(m["name"]) + "</p>");
             }
@@ -231,16 +238,21 @@ namespace Server
             return sb.ToString();
         }
 
-        static string AddressForm(Visitor v)
+        /// <summary>
+        /// The new address form: continental Portugal with its two-part postal code, or another
+        /// country, chosen from the list, with a one-line code; the radios and the list post back.
+        /// </summary>
+        static string AddressForm(Checkout checkout, Visitor v)
         {
             return Radio(Form + "gender_rbGender_0", "addressManager$shippingAdressControlManager$adressForm$CurrentAddressContainer$gender$rbGender", "F", false)
                 + Radio(Form + "gender_rbGender_1", "addressManager$shippingAdressControlManager$adressForm$CurrentAddressContainer$gender$rbGender", "M", false)
                 + Input(Form + "name_txtFirstName", (string)v.Account?["firstName"] ?? "") + Input(Form + "name_txtLastname", (string)v.Account?["lastName"] ?? "")
                 + Input(Form + "addressname_txtAdressName") + Input(Form + "address_txtAdress")
-                + Radio(Form + "country_rbCountries_0", "country", "pt", true) + Radio(Form + "country_rbCountries_1", "country", "other", false)
-                + "<select id='" + Form + "country_CountryId' name='" + Form + "country_CountryId'><option value='1'>Portugal</option></select>"
-                + Input(Form + "zipcode_txtZipCodePt1") + Input(Form + "zipcode_txtZipCodePt2")
-                + "<span id='" + Form + "zipcode_regexZipCodePT1' style='display:" + (v.Error == "zip" ? "inline" : "none") + "'>Código postal inválido</span>"
+                + Radio(Form + "country_rbCountries_0", "country", "pt", !v.OtherCountry, Resubmit) + Radio(Form + "country_rbCountries_1", "country", "other", v.OtherCountry, Resubmit)
+                + "<select id='" + Form + "country_CountryId' name='" + Form + "country_CountryId' onchange='this.form.submit()'>"
+                + (v.OtherCountry ? string.Concat(checkout.Data["countries"].AsArray().Select(c => "<option value='" + c["id"] + "'" + ((int)c["id"] == v.CountryId ? " selected='selected'" : "") + ">" + E(c["name"]) + "</option>")) : "<option value='1'>Portugal</option>")
+                + "</select>" + (v.OtherCountry ? Input(Form + "zipcode_txtPostalCode") : Input(Form + "zipcode_txtZipCodePt1") + Input(Form + "zipcode_txtZipCodePt2"))
+                + "<span id='" + Form + "zipcode_regexZipCodePT1' style='display:" + (Take(v) == "zip" ? "inline" : "none") + "'>Código postal inválido</span>"
                 + Input(Form + "city_txtVille") + Input(Form + "phone_txtNumMobile") + Input(Form + "phone_txtNumFixe") + Input(Form + "fiscalnumber_txtTaxIdNumber")
                 + Submit("addressManager_shippingAdressControlManager_adressForm_btnNextButton", "Continuar");
         }
@@ -254,7 +266,7 @@ namespace Server
             if (v.ShopMode)
                 sb.Append(string.Concat(checkout.PickupShop(v.ShopCity).Where(p => p.Key != "id" && p.Key != "city").Select(p => "<li>" + E(p.Value) + "</li>")));
             else if (address != null)
-                sb.Append("<li><b>" + E(address["alias"]) + "</b></li><li>" + E(address["address"]) + "</li><li>" + E(address["zip1"] + "-" + address["zip2"] + " " + address["city"]) + "</li>");
+                sb.Append("<li><b>" + E(address["alias"]) + "</b></li><li>" + E(address["address"]) + "</li><li>" + E(Place(checkout, address)) + "</li>");
             sb.Append("</ul></div><div class='block block_gris'><div class='header'>Faturação <a href='" + Step("DisplayBilling") + "'>Alterar</a></div><ul id='shippingAddress'>");
             if (billing != null)
                 sb.Append("<li>" + E(billing["firstName"] + " " + billing["lastName"]) + "</li><li>" + E(billing["address"]) + "</li><li>NIF " + E(billing["nif"]) + "</li>");
@@ -369,10 +381,15 @@ namespace Server
                     }
                     return Results.Redirect(Step("DisplayShipping"));
                 case "DisplayNewAddress":
+                    v.OtherCountry = f["country"] == "other";
+                    int country;
+                    v.CountryId = v.OtherCountry && int.TryParse(f[Form + "country_CountryId"], out country) ? country : 1;
                     if (!pressed("addressManager_shippingAdressControlManager_adressForm_btnNextButton"))
                         return Results.Redirect(Step("DisplayNewAddress"));
-                    string zip1 = f[Form + "zipcode_txtZipCodePt1"], zip2 = f[Form + "zipcode_txtZipCodePt2"];
-                    if (zip1 == null || zip1.Length != 4 || !zip1.All(char.IsDigit) || zip2 == null || zip2.Length != 3 || !zip2.All(char.IsDigit))
+                    // Continental Portugal's code is 4 + 3 digits; another country's is one line of letters, digits, spaces or hyphens.
+                    string zip1 = v.OtherCountry ? ((string)f[Form + "zipcode_txtPostalCode"] ?? "").Trim() : f[Form + "zipcode_txtZipCodePt1"], zip2 = v.OtherCountry ? "" : f[Form + "zipcode_txtZipCodePt2"];
+                    if (v.OtherCountry ? zip1.Length < 3 || zip1.Length > 10 || !zip1.All(ch => char.IsLetterOrDigit(ch) || ch == ' ' || ch == '-')
+                        : zip1 == null || zip1.Length != 4 || !zip1.All(char.IsDigit) || zip2 == null || zip2.Length != 3 || !zip2.All(char.IsDigit))
                     {
                         v.Error = "zip";
                         return Results.Redirect(Step("DisplayNewAddress"));
@@ -390,11 +407,12 @@ namespace Server
                         ["mobile"] = (string)f[Form + "phone_txtNumMobile"],
                         ["phone"] = (string)f[Form + "phone_txtNumFixe"],
                         ["nif"] = (string)f[Form + "fiscalnumber_txtTaxIdNumber"],
-                        ["country"] = 1
+                        ["country"] = v.CountryId
                     };
                     v.Account["addresses"].AsArray().Add(address);
                     v.AddressId = (string)address["id"];
                     v.ShopMode = false;
+                    v.OtherCountry = false;
                     return Results.Redirect(Step("DisplayShipping"));
                 case "DisplayBilling":
                     if (!string.IsNullOrEmpty(f["billing"]))

@@ -177,10 +177,15 @@ namespace Tests.Shop
             device.Type("edtAddress6", "123456789");
             device.Type("edtAddress7", "Casa");
             device.Tap("btnSaveAddress");
-            Assert.True(Toasted("Indique um código postal") || device.WaitFor(() => DeviceLog.All.Any(l => l.StartsWith("toast:"))));
-            device.Type("edtAddress2_1", "4000");
+            Assert.True(device.WaitFor(() => Toasted("Código postal inválido para o país selecionado")));
+            device.Check("radioOutros");
+            Assert.True(device.Shows("edtAddress2 []"));
+            device.Tap("btnCountry");
+            device.Dialog("Espanha");
+            device.Type("edtAddress2", "28001");
             device.Tap("btnSaveAddress");
-            Assert.True(device.Shows("stepsAddressName \"Casa\""));
+            Assert.True(device.Shows("stepsAddressAddress \"Rua Nova 5, 28001 Porto, Espanha\""));
+            Assert.Contains("stepsAddressName \"Casa\"", device.Screen());
             device.NoCrash();
         }
 
@@ -223,6 +228,26 @@ namespace Tests.Shop
                 Assert.True(device.Shows("foi registada"));
             }
             finally { server.GatewayAccepts(false); }
+            device.NoCrash();
+        }
+
+        [Fact]
+        public void StoreCardBalanceStaysTickedWhenThePaymentStepOpensAgain()
+        {
+            var device = AtPayment("101");
+            device.Tap("btnEtantoCard");
+            device.Type("txtInsertEtantoCard", "9000123456");
+            device.Tap("btnInsertEtantoCard");
+            Assert.True(device.WaitFor(() => MyApp.EtantoText != null && MyApp.EtantoText[0].Contains("15,00 €")));
+            device.Check("chkPayWithEtanto");
+            Assert.True(device.Shows("lblTotalOrder \"12,67 €\""));
+            device.Tap("menuStep3");
+            Assert.True(device.Shows("btnAddressTab"));
+            device.Tap("btnContinue");
+            Assert.True(device.Shows("lblTotalOrder \"12,67 €\""));
+            device.Tap("btnEtantoCard");
+            Assert.Contains("[x] CheckBox chkPayWithEtanto", device.Screen());
+            Assert.True(MyApp.PayWithEtanto);
             device.NoCrash();
         }
 
