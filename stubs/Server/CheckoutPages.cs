@@ -198,8 +198,9 @@ namespace Server
         /// <summary>An address's postal code (one line, or the two parts of a Portuguese one), city, and country when it isn't Portugal.</summary>
         static string Place(Checkout checkout, JsonObject a)
         {
-            var country = checkout.Data["countries"].AsArray().First(c => (int)c["id"] == (int)a["country"]);
-            return ((string)a["zip2"] == "" ? a["zip1"] : a["zip1"] + "-" + a["zip2"]) + " " + a["city"] + ((int)a["country"] == 1 ? "" : ", " + country["name"]);
+            string place = ((string)a["zip2"] == "" ? a["zip1"] : a["zip1"] + "-" + a["zip2"]) + " " + a["city"];
+            int country = (int)a["country"];
+            return country == 1 ? place : place + ", " + checkout.Data["countries"].AsArray().First(c => (int)c["id"] == country)["name"];
         }
 
         static string AddressRadio(Checkout checkout, JsonObject a, string group, bool on, string extra)
