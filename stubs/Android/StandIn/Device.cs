@@ -56,7 +56,7 @@ namespace StandIn
                 VersionName = (string)manifest.Attribute(XName.Get("versionName", "http://schemas.android.com/apk/res/android"))
             });
             Assets = new AssetManager(Path.Combine(appDir, "Assets"));
-            string root = Environment.GetEnvironmentVariable("STANDIN_DATA_DIR") ?? Path.Combine(Path.GetTempPath(), "standin-device");
+            string root = Path.GetFullPath(Environment.GetEnvironmentVariable("STANDIN_DATA_DIR") ?? Path.Combine(Path.GetTempPath(), "standin-device"));
             DataDir = Path.Combine(root, PackageName);
             if (clearData && Directory.Exists(DataDir))
                 Directory.Delete(DataDir, true);
@@ -81,9 +81,24 @@ namespace StandIn
             return device;
         }
 
+        /// <summary>Ends the app as Android does: the top activity is paused and stopped, every activity
+        /// on the stack is destroyed, then the UI thread ends.</summary>
         public void Stop()
         {
+            Post(() =>
+            {
+                List<Activity> left;
+                lock (Stack) { left = Enumerable.Reverse(Stack).ToList(); Stack.Clear(); }
+                for (int i = 0; i < left.Count; i++)
+                {
+                    left[i].IsFinishing = true;
+                    if (i == 0) { left[i].DispatchPause(); left[i].DispatchStop(); }
+                    left[i].DispatchDestroy();
+                }
+            });
             queue.CompleteAdding();
+            if (!OnUiThread)
+                ui.Join(30000);
         }
 
         // ---- the UI thread ----
