@@ -340,9 +340,8 @@ namespace pt.dorrerel.mobile
 
 			EditText edtAddress2_1 = View.FindViewById<EditText>(Resource.Id.edtAddress2_1);
 			EditText edtAddress2_2 = View.FindViewById<EditText>(Resource.Id.edtAddress2_2);
-			// The first postal code part is required whenever this check runs; the second part
-			// only when the two-part layout is in use.
-			if (edtAddress2_1.Text.Trim ().Equals ("") || (edtAddress2_2.Text.Trim ().Equals ("") && !isSingleLineZip)) {
+			// Both postal code parts are required when the two-part layout is in use.
+			if ((edtAddress2_1.Text.Trim ().Equals ("") || edtAddress2_2.Text.Trim ().Equals ("")) && !isSingleLineZip) {
 				Util.CreateToast (Activity, "Indique um código postal", ToastLength.Short).Show ();
 				edtAddress2_1.RequestFocus ();
 

@@ -239,6 +239,7 @@ namespace Server
                 v.ModeId = "standard";
                 v.Wrap = false;
                 v.Message = "";
+                v.Payment = "CC";
             }
         }
     }

@@ -109,8 +109,8 @@ namespace StandIn
 
         /// <summary>
         /// Taps the view: the touch reaches the touch listeners from the view up to the window,
-        /// then the nearest view, itself or a parent, that handles clicks or takes the touch; a
-        /// row of a list is an item click of the list.
+        /// then the nearest view, itself or a parent, that handles clicks or takes the touch (one
+        /// laid out with clickable="false" doesn't); a row of a list is an item click of the list.
         /// </summary>
         public void Tap(string target)
         {
@@ -122,6 +122,8 @@ namespace StandIn
                         return;
                 for (View v = view; v != null; v = v.Parent as View)
                 {
+                    if (v.NotClickable)
+                        continue;
                     var list = v.Parent as AdapterView;
                     if (list != null && !(v is ImageButton) && !(v is Button))
                     {
@@ -152,17 +154,17 @@ namespace StandIn
         public void Item(string target, int position)
         {
             var view = Find(target);
+            var pager = view as Android.Support.V4.View.ViewPager;
+            // A row or page that isn't there is the user's mistake, told on the caller's thread.
+            int count = Run(() => pager == null ? ((AdapterView)view).RowCount : pager.Adapter == null ? 0 : pager.Adapter.Count);
+            if (position < 0 || position >= count)
+                throw new ArgumentException(target + " has no " + (pager == null ? "row " : "page ") + position);
             Run(() =>
             {
-                if (view is Android.Support.V4.View.ViewPager)
-                    ((Android.Support.V4.View.ViewPager)view).CurrentItem = position;
+                if (pager != null)
+                    pager.CurrentItem = position;
                 else
-                {
-                    var list = (AdapterView)view;
-                    if (position < 0 || position >= list.RowCount)
-                        throw new ArgumentException(target + " has no row " + position);
-                    Item(list, position);
-                }
+                    Item((AdapterView)view, position);
             });
         }
 
@@ -201,7 +203,10 @@ namespace StandIn
         public void Check(string target)
         {
             var view = (CompoundButton)Find(target);
-            Run(() => view.PerformClick());
+            if (view.NotClickable)
+                Tap(target);
+            else
+                Run(() => view.PerformClick());
         }
 
         public void Back()

@@ -148,6 +148,8 @@ namespace Android.Views
         public bool Enabled { get; set; }
         public bool Selected { get; set; }
         public bool Clickable { get; set; }
+        /// <summary>Laid out with clickable="false": a tap on it is a tap on what holds it.</summary>
+        internal bool NotClickable { get; private set; }
 
         public event EventHandler Click;
 
@@ -199,6 +201,7 @@ namespace Android.Views
             else if (v == "invisible") Visibility = ViewStates.Invisible;
             if (a["tag"] != null) Tag = a["tag"];
             if (a["enabled"] == "false") Enabled = false;
+            if (a["clickable"] == "false") NotClickable = true;
         }
 
         /// <summary>Yields the view's line of the screen text, or null for none.</summary>
