@@ -154,8 +154,9 @@ namespace pt.dorrerel.mobile
 		protected void SimpleAction_Loaded(object sender, EventArgs e)
 		{
 			MyApp.webViewClient.Loaded -= SimpleAction_Loaded;
+			// Posted through the app's browser, which outlives this fragment's activity.
 			Util.DeterminateCurrentStep().ContinueWith (task => 
-				Util.SelectDataFromPage().ContinueWith(t => Activity.RunOnUiThread(() => 
+				Util.SelectDataFromPage().ContinueWith(t => MyApp.browser.Post(() => 
 					{
 						ShowBasketStep(MyApp.BasketStep);
 						MainActivity.loader.Stop();	

@@ -75,8 +75,8 @@ namespace pt.dorrerel.mobile
 
 		public override View GetView(int position, View convertView, ViewGroup parent)
 		{
-			// Rows are recycled, so handlers added below are added again each time a view is
-			// reused.
+			// Rows are recycled, so each handler added below is first taken off, and every view
+			// whose visibility depends on the row is set again.
 			View v = convertView ?? LayoutInflater.From(context).Inflate(Resource.Layout.LayoutBasketProducts, null);
 
 			var quantityEditText = v.FindViewById<EditText>(Resource.Id.TxtQuantity);
@@ -86,7 +86,11 @@ namespace pt.dorrerel.mobile
 			{
 				// The position in the tag lets the shared text handler find which product changed.
 				quantityEditText.Tag = position;
+				quantityEditText.Visibility = ViewStates.Visible;
+				v.FindViewById<TextView>(Resource.Id.lblQuantity).Visibility = ViewStates.Gone;
 				quantityEditText.Text = Children[position].QuantityToBuy.ToString();
+				quantityEditText.TextChanged -= txtQuantity_TextChanged;
+				quantityEditText.EditorAction -= txtQuantity_EditorAction;
 				quantityEditText.TextChanged += new EventHandler<Android.Text.TextChangedEventArgs>(txtQuantity_TextChanged);
 				quantityEditText.EditorAction += new EventHandler<TextView.EditorActionEventArgs>(txtQuantity_EditorAction);
 			}
@@ -134,6 +138,8 @@ namespace pt.dorrerel.mobile
 			{
 				// The product id is put in the tag so the remove handler knows what to remove.
 				_removeImageButton.Tag = Children[position].Id;
+				_removeImageButton.Visibility = ViewStates.Visible;
+				_removeImageButton.Click -= Remove_Click;
 				_removeImageButton.Click += new EventHandler(Remove_Click);
 			}
 

@@ -112,14 +112,16 @@ namespace pt.dorrerel.mobile
         #region Load Categories List
 
         /// <summary>
-        /// async void: an exception from LoadCategoryList is not caught here, and the loader is
-        /// then never stopped.
+        /// A failed load, or one that ends after the view is gone, only stops the loader.
         /// </summary>
         private async void LoadCategories()
         {
             WebserviceResponse<CategoryResponse> result = await categoryData.LoadCategoryList(0);
 
-            HandleLoadedCategoryList(result.Data);
+            if (result.Success && View != null)
+                HandleLoadedCategoryList(result.Data);
+            else
+                MainActivity.loader.Stop();
         }
 
         private void HandleLoadedCategoryList(CategoryResponse result)
@@ -189,17 +191,20 @@ namespace pt.dorrerel.mobile
             if (!GcmClient.GetRegistrationId(Activity).Equals(string.Empty))
             {
                 var wifiManager = (WifiManager)Activity.GetSystemService(Context.WifiService);
-                // The Wi-Fi MAC address, without colons, becomes part of the request path.
+                // The Wi-Fi MAC address, without colons, becomes part of the request path. With
+                // Wi-Fi off there is none to name the device by, and nothing is sent.
                 var address = wifiManager.ConnectionInfo.MacAddress;
+                if (address == null)
+                    return;
 
                 // Example: registration "abc", notifications on, categories "3;7;" give
                 // "/PDEVTK=abc;NOT=True;DEV=android;CATS={3;7;};".
                 var parameters = "/PDEVTK=" + GcmClient.GetRegistrationId(Activity) + ";NOT=" + receiveNotif.ToString() + ";DEV=android;CATS={" + x + "};";
 
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Constants.UrlServices + "userpref/save/" + address.Replace(":", string.Empty) + parameters);
-                // Fire and forget: no callback is passed, so the response and any failure are
+                // Fire and forget: the response is closed as soon as it comes, and a failure is
                 // ignored.
-                request.BeginGetResponse(null, null);
+                request.BeginGetResponse(ar => { try { request.EndGetResponse(ar).Close(); } catch (WebException) { } }, null);
             }
         }
 

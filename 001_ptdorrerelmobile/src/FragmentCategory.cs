@@ -195,9 +195,12 @@ namespace pt.dorrerel.mobile
 			MainActivity.loader.Start(string.Empty);
 			try {
 				var reply = await this.categoryData.LoadCategoryList (this.categoryId, cancellationToken.Token);
-				// On failure the loader started above is never stopped here, and the list keeps
-				// its previous adapter.
-				this.HandleLoadedCategoryList(reply.Data);
+				// On failure, or once the view is gone, the loader started above is only stopped,
+				// and the list keeps its previous adapter.
+				if (reply.Success && this.View != null)
+					this.HandleLoadedCategoryList(reply.Data);
+				else
+					MainActivity.loader.Stop ();
 			} catch (TimeoutException e) {
 				// could not load categories, but this isnt a critical
 			} catch (Exception ex) {

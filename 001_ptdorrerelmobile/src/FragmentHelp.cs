@@ -72,12 +72,14 @@ namespace pt.dorrerel.mobile
 			Activity.RunOnUiThread (() => MainActivity.loader.Start (string.Empty));
 
 			var cancellationTokenSource = new CancellationTokenSource ();
-			// The token is never cancelled. On failure the loader started above keeps running and
-			// the list stays empty.
+			// The token is never cancelled. On failure, or once the view is gone, the loader started
+			// above is stopped and the list stays empty.
 			var result = await this.infoData.LoadInfoList (cancellationTokenSource.Token);
 
-			if (result.Success)
+			if (result.Success && View != null)
 				HandleInfoLoaded (result.Data);
+			else
+				MainActivity.loader.Stop ();
 		}
 
 		void HandleInfoLoaded (InfoResponse result)

@@ -128,7 +128,7 @@ namespace pt.dorrerel.mobile
 
 		/// <summary>
 		/// async void, so exceptions escape to the caller's context. Only the offers branch catches
-		/// them; a failed best-sellers load leaves the loader running.
+		/// them; a failed load of either list stops the loader.
 		/// </summary>
 		async void LoadData ()
 		{
@@ -145,13 +145,16 @@ namespace pt.dorrerel.mobile
 					var result = await this.homeHighlightsData.LoadSiteHomeHighlights ();
 					if ( result.Success )
 						HandleLoadedHomeHighlights (result.Data);
+					else
+						MainActivity.loader.Stop ();
 
-					// Child 0 is shown even when the load fails, but the loader is only stopped on
-					// success, in HandleLoadedHomeHighlights.
+					// Child 0 is shown even when the load fails; on success the loader is stopped
+					// in HandleLoadedHomeHighlights.
 					flipper.DisplayedChild = 0;
 				}
 				catch(Exception)
 				{
+					MainActivity.loader.Stop ();
 				}
 			}
 			else
@@ -171,6 +174,8 @@ namespace pt.dorrerel.mobile
 					var result = await categoriesData.LoadBestsellers (cancellationTokenSource.Token);
 					if ( result.Success )
 						HandleBestsellersLoaded (result.Data);
+					else
+						MainActivity.loader.Stop ();
 
 					Activity.RunOnUiThread (() => flipper.DisplayedChild = 1);
 				}
@@ -463,11 +468,9 @@ namespace pt.dorrerel.mobile
 
 		void HandleLoadedHomeHighlights (SiteHomeHighlightsResponse response)
 		{
-			// Called off the UI thread. Only the notify and the loader stop are posted to the UI
-			// thread.
-			highlightsAdapter.Children = response.SiteHighlights;
-
-			Activity.RunOnUiThread (() => { highlightsAdapter.NotifyDataSetChanged (); MainActivity.loader.Stop (); });
+			// Called off the UI thread, so the new list, the notify and the loader stop are all
+			// posted to the UI thread.
+			Activity.RunOnUiThread (() => { highlightsAdapter.Children = response.SiteHighlights; highlightsAdapter.NotifyDataSetChanged (); MainActivity.loader.Stop (); });
 		}
 
 		void HandleBestsellersLoaded (CategoryResponse result)

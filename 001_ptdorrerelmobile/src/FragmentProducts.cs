@@ -246,7 +246,7 @@ namespace pt.dorrerel.mobile
 
 		void Data_Loaded (object sender, EventArgs e) {
 			View loading = view.FindViewById(Resource.Id.viewProductLoading);
-			loading.Visibility = ViewStates.Visible;
+			loading.Visibility = ViewStates.Gone;
 		}
 
 		void Item_Click (object sender, AdapterView.ItemClickEventArgs e)

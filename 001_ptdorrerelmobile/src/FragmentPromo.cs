@@ -71,8 +71,8 @@ namespace pt.dorrerel.mobile
 		}
 
 		/// <summary>
-		/// async void: exceptions thrown after an await are not returned to any caller. A null
-		/// wResult or a null macAddress would throw here.
+		/// async void: exceptions thrown after an await are not returned to any caller. A reply
+		/// that comes after the view is gone only stops the loader.
 		/// </summary>
 		private async void LoadData()
 		{
@@ -91,7 +91,10 @@ namespace pt.dorrerel.mobile
 				WebserviceResponse<ScreenResponse> wResult = null;
 
 				wResult = await this.campaignsData.LoadScreens(Model.DeviceType.Android);
-				this.HandleCampaignsLoaded(wResult.Data);
+				if (this.View == null)
+					MainActivity.loader.Stop();
+				else
+					this.HandleCampaignsLoaded(wResult.Data);
 			}
 			else if (btnNotifications.Selected)
 			{
@@ -101,14 +104,17 @@ namespace pt.dorrerel.mobile
 				notificationList.Adapter = this.notificationAdapter;
 
 				// The Wi-Fi MAC address, with its colons removed, is sent as the token that
-				// identifies this device's notifications.
+				// identifies this device's notifications; with Wi-Fi off there is none.
 				WifiManager wifiManager = (WifiManager)this.Activity.GetSystemService(Context.WifiService);
-				string macAddress = wifiManager.ConnectionInfo.MacAddress;
+				string macAddress = wifiManager.ConnectionInfo.MacAddress ?? string.Empty;
 
 				WebserviceResponse<UserCampaignResponse> wResult = null;
 
 				wResult = await this.notificationsData.LoadUserCampaignByToken(macAddress.Replace(":", string.Empty));
-				this.HandleNotificationsLoaded(wResult.Data);
+				if (this.View == null)
+					MainActivity.loader.Stop();
+				else
+					this.HandleNotificationsLoaded(wResult.Data);
 			}
 		}
 
@@ -119,9 +125,9 @@ namespace pt.dorrerel.mobile
 
 			List<Model.Highlight> selectedHighlights = new List<Model.Highlight>();
 			// Only screens of the Campaign type contribute, and all their highlights are merged
-			// into one list. A null result or a null screens list throws here, before the UI
-			// thread is reached.
-			result.screens.Where(screen1 => screen1.type == (int)TypeOfCategory.Campaign).Select(screen2 => screen2.highlights).ToList().ForEach(selectedHighlights.AddRange);
+			// into one list. A failed load (no result or no screens) leaves the list empty.
+			if (result != null && result.screens != null)
+				result.screens.Where(screen1 => screen1.type == (int)TypeOfCategory.Campaign).Select(screen2 => screen2.highlights).ToList().ForEach(selectedHighlights.AddRange);
 
 			// The data arrives after an await, so view and adapter changes are posted to the UI
 			// thread.

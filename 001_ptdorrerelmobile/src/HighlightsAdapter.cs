@@ -55,6 +55,9 @@ namespace pt.dorrerel.mobile
                 // Cached as a flag so that Count and the index math can add one row as an int
                 // through ToInt32.
                 isExistBigHighlight = bigHighlights.Count > 0;
+                // The pager's adapter holds the list it was made with, so the next bind makes one
+                // for the new list.
+                imagePageAdapter = null;
             }
         }
 
@@ -140,8 +143,8 @@ namespace pt.dorrerel.mobile
                     // pager row is tracked.
                     this.bigViewPager = bigViewPager;
                     
-                    // The page adapter is created once and holds the bigHighlights list it was
-                    // given. A later set of Children leaves the pager showing the old list.
+                    // The page adapter is created once for each set of Children and holds the
+                    // bigHighlights list it was given.
                     if (imagePageAdapter == null)
                         imagePageAdapter = new ImagePageAdapter(context, bigHighlights);
                     

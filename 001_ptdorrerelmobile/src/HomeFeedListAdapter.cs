@@ -135,8 +135,8 @@ namespace pt.dorrerel.mobile
 		public override View GetView(int position, View convertView, ViewGroup parent)
 		{
 			// Same prefetch rule as the search feed: a new page is asked for once the row is fewer
-			// than 4 from skip + take.
-			if (take + skip - position < 4) {
+			// than 4 from skip + take, and none while a fetch is running.
+			if (take + skip - position < 4 && !isLoading) {
 				skip += take;
 				LoadNewData(skip, take);
 			}
@@ -250,6 +250,8 @@ namespace pt.dorrerel.mobile
 					});
 				}			
 			} catch (Exception e) {
+				// skip goes back, so the next rows drawn near the end ask for this page again.
+				this.skip = skip - take;
 			} finally {
 				isLoading = false;
 			}

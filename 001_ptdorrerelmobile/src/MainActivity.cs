@@ -23,6 +23,7 @@ namespace pt.dorrerel.mobile
 	{
 		public static CustomLoader loader;
 		private AlertDialog alert;
+		private NetworkBroadcastReceiver receiver;
 
 		protected override void OnCreate (Bundle bundle)
 		{
@@ -57,7 +58,7 @@ namespace pt.dorrerel.mobile
 			MyApp.browser.SetWebViewClient (MyApp.webViewClient);
 			MyApp.browser.SetWebChromeClient (new CustomWebChromeClient(this, MyApp.browser));
 
-			var receiver = new NetworkBroadcastReceiver(Window, this);
+			receiver = new NetworkBroadcastReceiver(Window, this);
 			RegisterReceiver (receiver, new IntentFilter (ConnectivityManager.ConnectivityAction));
 
 			loader = new CustomLoader(this, Window);
@@ -125,6 +126,13 @@ namespace pt.dorrerel.mobile
 				v.LayoutParameters = param;
 				v.SetPadding(0, 0, 0, 0);
 			}
+		}
+
+		protected override void OnDestroy ()
+		{
+			// The receiver registered in OnCreate goes with the activity.
+			UnregisterReceiver (receiver);
+			base.OnDestroy ();
 		}
 			
 		public override void Finish ()

@@ -100,9 +100,9 @@ namespace pt.dorrerel.mobile
 
 			}
 
-			// This runs after the saved address is applied, so the button always shows "Portugal
-			// Continental" even when a stored country name was set above.
-			btnCountry.Text = "Portugal Continental";
+			// Without a saved address the button shows "Portugal Continental".
+			if (MyApp.UserAddress == null)
+				btnCountry.Text = "Portugal Continental";
 
 			RadioButton rbtnContinental = view.FindViewById<RadioButton> (Resource.Id.radioContinental);
 			rbtnContinental.CheckedChange += ChooseContinentalCountry;
@@ -441,12 +441,14 @@ namespace pt.dorrerel.mobile
 				{
 					// Still being on the address step after submitting means the page rejected the
 					// form; a visible Portugal postal code error message is shown as a toast, and
-					// no other rejection is reported here.
+					// no other rejection is reported here. Either way the form is left to the user.
 					if (MyApp.BasketStep == BasketSteps.NewAddress) {
 						bool zipCodePortugal = bool.Parse(Util.EvaluateJavascript("$('#addressManager_shippingAdressControlManager_adressForm_CurrentAddressContainer_zipcode_regexZipCodePT1').css('display') === 'none' ? false : true").Result);
 
 						if (zipCodePortugal) {
 							Activity.RunOnUiThread(() => { Util.CreateToast(Activity, "Código postal inválido para o país selecionado", ToastLength.Short).Show(); MainActivity.loader.Stop(); });
+						} else {
+							MainActivity.loader.Stop();
 						}
 							
 					} else {

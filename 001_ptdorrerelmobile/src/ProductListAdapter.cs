@@ -91,7 +91,18 @@ namespace pt.dorrerel.mobile
             try
             {
                 WebserviceResponse<ProductResponse> response = await productsData.LoadProductsByCategory(this.categoryId, skip, take, token);
-                HandleLoadedProductList(response.Data);
+                if (response.Success)
+                {
+                    HandleLoadedProductList(response.Data);
+                }
+                else
+                {
+                    // A failed or cancelled page is asked for again when the user next reaches the
+                    // last rows.
+                    this.skip = skip;
+                    this.isLoading = false;
+                    MainActivity.loader.Stop();
+                }
             }
             catch (TaskCanceledException)
             {
@@ -101,6 +112,8 @@ namespace pt.dorrerel.mobile
         private void HandleLoadedProductList(ProductResponse response)
         {
             this.isLoading = false;
+            // A page without a product list is an empty page.
+            response.products = response.products ?? new List<Product>();
 
             // A short page ends paging. Example: 15 then 9 products means 24 in total and no third
             // request.
@@ -182,7 +195,8 @@ namespace pt.dorrerel.mobile
 
 			ImageView imgImage = convertView.FindViewById<ImageView>(Resource.Id.ImgImage);
 			// Reset first so a recycled row never shows the previous product's picture while the
-			// new one loads.
+			// new one loads, nor when the previous one's request ends later.
+			Picasso.With(context).CancelRequest(imgImage);
 			imgImage.SetImageResource(Resource.Drawable.GenericProductImage);
             Media productZoomImage;
             if (product.Medias != null)
@@ -228,6 +242,9 @@ namespace pt.dorrerel.mobile
 			// reaches the end.
 			if ((position >= Count - 5) && !isLoading && hasMoreProducts)
 			{
+                // Set here, before the thread starts, so the rows drawn meanwhile start no second
+                // load.
+                isLoading = true;
                 new Thread(() => LoadMoreProducts()).Start();
 			}
 

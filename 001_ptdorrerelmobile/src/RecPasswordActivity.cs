@@ -112,8 +112,8 @@ namespace pt.dorrerel.mobile
             string btnContinueID = "Password_btnPoursuivre";
             // Backslashes are escaped before quotes, so the backslashes added for quotes are not
             // doubled. This keeps the value inside the single-quoted JavaScript string. For
-            // example, a'b becomes a\'b.
-            string url = @"javascript:$('#" + txtEmailID + "').val('"+ txtEmail.Text.Replace("\\", "\\\\").Replace("'", "\\'") + "');$('#" + btnContinueID + "').click()";
+            // example, a'b becomes a\'b. The address sent is the trimmed one that was checked.
+            string url = @"javascript:$('#" + txtEmailID + "').val('"+ txtEmail.Text.Trim().Replace("\\", "\\\\").Replace("'", "\\'") + "');$('#" + btnContinueID + "').click()";
 
             MyApp.webViewClient.Loaded += ContinueAction_Loaded;
             MyApp.browser.LoadUrl(url);

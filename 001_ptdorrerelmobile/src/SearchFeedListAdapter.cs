@@ -65,7 +65,7 @@ namespace pt.dorrerel.mobile
 
 		/// <summary>
 		/// Fetches one page and appends it on the UI thread. A call made while a fetch is in flight
-		/// returns at once, so that page is never requested again.
+		/// returns at once; GetView makes none then. A page that fails is asked for again.
 		/// </summary>
 		async void LoadNewData(int skip, int take)
 		{
@@ -94,6 +94,9 @@ namespace pt.dorrerel.mobile
 					});
 				}
 			} catch (Exception e) {
+				// skip goes back, so the next rows drawn near the end ask for this page again.
+				this.skip = skip - take;
+				MainActivity.loader.Stop();
 			} finally {
 				// This runs when the download and parse finish, before the posted append has run,
 				// so a new fetch can start before the previous page is in the list.
@@ -130,9 +133,9 @@ namespace pt.dorrerel.mobile
 		public override View GetView(int position, View convertView, ViewGroup parent)
 		{
 			// Prefetch rule: with take 15 and skip 0, showing position 12 gives 15 + 0 - 12 = 3,
-			// under 4, so skip becomes 15 and the next page is requested. skip grows even when
-			// LoadNewData returns early because a fetch is running.
-			if (take + skip - position < 4) {
+			// under 4, so skip becomes 15 and the next page is requested. While a fetch is running
+			// skip stays, so no page is passed over.
+			if (take + skip - position < 4 && !isLoading) {
 				skip += take;
 				LoadNewData(skip, take);
 			}
@@ -157,12 +160,12 @@ namespace pt.dorrerel.mobile
 
 			string user_name = AnonimousName;
 			
-			// Enum.GetName returns null for an ActionId outside FeedActionEnum, and ToLower on
-			// that throws. A name like A_CATEGORIES becomes "a categories".
-			string action_enum_name = System.Enum.GetName (
+			// Enum.GetName returns null for an ActionId outside FeedActionEnum, which shows no
+			// action. A name like A_CATEGORIES becomes "a categories".
+			string action_enum_name = (System.Enum.GetName (
 				typeof(FeedActionEnum),
 				feedItem.ActionId
-			).ToLower().Replace ('_', ' ');
+			) ?? string.Empty).ToLower().Replace ('_', ' ');
 
 			action_string = GetActionBaseString(
 	            user_name,

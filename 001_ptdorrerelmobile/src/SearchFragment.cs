@@ -71,10 +71,11 @@ namespace pt.dorrerel.mobile
             scanner = new MobileBarcodeScanner(base.Activity);
             scanButton.Click += new EventHandler(btnScan_Click);
 
-            // 150 ms delay before the inline search; it stays stopped until typing starts it.
+            // 150 ms delay before the inline search; it stays stopped until typing starts it. The
+            // timer's thread hands each tick to the UI thread, while the view still exists.
             searchTimer = new System.Timers.Timer(150);
             searchTimer.Stop();
-            searchTimer.Elapsed += HandleSearchTimerElapsed;
+            searchTimer.Elapsed += (timer, elapsed) => Activity?.RunOnUiThread(() => { if (View != null) HandleSearchTimerElapsed(timer, elapsed); });
 
             return _view;
         }
@@ -98,6 +99,7 @@ namespace pt.dorrerel.mobile
         public override void OnDestroyView()
         {
             base.OnDestroyView();
+            searchTimer.Stop();
             scanner = null;
             EditText text = View.FindViewById<EditText>(Resource.Id.search_tab_search_text);
             // Only EditorAction is detached here; the other handlers are released together with
@@ -143,15 +145,10 @@ namespace pt.dorrerel.mobile
         private void txtSearch_TextChanged(Object sender, Android.Text.TextChangedEventArgs e)
         {
             EditText text = (EditText)sender;
-            // Searching starts with the third character, so texts of up to 2 characters do not
-            // trigger the timer.
-            if (text.Text.Length <= 2)
-                return;
 
             Button go = View.FindViewById<Button>(Resource.Id.search_tab_search_button);
             Button cancel = View.FindViewById<Button>(Resource.Id.search_tab_search_cancel);
-            // This test is always true after the length check above, so the go button is the one
-            // shown.
+            // Any text shows the go button; an emptied field shows the cancel button instead.
             if (text.Text.Length > 0 )
             {
                 go.Visibility = ViewStates.Visible;
@@ -166,9 +163,11 @@ namespace pt.dorrerel.mobile
             Button scan = View.FindViewById<Button>(Resource.Id.search_tab_search_scan);
             scan.Visibility = ViewStates.Gone;
 
-            // Starting a timer that is already running does not reset it, so bursts of typing fire
-            // one search about 150 ms after the first qualifying change.
-            searchTimer.Start();
+            // Searching starts with the third character, so texts of up to 2 characters do not
+            // trigger the timer. Starting a timer that is already running does not reset it, so
+            // bursts of typing fire one search about 150 ms after the first qualifying change.
+            if (text.Text.Length > 2)
+                searchTimer.Start();
         }
 
         private void btnScan_Click(object sender, EventArgs e)
@@ -365,8 +364,8 @@ namespace pt.dorrerel.mobile
         }
 
         /// <summary>
-        /// Fires on a timer thread, not the UI thread, and opens the inline results only when none
-        /// are shown yet.
+        /// Runs on the UI thread, handed on from the timer's thread, and opens the inline results
+        /// only when none are shown yet.
         /// </summary>
         private void HandleSearchTimerElapsed(object sender, ElapsedEventArgs e)
         {
@@ -377,7 +376,7 @@ namespace pt.dorrerel.mobile
 
             // Looked up by tag, so an inline result that is already showing is kept and no new
             // query is issued.
-            SearchResultFragment searchResultFragment = (SearchResultFragment)base.Activity.SupportFragmentManager.FindFragmentByTag("inline_search");
+            SearchResultFragment searchResultFragment = (SearchResultFragment)ChildFragmentManager.FindFragmentByTag("inline_search");
 
             Bundle bundle = new Bundle();
             bundle.PutString("query", text.Text);
@@ -391,8 +390,10 @@ namespace pt.dorrerel.mobile
             {
                 searchResultFragment = new SearchResultFragment();
                 searchResultFragment.Arguments = bundle;
-                base.Activity.SupportFragmentManager.BeginTransaction()
+                // On this fragment's own back stack, which a search or the back key pops.
+                ChildFragmentManager.BeginTransaction()
                     .Replace(Resource.Id.search_tab_feed_holder, searchResultFragment, "inline_search")
+                        .AddToBackStack(null)
                         .Commit();
                 
             }

@@ -144,10 +144,10 @@ namespace pt.dorrerel.mobile
 
 
             // The fragment is detached, so no UI thread is available and the result is left
-            // unshown.
+            // unshown; the loader it started is stopped.
             if (Activity == null)
             {
-                SearchResultFragment frag = (SearchResultFragment)ChildFragmentManager.FindFragmentByTag("inline-search");
+                MainActivity.loader.Stop();
                 return;
             }
 

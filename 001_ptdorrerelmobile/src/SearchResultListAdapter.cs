@@ -45,6 +45,11 @@ namespace pt.dorrerel.mobile
         /// Guards against requesting the next page while one is still in flight.
         /// </summary>
         bool isLoading;
+        /// <summary>
+        /// Counts the reloads, so that a page asked for before the last one is dropped when it
+        /// comes.
+        /// </summary>
+        int reloads;
         public SearchResponse Data { get; private set; }
 
         SearchDataLoader searchData;
@@ -74,6 +79,7 @@ namespace pt.dorrerel.mobile
 
             pageIndex = 1;
             hasMoreChildren = true;
+            reloads++;
             // Clearing Data makes the next response replace the list instead of being appended to
             // it.
             Data = null;
@@ -84,9 +90,11 @@ namespace pt.dorrerel.mobile
         async void LoadSearch()
         {
             isLoading = true;
+            int reload = reloads;
             var result = await searchData.SearchFor(new SearchParameters(searchQuery, searchCategory, categoryLevel, pageIndex, pageSize, Sorters, Filters, "Large"));
 
-            HandleSearchDataLoaded(result);
+            if (reload == reloads)
+                HandleSearchDataLoaded(result);
         }
 
         void HandleSearchDataLoaded(SearchResponse result)

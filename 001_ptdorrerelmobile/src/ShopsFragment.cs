@@ -398,10 +398,11 @@ namespace pt.dorrerel.mobile
 			// thread.
 			new System.Threading.Thread(new System.Threading.ThreadStart(delegate {
 				//outra logica com nova thread
-				markers.Clear();
 
 				//clear do utlimo mapa
-				Activity.RunOnUiThread(() => {
+				// The markers are cleared on the UI thread too, where they are added and read.
+				Activity?.RunOnUiThread(() => {
+					markers.Clear();
 					mapFragment.Map.Clear();
 				});
 				//melhor provider de localização

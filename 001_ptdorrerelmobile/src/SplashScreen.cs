@@ -58,7 +58,7 @@ namespace pt.dorrerel.mobile
 				((View)removeView.Parent).SetPadding (0, 0, 0, 0);
 				((View)removeView.Parent.Parent).SetBackgroundResource (Android.Resource.Color.Transparent);
 
-				System.GC.SuppressFinalize(alertDialog);
+				alertDialog.Dispose();
 			}else
 			{
 				Intent intent = new Intent(this, typeof(MainActivity));

@@ -115,6 +115,13 @@ namespace pt.dorrerel.mobile
                     TextView txtInfo = View.FindViewById<TextView>(Resource.Id.advdiscountinfo_text);
                     txtInfo.Text = "O seu vale Desconto é \"" + MyApp.DiscountCode + "\".";
                 }
+                else
+                {
+                    // Without a code the input comes back in place of the message.
+                    LinearLayout layoutDiscountInfo = View.FindViewById<LinearLayout>(Resource.Id.basketstep1_layoutdiscountInfo);
+                    layoutDiscountInfo.GetChildAt(0).Visibility = ViewStates.Gone;
+                    layoutDiscountInfo.GetChildAt(1).Visibility = ViewStates.Visible;
+                }
 
                 LinearLayout layoutPromoList = View.FindViewById<LinearLayout>(Resource.Id.basketstep1_layoutpromolist);
                 // Promotion rows are rebuilt on every update, so the old ones are cleared first.

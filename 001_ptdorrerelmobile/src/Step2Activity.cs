@@ -362,7 +362,9 @@ namespace pt.dorrerel.mobile
                 ContinueWith(task => {
                     Util.SelectDataFromPage().
                         ContinueWith(arg1 => {
-                            ((Activity)Activity).RunOnUiThread(() =>
+                            // Posted through the app's browser, which outlives this fragment's
+                            // activity.
+                            MyApp.browser.Post(() =>
                             {
                                 ShowBasketStep(MyApp.BasketStep);
                                 MainActivity.loader.Stop();
@@ -431,7 +433,8 @@ namespace pt.dorrerel.mobile
         /// <summary>
         /// Makes a value safe to embed in the single-quoted JavaScript literals built for the
         /// checkout page. Backslashes are doubled before quotes are escaped, so the backslashes
-        /// added for quotes are not doubled again. For example, a'b\c becomes a\'b\\c. Null and
+        /// added for quotes are not doubled again. For example, a'b\c becomes a\'b\\c. A percent
+        /// sign becomes %25, since the script address is URL-decoded before it runs. Null and
         /// empty input is returned unchanged.
         /// </summary>
         private static string EscapeJs(string value)
@@ -440,7 +443,7 @@ namespace pt.dorrerel.mobile
             {
                 return value;
             }
-            return value.Replace("\\", "\\\\").Replace("'", "\\'");
+            return value.Replace("\\", "\\\\").Replace("'", "\\'").Replace("%", "%25");
         }
     }
 }

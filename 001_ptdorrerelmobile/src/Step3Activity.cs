@@ -185,7 +185,7 @@ namespace pt.dorrerel.mobile
                         // with (int). It must stay a boxed int.
                         layoutAddMethod.Tag = k;
                         TextView labelAddMethod = layoutAddMethod.FindViewById<TextView>(Resource.Id.stepsSendMethodName);
-                        labelAddMethod.Text = mode.SendMethodName + " - " + Html.FromHtml("<b>" + mode.SendMethodPrice + "</b>");
+                        labelAddMethod.TextFormatted = Html.FromHtml(mode.SendMethodName + " - <b>" + mode.SendMethodPrice + "</b>");
                         // The mode that is already selected gets no click handler. This prevents a
                         // needless page round trip when the current choice is tapped again.
                         if (mode.IsChecked)

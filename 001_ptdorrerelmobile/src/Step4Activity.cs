@@ -254,6 +254,11 @@ namespace pt.dorrerel.mobile {
                 messageSection.GetChildAt(1).Visibility = ViewStates.Gone;
                 TextView messageTextView = View.FindViewById<TextView>(Resource.Id.lblMessage);
                 messageTextView.Text = "O seu vale Desconto é \"" + MyApp.DiscountCode + "\".";
+            } else {
+                // Without a code the input comes back in place of the message.
+                LinearLayout messageSection = View.FindViewById<LinearLayout>(Resource.Id.discountSection);
+                messageSection.GetChildAt(0).Visibility = ViewStates.Gone;
+                messageSection.GetChildAt(1).Visibility = ViewStates.Visible;
             }
 
             #region Teaser Section
@@ -282,9 +287,14 @@ namespace pt.dorrerel.mobile {
             #region DORREREL Card
 
             var radioGroupPaymentType = View.FindViewById<RadioGroup>(Resource.Id.dorrerelCardSection);
+            // Rebuilt on every update, so the old buttons go first.
+            radioGroupPaymentType.RemoveAllViews();
             for (int i = 0; i < MyApp.DorrerelCardMethods.Count; i++) {
                 var radioButton = new RadioButton(this.Activity);
                 radioButton.CheckedChange += (object sender, CompoundButton.CheckedChangeEventArgs e) => {
+                    // The button being unchecked is told too; only the chosen one marks the page.
+                    if (!e.IsChecked)
+                        return;
                     // The Tag holds the button's index, which becomes the suffix of the page's
                     // radio id. Tag is assigned right after this subscription and before the
                     // button is added, so it is set before any check can fire.
@@ -307,7 +317,7 @@ namespace pt.dorrerel.mobile {
             var layout3 = View.FindViewById(Resource.Id.transferationSection);
 
             // A zero total needs no payment, so all payment-method layouts are hidden. Otherwise
-            // the credit section shows by default, matching btnTypeCreditCard being preselected.
+            // the section of the selected method button shows (credit card is preselected).
             if (expenditions == 0) {
 
                 layout1.Visibility = ViewStates.Gone;
@@ -317,8 +327,8 @@ namespace pt.dorrerel.mobile {
             } else {
 
                 layout1.Visibility = ViewStates.Visible;
-                layout2.Visibility = ViewStates.Visible;
-                layout3.Visibility = ViewStates.Gone;
+                layout2.Visibility = View.FindViewById(Resource.Id.btnTypeCreditCard).Selected ? ViewStates.Visible : ViewStates.Gone;
+                layout3.Visibility = View.FindViewById(Resource.Id.btnTypeMbWay).Selected ? ViewStates.Visible : ViewStates.Gone;
 
             }
             #endregion

@@ -65,13 +65,14 @@ namespace Model
         }
 
         /// <summary>
-        /// Combines ID and Type with the 17/23 scheme, e.g. 17*23 + h(ID), then *23 + h(Type).
+        /// Combines ID and Type with the 17/23 scheme, e.g. 17*23 + h(ID), then *23 + h(Type);
+        /// h(ID) ignores case, as Equals does.
         /// </summary>
         public override int GetHashCode()
         {
             int hash = 17;
             // Throws when ID is null.
-            hash = hash * 23 + ID.GetHashCode();
+            hash = hash * 23 + StringComparer.CurrentCultureIgnoreCase.GetHashCode(ID);
             hash = hash * 23 + Type.GetHashCode();
             return hash;
         }

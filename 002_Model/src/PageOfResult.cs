@@ -90,10 +90,9 @@ namespace Model
                     {
                         offer = _originalProductPrice.BestNewOffer;
                     }
-                    // Offer.Type must be non-null here; when the chosen offer's type is not
-                    // "dorrerel", MemberOffer replaces it, so availability then rests on
-                    // MemberOffer alone.
-                    if (offer == null || !offer.Type.Equals("dorrerel", StringComparison.OrdinalIgnoreCase))
+                    // When the chosen offer's type is not "dorrerel", or it has none, MemberOffer
+                    // replaces it, so availability then rests on MemberOffer alone.
+                    if (offer == null || !"dorrerel".Equals(offer.Type, StringComparison.OrdinalIgnoreCase))
                     {
                         offer = _originalProductPrice.MemberOffer;
                     }

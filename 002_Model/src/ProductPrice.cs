@@ -23,9 +23,9 @@ namespace Model {
                     offer = info.BestNewOffer;
                 }
 
-                // Any offer whose Type is not "dorrerel" (case-insensitive) is replaced by the
-                // member offer, which may itself be null.
-                if(offer == null || !offer.Type.Equals("dorrerel", StringComparison.OrdinalIgnoreCase)) {
+                // Any offer whose Type is not "dorrerel" (case-insensitive), or that has no Type,
+                // is replaced by the member offer, which may itself be null.
+                if(offer == null || !"dorrerel".Equals(offer.Type, StringComparison.OrdinalIgnoreCase)) {
                     offer = info.MemberOffer;
                 }
 

@@ -41,8 +41,7 @@ namespace ManieCheck {
 			htmlString.Append ("Bij een manische periode of hypomanie kunt u zich extreem uitgelaten voelen en overdreven vrolijk zijn. U heeft minder behoefte aan slaap, kunt vaak niet stilzitten, uw denken gaat makkelijker en sneller, u zit vol met plannen en idee&euml;n, en u kunt het het gevoel hebben dat u alles aankunt. Sommige mensen zijn echter vooral prikkelbaar en ongeduldig,  maken ruzie en doen impulsief dingen zonder rekening te houden met de gevolgen. Tijdens een depressie bent u somber, lusteloos, moe en heeft u nergens zin in. Alles kost teveel energie en u zegt het liefst afspraken af. <br><br>");
 			htmlString.Append ("De klachten tijdens een manie of depressie verschillen per persoon. Sommige mensen hebben vooral last van depressies, anderen meer van manie&euml;n. Bij veel mensen zijn er tussendoor periodes waarin de stemming normaal is. Ook wanneer er alleen sprake is van manische of hypomane periodes, zonder depressies, noem je dat een manisch depressieve stoornis.");
 			htmlString.Append ("<h1>Oorzaken</h1>");
-			// &#37; is the percent sign. A literal percent in LoadData data can be read as the
-			// start of a URL escape and break the page.
+			// &#37; is the percent sign, written as an entity like the accented letters.
 			htmlString.Append ("Onderzoek laat zien dat 2&#37; van de Nederlanders een manisch-depressieve stoornis heeft. Er zijn helaas veel mensen met een manisch depressieve stoornis die niet de juiste behandeling krijgen, of helemaal geen behandeling krijgen, omdat de manische perioden niet altijd worden herkend. De aandoening komt iets meer voor bij vrouwen dan bij mannen, maar het ontloopt elkaar niet veel. De manisch depressieve stoornis komt vaker voor bij familie van bipolaire pati&euml;nten. <br><br>");
 			// &#39; is an apostrophe, so it cannot end a single-quoted attribute in this markup.
 			htmlString.Append ("De manisch-depressieve stoornis wordt veroorzaakt door een combinatie van erfelijkheid en omgevingsfactoren. Als een ouder deze stoornis heeft, is de kans 10 tot 20 procent dat het kind ook last krijgt van de aandoening. Welke genen hiervoor precies verantwoordelijk zijn is nog niet bekend. Trauma&#39;s uit uw jeugd verhogen de kans op een bipolaire stoornis. Ook loopt u meer risico bij het gebruik van (soft)drugs.");
@@ -69,9 +68,11 @@ namespace ManieCheck {
 			htmlString.Append ("Voor vragen of meer informatie kunt u terecht bij uw huisarts of een locatie van Zorggroep Noordhaven bij u in de buurt. Kijk voor meer informatie op <a href='http://www.noordhaven.example'>www.noordhaven.example</a> of stel uw vraag via <a href='mailto:info@noordhaven.example'>info@noordhaven.example</a>");
 			htmlString.Append ("</div></body></html>");			
 			
-			// The transparent view and body let the layout's background show behind the text.
+			// The transparent view and body let the layout's background show behind the text. The
+			// page is loaded as markup, not as a data: address, where a '#' (as in the colours)
+			// would end it.
 			wbvBiPo.SetBackgroundColor (Color.Transparent);	
-			wbvBiPo.LoadData (htmlString.ToString (), "text/html", "UTF-8"); 
+			wbvBiPo.LoadDataWithBaseURL (null, htmlString.ToString (), "text/html", "UTF-8", null); 
 		}
 
 	}

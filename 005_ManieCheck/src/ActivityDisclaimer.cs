@@ -44,9 +44,10 @@ namespace ManieCheck {
 			htmlString.Append ("</div></body></html>");	
 
 			// Without a transparent view background the WebView paints its default white behind
-			// the page.
+			// the page. The page is loaded as markup, not as a data: address, where a '#' (as in
+			// the colour) would end it.
 			disclaimer.SetBackgroundColor (Color.Transparent);			
-			disclaimer.LoadData (htmlString.ToString (), "text/html", "UTF-8");	
+			disclaimer.LoadDataWithBaseURL (null, htmlString.ToString (), "text/html", "UTF-8", null);	
 			
 		}
 	}

@@ -77,8 +77,8 @@ namespace ManieCheck
         }
 
         /// <summary>
-        /// Builds the mail body only after the disclaimer is accepted. getMail resets ANTWOORD_B
-        /// and ANTWOORD_C, so a second send shows "-" for those.
+        /// Builds the mail body only after the disclaimer is accepted, each time from the same
+        /// answers.
         /// </summary>
         void OkClicked(object sender, DialogClickEventArgs e)
         {

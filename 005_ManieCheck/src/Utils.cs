@@ -74,11 +74,8 @@ public static class Utils
             template = template.Replace("#DIAGNOSE#", "Aan de hand van uw antwoorden is het niet waarschijnlijk dat u last heeft van een manisch-depressieve stoornis. Het kan zijn dat u psychische klachten heeft met een andere oorzaak. Mocht u toch klachten hebben dan wordt u aangeraden om naar uw (huis)arts of psycholoog te gaan om de aard en ernst van uw klachten te laten beoordelen.");
         }
 
-        // Clears B and C after building, so a second call in the same session prints "-" and the
-        // reassuring advice. ANTWOORDEN is left untouched.
-        ManieCheck.Constants.ANTWOORD_B = -1;
-        ManieCheck.Constants.ANTWOORD_C = -1;
-
+        // The answers are left as they are, so a second mail of the same test is the same mail;
+        // a new test clears them (resetAntwoorden).
         return template;
     }
 

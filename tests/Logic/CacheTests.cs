@@ -15,7 +15,7 @@ namespace Tests.Logic
     public class CacheTests
     {
         [Fact]
-        public async Task SecondRequestComesFromCacheUntilFifteenMinutesPass()
+        public async Task SecondRequestComesFromCacheUntilFifteenMinutesPassButAFailureIsNotKept()
         {
             int port;
             var probe = new TcpListener(IPAddress.Loopback, 0);
@@ -31,7 +31,12 @@ namespace Tests.Logic
                     {
                         HttpListenerContext ctx;
                         try { ctx = await listener.GetContextAsync(); } catch { return; }
-                        Interlocked.Increment(ref requests);
+                        if (Interlocked.Increment(ref requests) == 1)
+                        {
+                            ctx.Response.StatusCode = 500;
+                            ctx.Response.Close();
+                            continue;
+                        }
                         byte[] body = Encoding.UTF8.GetBytes("{\"infos\":[{\"id\":1,\"title\":\"Entregas\"}]}");
                         ctx.Response.OutputStream.Write(body, 0, body.Length);
                         ctx.Response.Close();
@@ -43,15 +48,16 @@ namespace Tests.Logic
                 try
                 {
                     refreshed.SetValue(null, DateTime.MinValue);
+                    Assert.False((await new InfoDataLoader().LoadInfoList()).Success);
                     var first = await new InfoDataLoader().LoadInfoList();
                     var second = await new InfoDataLoader().LoadInfoList();
-                    Assert.Equal(1, requests);
+                    Assert.Equal(2, requests);
                     Assert.Same(first, second);
                     Assert.NotNull(first.Data);
 
                     refreshed.SetValue(null, DateTime.Now.ToUniversalTime().AddMinutes(-16));
                     var third = await new InfoDataLoader().LoadInfoList();
-                    Assert.Equal(2, requests);
+                    Assert.Equal(3, requests);
                     Assert.NotSame(first, third);
                 }
                 finally

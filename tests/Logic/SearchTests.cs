@@ -25,6 +25,8 @@ namespace Tests.Logic
                 new SearchParameters("tv", "12", 2, 1, 20, "price", "Sony!Marca", "x").SearchUri.ToString());
             Assert.Equal(b + "tv&pi=1&ps=20&s=price&nameConfiguration=x&filters=Sony!Marca",
                 new SearchParameters("tv", null, 0, 1, 20, "price", "Sony!Marca", "x").SearchUri.ToString());
+            Assert.Equal(b + "fado%20%26%20guitarra&pi=1&ps=20&s=price&nameConfiguration=x",
+                new SearchParameters("fado & guitarra", "", 0, 1, 20, "price", "x").SearchUri.AbsoluteUri);
         }
 
         static SearchResponse Response(int categories)

@@ -91,6 +91,9 @@ namespace Tests.ManieCheckApp
             Assert.Contains("Deel B - Zijn verschillende van deze dingen tijdens dezelfde periode gebeurd?\n   Antwoord: JA", mail);
             Assert.Contains("AANZIENLIJKE PROBLEMEN", mail);
             Assert.Contains("met uw (huis)arts of psycholoog te bespreken", mail);
+            device.Tap("btnMailen");
+            device.Dialog("Ok");
+            Assert.Equal(2, DeviceLog.All.Count(l => l == mail));
         }
 
         [Fact]
@@ -165,7 +168,7 @@ namespace Tests.ManieCheckApp
         }
 
         [Fact]
-        public void MailTextFollowsTheBAndCAnswersAndClearsThem()
+        public void MailTextFollowsTheBAndCAnswers()
         {
             var device = Start();
             Utils.resetAntwoorden();
@@ -183,8 +186,7 @@ namespace Tests.ManieCheckApp
                 Assert.Contains("gebeurd?\n   Antwoord: " + (i % 2 == 0 ? "NEE" : "JA"), mail);
                 Assert.Contains("bezorgd?\n   Antwoord: " + c[i], mail);
                 Assert.Contains(i >= 2 ? "het denkbaar dat u last heeft" : "niet waarschijnlijk", mail);
-                Assert.Equal(-1, Constants.ANTWOORD_B);
-                Assert.Equal(-1, Constants.ANTWOORD_C);
+                Assert.Equal(i, Constants.ANTWOORD_C);
             }
         }
     }

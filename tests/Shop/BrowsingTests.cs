@@ -22,6 +22,7 @@ namespace Tests.Shop
             device.Back();
             device.Dialog("Fechar");
             Assert.Null(device.Top);
+            Assert.DoesNotContain(DeviceLog.All, l => l.StartsWith("leaked receiver"));
             device.NoCrash();
         }
 
@@ -54,11 +55,25 @@ namespace Tests.Shop
         }
 
         [Fact]
-        public void TappingTheBigHighlightOpensItsProduct()
+        public void TappingTheBigHighlightOpensItsProductAndNewHighlightsReachThePager()
         {
             var device = ShopApp.Start();
             device.Tap("viewpager");
             Assert.True(device.Shows("product_title \"Noites de Verão\""));
+            device.Back();
+
+            var adapter = device.Run(() => device.Top.Window.DecorView.FindViewById<Android.Widget.ListView>(Resource.Id.Highlights_List).Adapter);
+            device.Run(() =>
+            {
+                adapter.GetType().GetProperty("Children").SetValue(adapter, new System.Collections.Generic.List<Model.SiteHomeHighlight>
+                {
+                    new Model.SiteHomeHighlight { Type = "0", ID = "101", Title = "O Segredo do Rio" }
+                });
+                ((Android.Widget.BaseAdapter)adapter).NotifyDataSetChanged();
+            });
+            Assert.True(device.Shows("ViewPager viewpager (page 0 of 1)"));
+            device.Tap("viewpager");
+            Assert.True(device.Shows("product_title \"O Segredo do Rio\""));
             device.NoCrash();
         }
 
@@ -118,6 +133,7 @@ namespace Tests.Shop
             device.Item("category_listview", 0);
             device.Item("category_listview", 0);
             Assert.True(device.Shows("shopList (rows 0-3 of 15, 1 columns)"));
+            Assert.NotEqual(Android.Views.ViewStates.Visible, device.Run(() => device.Top.Window.DecorView.FindViewById(Resource.Id.viewProductLoading).Visibility));
             device.Scroll("shopList");
             device.Scroll("shopList");
             Assert.True(device.Shows("of 18, 1 columns"));

@@ -81,6 +81,8 @@ namespace Tests.Shop
             Assert.Contains("basketstep1_localydiscounttotalprice \"14,19 €\"", device.Screen());
             device.Tap("basketstep1_btnremoverdesconto");
             Assert.True(device.WaitFor(() => !device.Screen().Contains("cellpromos_textname")));
+            Assert.True(device.Shows("EditText advdiscountinfo_textbox"));
+            Assert.DoesNotContain("advdiscountinfo_text ", device.Screen());
             device.NoCrash();
         }
 
@@ -248,6 +250,47 @@ namespace Tests.Shop
             Assert.Contains("[x] CheckBox chkPayWithEtanto", device.Screen());
             Assert.True(MyApp.PayWithEtanto);
             device.NoCrash();
+        }
+
+        [Fact]
+        public void PaymentStepKeepsTheChosenMethodAndOneSetOfCardOptionsAcrossDiscounts()
+        {
+            var device = AtPayment("101");
+            device.Tap("btnTypeMbWay");
+            device.Type("txtDiscount", "DESC10");
+            device.Tap("btnInsertDiscount");
+            Assert.True(device.Shows("lblMessage"));
+            Assert.Contains("Pagamento por referência Multibanco", device.Screen());
+            Assert.DoesNotContain("Pagamento com cartão de crédito", device.Screen());
+            device.Tap("btnRemoveDiscount");
+            Assert.True(device.Shows("EditText txtDiscount"));
+            Assert.DoesNotContain("lblMessage", device.Screen());
+            device.Tap("btnTypeDorrerelCard");
+            Assert.Equal(1, device.Screen().Split('\n').Count(l => l.Contains("\"A pronto\"")));
+            device.NoCrash();
+        }
+
+        [Fact]
+        public void BasketRowsAreBoundAfreshWhenAViewIsUsedAgain()
+        {
+            var device = ShopApp.Start();
+            var product = new Model.Product { Id = "101", Title = "O Segredo do Rio", QuantityToBuy = 2, ProductPrice = new Model.ProductPrice(null) };
+            var offer = new Model.Product { Id = "o1", Title = "Saco de compras Dorrerel", QuantityToBuy = 1, IsOffer = true, ProductPrice = new Model.ProductPrice(null) };
+            MyApp.basketProducts["101"] = product;
+            int removes = 0;
+            device.Run(() =>
+            {
+                var adapter = new BasketProductListAdapter(device.Top, true, true, false) { Children = { offer, product } };
+                adapter.Click += (sender, e) => removes++;
+                var row = adapter.GetView(0, null, null);
+                adapter.GetView(1, row, null);
+                adapter.GetView(1, row, null);
+                Assert.Equal(ViewStates.Visible, row.FindViewById(Resource.Id.btnRemove).Visibility);
+                Assert.Equal(ViewStates.Visible, row.FindViewById(Resource.Id.TxtQuantity).Visibility);
+                Assert.Equal(ViewStates.Gone, row.FindViewById(Resource.Id.lblQuantity).Visibility);
+                row.FindViewById(Resource.Id.btnRemove).PerformClick();
+            });
+            Assert.Equal(1, removes);
         }
 
         [Fact]

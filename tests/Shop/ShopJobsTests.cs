@@ -1,7 +1,13 @@
+using System;
 using System.Linq;
+using System.Reflection;
+using Android.App;
+using Android.Widget;
+using Logic.DataLoaders;
 using Model;
 using pt.dorrerel.mobile;
 using StandIn;
+using Utilities;
 using Xunit;
 
 namespace Tests.Shop
@@ -9,6 +15,14 @@ namespace Tests.Shop
     [Collection("shop")]
     public class ShopJobsTests
     {
+        readonly ShopServer server;
+
+        public ShopJobsTests(ShopServer server) { this.server = server; }
+
+        static bool LoaderGone(Device device)
+        {
+            return device.WaitFor(() => !device.Screen().Contains("A carregar..."), 15000);
+        }
         [Fact]
         public void PromotionsOpenTheirProductOrCategory()
         {
@@ -52,12 +66,82 @@ namespace Tests.Shop
             device.Tap("btnApply");
             Assert.True(device.WaitFor(() => !device.Screen().Contains("Rádio Despertador Sol")));
             Assert.Contains("Rádio Lisboa", device.Screen());
+            var results = device.Run(() => ((BaseFragmentActivity)((ActivityGroup)device.Top).CurrentActivity).SupportFragmentManager.FindFragmentById(Resource.Id.mainFrameLayout).View);
+            var adapter = (SearchResultListAdapter)device.Run(() => results.FindViewById<ExpandableListView>(Android.Resource.Id.List).ExpandableListAdapter);
+            int shown = adapter.Data.PageOfResults.Count;
+            device.Run(() => { adapter.ReloadData("price-asc", null); adapter.ReloadData("price-desc", null); });
+            device.WaitIdle();
+            Assert.Equal(shown, adapter.Data.PageOfResults.Count);
 
             device.Back();
             device.Tap("search_tab_history");
             Assert.True(device.Shows("\"radio\""));
             device.Tap("search_tab_feed");
             Assert.True(device.Shows("searched for radio"));
+            device.NoCrash();
+        }
+
+        [Fact]
+        public void InlineResultsGoWithTheSearchAndAnEmptiedTextOffersCancel()
+        {
+            var device = ShopApp.Start();
+            device.Tab(3);
+            device.Type("search_tab_search_text", "rad");
+            Assert.True(device.Shows("title \"Rádio Lisboa\""));
+            device.Type("search_tab_search_text", "");
+            Assert.Contains("search_tab_search_cancel", device.Screen());
+            device.Type("search_tab_search_text", "radio");
+            device.Done("search_tab_search_text");
+            Assert.True(device.Shows("btnSort"));
+            device.Back();
+            device.Type("search_tab_search_text", "lisboa");
+            Assert.True(device.Shows("title \"Cartas de Lisboa\""));
+            device.NoCrash();
+        }
+
+        /// <summary>Points the app at a service that isn't there, with nothing left in its caches.</summary>
+        static void ServicesDown()
+        {
+            Environment.SetEnvironmentVariable(Constants.ServicesUrlSetting, "http://127.0.0.1:1/");
+            foreach (var cached in typeof(CachedDataLoader<>).Assembly.GetTypes().Where(t => t.BaseType != null && t.BaseType.IsGenericType && t.BaseType.GetGenericTypeDefinition() == typeof(CachedDataLoader<>)))
+                cached.BaseType.GetField("lastCacheRefresh", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, DateTime.MinValue);
+        }
+
+        [Fact]
+        public void LoadsThatFailStopTheLoaderAndCrashNothing()
+        {
+            var device = ShopApp.Start();
+            device.Tab(4);
+            Assert.True(device.Shows("LblTitle \"Pagamentos\""));
+            ServicesDown();
+            try
+            {
+                device.Item("List", 0);
+                Assert.True(LoaderGone(device));
+                device.Tab(2);
+                device.Tap("Home_btnTop");
+                Assert.True(LoaderGone(device));
+                device.Tap("Home_btnOfertas");
+                Assert.True(LoaderGone(device));
+                device.Tab(0);
+                Assert.True(LoaderGone(device));
+                device.Tab(1);
+                Assert.True(LoaderGone(device));
+                device.Tab(3);
+                device.Tap("search_tab_feed");
+                Assert.True(LoaderGone(device));
+                device.Tab(2);
+                device.Run(() => ((BaseFragmentActivity)((ActivityGroup)device.Top).CurrentActivity).ShowData(new NavigationArgs { CategoryId = 11, IsLeaf = true }));
+                Assert.True(LoaderGone(device));
+                device.NoCrash();
+
+                Environment.SetEnvironmentVariable(Constants.ServicesUrlSetting, server.Url);
+                device = ShopApp.Start();
+                ServicesDown();
+                device.Tab(4);
+                Assert.True(LoaderGone(device));
+            }
+            finally { Environment.SetEnvironmentVariable(Constants.ServicesUrlSetting, server.Url); }
             device.NoCrash();
         }
 

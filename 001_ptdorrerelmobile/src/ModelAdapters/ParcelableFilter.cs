@@ -49,8 +49,10 @@ namespace pt.dorrerel.mobile.ModelAdapters
 			this.Value = new FilterAdapter();
 			this.Value.Id = source.ReadString();
 			this.Value.Label = source.ReadString();
-			this.Value.Values = new List<ValueParcelable>();
-			source.ReadTypedList(this.Value.Values, ValueParcelable.GetCreator());
+			// Read into a Java list: a managed list would go to Java as a copy and stay empty.
+			var values = new JavaList<ValueParcelable>();
+			source.ReadTypedList(values, ValueParcelable.GetCreator());
+			this.Value.Values = new List<ValueParcelable>(values);
 		}
 
 		public int DescribeContents()

@@ -49,9 +49,8 @@ namespace JsonCustomConverters
                 return String.Empty;
             }
             int startOfResourcesString = jsonString.IndexOf("/img/");
-            // The check is > 0, so a link that starts with "/img/" or has no "/img/" at all comes
-            // back empty.
-            if (startOfResourcesString > 0)
+            // A link with no "/img/" at all comes back empty.
+            if (startOfResourcesString >= 0)
             {
                 // Every "/img/" in the string is rewritten, not only the first one.
                 string imageURL = jsonString.Replace("/img/", "/img/pt-PT/");

@@ -40,7 +40,12 @@ namespace JsonCustomConverters
 
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
-            // Only an object token is accepted. Null or other tokens throw.
+            // A null price is no price; only an object token is accepted besides, other tokens
+            // throw.
+            if (reader.TokenType == JsonToken.Null)
+            {
+                return null;
+            }
             if (reader.TokenType != JsonToken.StartObject)
             {
                 throw new Exception(String.Format("Unexpected token while {0}. Expected StartObject, got {1}.", _JSON_ELEMENT_NAME, reader.TokenType));

@@ -58,9 +58,11 @@ namespace JsonCustomConverters
                 return Single.Parse(numb, new CultureInfo("fr-FR").NumberFormat);
             }
 
-            // A string with neither mark, such as "4", gives 0 and not 4. Here the value is a
-            // double, while the other branches give a float.
-            return 0d;
+            // A string with neither mark, such as "4", is a whole number; one that isn't a
+            // number gives 0.
+            float rating;
+            Single.TryParse(numb, NumberStyles.Float, CultureInfo.InvariantCulture, out rating);
+            return rating;
         }
     }
 }

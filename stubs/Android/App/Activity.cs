@@ -110,7 +110,7 @@ namespace Android.App
         internal virtual void DispatchResume() { OnResume(); }
         internal virtual void DispatchPause() { OnPause(); }
         internal virtual void DispatchStop() { OnStop(); }
-        internal virtual void DispatchDestroy() { OnDestroy(); }
+        internal virtual void DispatchDestroy() { OnDestroy(); StandIn.Device.Current.ReleaseReceivers(this); }
 
         public void SetContentView(int layoutResId) { Window.SetContentView(layoutResId); }
         public void SetContentView(View view) { Window.SetContentView(view); }

@@ -1,6 +1,7 @@
 // Stand-in for the Picasso image library (Squareup.Picasso): loads the picture at the URL over
 // HTTP in the background into the ImageView, showing the placeholder until then, and the error
-// image if it fails. Pictures are not decoded: an ImageView keeps the address it shows.
+// image if it fails. As in Picasso, a later request for the same ImageView, or CancelRequest,
+// cancels the earlier one. Pictures are not decoded: an ImageView keeps the address it shows.
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -18,6 +19,8 @@ namespace Squareup.Picasso
         public static Picasso With(Context context) { return new Picasso(); }
 
         public RequestCreator Load(string path) { return new RequestCreator(path); }
+
+        public void CancelRequest(ImageView view) { view.PicassoRequest = null; }
 
         internal static async Task<bool> Fetch(string url)
         {
@@ -46,11 +49,14 @@ namespace Squareup.Picasso
                 target.SetImageResource(placeholder);
             var device = StandIn.Device.Current;
             string url = path;
+            object request = target.PicassoRequest = new object();
             Task.Run(async () =>
             {
                 bool loaded = !string.IsNullOrEmpty(url) && await Picasso.Fetch(url);
                 device.Post(() =>
                 {
+                    if (target.PicassoRequest != request)
+                        return;
                     if (loaded)
                     {
                         target.SetImageResource(0);

@@ -59,8 +59,11 @@ namespace Android.OS
                     item.WriteToParcel(this, ParcelableWriteFlags.None);
         }
 
+        /// <summary>As in Mono.Android, a managed list goes to Java as a copy, so only a Java list is filled.</summary>
         public void ReadTypedList(IList list, IParcelableCreator creator)
         {
+            if (!(list.GetType().IsGenericType && list.GetType().GetGenericTypeDefinition() == typeof(Android.Runtime.JavaList<>)))
+                list = new ArrayList(list);
             list.Clear();
             int n = ReadInt();
             for (int i = 0; i < n; i++)

@@ -32,7 +32,8 @@ namespace Android.Runtime
         }
     }
 
-    public class JavaList<T>
+    /// <summary>A Java list: what a Java method puts in it stays in it.</summary>
+    public class JavaList<T> : List<T>
     {
         public static IList<T> FromJniHandle(IntPtr handle, JniHandleOwnership transfer)
         {

@@ -53,6 +53,17 @@ namespace StandIn
             lock (receivers) receivers.RemoveAll(r => r.Item2 == receiver);
         }
 
+        /// <summary>As on Android, a destroyed activity's receivers are unregistered, each told in the log as leaked.</summary>
+        internal void ReleaseReceivers(Context context)
+        {
+            lock (receivers)
+                foreach (var r in receivers.Where(r => r.Item1 == context).ToList())
+                {
+                    receivers.Remove(r);
+                    DeviceLog.Write("leaked receiver: " + r.Item2.GetType().Name + " of " + context.GetType().Name);
+                }
+        }
+
         /// <summary>Turns the network on or off; registered receivers hear of the change.</summary>
         public void SetNetwork(bool on)
         {

@@ -43,8 +43,9 @@ namespace Android.Webkit
         {
             if (Settings.JavaScriptEnabled)
             {
+                // As in the browser, a javascript: address is an address: its %xx escapes are decoded.
                 if (url.StartsWith("javascript:", StringComparison.OrdinalIgnoreCase))
-                    Chromium.Evaluate(url.Substring("javascript:".Length));
+                    Chromium.Evaluate(Uri.UnescapeDataString(url.Substring("javascript:".Length)));
                 else
                 {
                     Progress = 10;
@@ -110,9 +111,16 @@ namespace Android.Webkit
                 Navigate(history.Pop());
         }
 
+        /// <summary>
+        /// As on Android, the data is the body of a data: address: base64, or else URL-encoded
+        /// text, where a '#' starts the address's fragment and ends the page.
+        /// </summary>
         public void LoadData(string data, string mimeType, string encoding)
         {
-            Finished(null, data);
+            if (encoding == "base64")
+                Finished(null, System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(data)));
+            else
+                Finished(null, Uri.UnescapeDataString(data.Split('#')[0]));
         }
 
         public void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl)

@@ -190,7 +190,10 @@ namespace Android.Widget
         public CheckBox(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
-    /// <summary>A radio button in a group: checking it unchecks the group's others; a tap never unchecks it.</summary>
+    /// <summary>
+    /// A radio button in a group: checking it unchecks the group's others, as on Android after its
+    /// own listeners have heard of it; a tap never unchecks it.
+    /// </summary>
     public class RadioButton : CompoundButton
     {
         public RadioButton(Context context) : base(context) { }
@@ -201,10 +204,10 @@ namespace Android.Widget
             get { return base.Checked; }
             set
             {
+                base.Checked = value;
                 if (value && Parent is RadioGroup)
                     foreach (var other in ((RadioGroup)Parent).Buttons())
                         if (other != this) other.Checked = false;
-                base.Checked = value;
             }
         }
 
@@ -264,6 +267,9 @@ namespace Android.Widget
 
         /// <summary>The address of the picture loaded into it, if any.</summary>
         public string ImageUrl { get; internal set; }
+
+        /// <summary>The image library's request that this view waits for, if any.</summary>
+        internal object PicassoRequest;
 
         public virtual void SetImageResource(int resId) { ImageResource = resId; ImageUrl = null; }
 

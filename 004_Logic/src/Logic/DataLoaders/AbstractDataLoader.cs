@@ -41,8 +41,9 @@ namespace Logic.DataLoaders
                 }
                 else
                 {
-                    // For non-success codes the body is not read. The status code goes into the
-                    // exception message.
+                    // For non-success codes the body is not read, and the response is let go. The
+                    // status code goes into the exception message.
+                    response.Dispose();
                     return new RestWebserviceResponseAdapter<T>(new InvalidDataException(string.Format("Problems arrised while getting JSON data. Response status code = {0}", response.StatusCode)));
                 }
 			} catch(Exception e) { 

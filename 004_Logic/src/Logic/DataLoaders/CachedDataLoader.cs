@@ -61,16 +61,16 @@ namespace Logic.DataLoaders {
 			// Lets return the cached resource
 			DisposableResponseContainer<T> containerObj = CachedDataLoader<T>.cache [resource];
 
-			// A cache hit completes synchronously with the stored response, including stored
-			// failure responses.
+			// A cache hit completes synchronously with the stored response; only successful
+			// responses are stored.
 			if (containerObj != null) {
                 tcs.TrySetResult(containerObj.RestResponse);
 			} else {
 				// the resource data isn't cached, lets fetch it...
 
                 var task = base.GetResource(resource, cancelToken);
-                // The continuation stores any completed result, error responses included, so an
-                // error is served from the cache until the next purge.
+                // The continuation stores a successful result only, so a failed or cancelled request
+                // is made again the next time.
                 task.ContinueWith(previousTask =>
                 {
                     if (previousTask.IsFaulted)
@@ -88,7 +88,8 @@ namespace Logic.DataLoaders {
                     {
                         WebserviceResponse<T> response = previousTask.Result;
 
-                        CachedDataLoader<T>.cache[resource] = new DisposableResponseContainer<T>(response);
+                        if (response.Success)
+                            CachedDataLoader<T>.cache[resource] = new DisposableResponseContainer<T>(response);
 
                         tcs.TrySetResult(response);
                     }

@@ -78,8 +78,8 @@ namespace Logic.DataLoaders
         }
 
         /// <summary>
-        /// A new Uri is built on every read, and ToString reads it too. The parts are joined
-        /// without URL-escaping.
+        /// A new Uri is built on every read, and ToString reads it too. The search text is
+        /// URL-escaped; the other parts are joined as they are.
         /// </summary>
         public Uri SearchUri { 
             get
@@ -93,7 +93,7 @@ namespace Logic.DataLoaders
 						// The query text is appended directly after UrlSearch, so UrlSearch must
 						// end where the search text starts. For example, "abc" with page 0 and
 						// size 20 gives …abc&pi=0&ps=20&nameConfiguration=….
-						resourceToSearch = string.Format("{0}{1}&pi={2}&ps={3}&nameConfiguration={4}", Utilities.Constants.UrlSearch, this.Query, this.PageIndex, this.PageSize, this.NameConfiguration);
+						resourceToSearch = string.Format("{0}{1}&pi={2}&ps={3}&nameConfiguration={4}", Utilities.Constants.UrlSearch, Uri.EscapeDataString(this.Query), this.PageIndex, this.PageSize, this.NameConfiguration);
                         break;
 
                     // definição do esquema de pesquisa
@@ -103,22 +103,22 @@ namespace Logic.DataLoaders
                         {
                             // The category and its level are joined as CT=category!level. For
                             // example, category "12" at level 2 gives CT=12!2.
-                            resourceToSearch = string.Format("{0}{1}&pi={2}&ps={3}&s={4}&nameConfiguration={5}&CT={6}!{7}", Utilities.Constants.UrlSearch, this.Query, this.PageIndex, this.PageSize, this.Sort, this.NameConfiguration, this.Category,this.CategoryLevel);
+                            resourceToSearch = string.Format("{0}{1}&pi={2}&ps={3}&s={4}&nameConfiguration={5}&CT={6}!{7}", Utilities.Constants.UrlSearch, Uri.EscapeDataString(this.Query), this.PageIndex, this.PageSize, this.Sort, this.NameConfiguration, this.Category,this.CategoryLevel);
                         }
                         else
                         {
-                            resourceToSearch = string.Format("{0}{1}&pi={2}&ps={3}&s={4}&nameConfiguration={5}", Utilities.Constants.UrlSearch, this.Query, this.PageIndex, this.PageSize, this.Sort, this.NameConfiguration);
+                            resourceToSearch = string.Format("{0}{1}&pi={2}&ps={3}&s={4}&nameConfiguration={5}", Utilities.Constants.UrlSearch, Uri.EscapeDataString(this.Query), this.PageIndex, this.PageSize, this.Sort, this.NameConfiguration);
                         }
                         break;
 
                     case 2:
                         if (!String.IsNullOrWhiteSpace(Category))
                         {
-                            resourceToSearch = string.Format("{0}{1}&pi={2}&ps={3}&s={4}&nameConfiguration={5}&CT={6}!{7}&filters={8}", Utilities.Constants.UrlSearch, this.Query, this.PageIndex, this.PageSize, this.Sort, this.NameConfiguration, this.Category, this.CategoryLevel, this.Filters);
+                            resourceToSearch = string.Format("{0}{1}&pi={2}&ps={3}&s={4}&nameConfiguration={5}&CT={6}!{7}&filters={8}", Utilities.Constants.UrlSearch, Uri.EscapeDataString(this.Query), this.PageIndex, this.PageSize, this.Sort, this.NameConfiguration, this.Category, this.CategoryLevel, this.Filters);
                         }
                         else
                         {
-                            resourceToSearch = string.Format("{0}{1}&pi={2}&ps={3}&s={4}&nameConfiguration={5}&filters={6}", Utilities.Constants.UrlSearch, this.Query, this.PageIndex, this.PageSize, this.Sort, this.NameConfiguration, this.Filters);
+                            resourceToSearch = string.Format("{0}{1}&pi={2}&ps={3}&s={4}&nameConfiguration={5}&filters={6}", Utilities.Constants.UrlSearch, Uri.EscapeDataString(this.Query), this.PageIndex, this.PageSize, this.Sort, this.NameConfiguration, this.Filters);
                         }
                         break;
                         
@@ -147,10 +147,11 @@ namespace Logic.DataLoaders
         public async Task<SearchResponse> SearchFor(SearchParameters sParams, CancellationToken cancelToken = default(CancellationToken))
 		{
 
-			// A new HttpClient is created for each search, separate from the loader base classes.
-			HttpClient dataLoader = new HttpClient ();
+			// A new HttpClient is created for each search, separate from the loader base classes;
+			// it and its response are let go when the search ends.
+			using HttpClient dataLoader = new HttpClient ();
 
-			HttpResponseMessage response = await dataLoader.GetAsync (
+			using HttpResponseMessage response = await dataLoader.GetAsync (
 														sParams.SearchUri,
 														HttpCompletionOption.ResponseHeadersRead , 
 														cancelToken);

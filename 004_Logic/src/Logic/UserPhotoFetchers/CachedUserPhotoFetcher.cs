@@ -28,19 +28,23 @@ namespace Logic.UserPhotoFetchers
         {
             var fetcherTask = new TaskCompletionSource<T>();
             // A cached user completes the task at once with no request; an unknown one is handed
-            // to FetchAndSaveUser, which must complete the task.
-            if (recentUsers.ContainsKey(userIdentifier))
+            // to FetchAndSaveUser, which must complete the task. The cache is read under the lock
+            // that its writers take.
+            lock (recentUsersLock)
             {
-                T fetchedUser;
-                if (recentUsers.TryGetValue(userIdentifier, out fetchedUser))
+                if (recentUsers.ContainsKey(userIdentifier))
                 {
-                    fetcherTask.TrySetResult(fetchedUser);
+                    T fetchedUser;
+                    if (recentUsers.TryGetValue(userIdentifier, out fetchedUser))
+                    {
+                        fetcherTask.TrySetResult(fetchedUser);
 
+                    }
                 }
-            }
-            else
-            {
-                FetchAndSaveUser(userIdentifier, fetcherTask);
+                else
+                {
+                    FetchAndSaveUser(userIdentifier, fetcherTask);
+                }
             }
             return fetcherTask.Task;
         }
@@ -74,11 +78,11 @@ namespace Logic.UserPhotoFetchers
                     }
                     else
                     {
-                        var user = Newtonsoft.Json.JsonConvert.DeserializeObject<FBUserPublic>(prev_task.Result);
-                        // Checks again inside the lock, so two responses for the same identifier
-                        // add one entry instead of Add throwing on a duplicate key.
-                        if (!recentUsers.ContainsKey(userIdentifier))
+                        try
                         {
+                            var user = Newtonsoft.Json.JsonConvert.DeserializeObject<FBUserPublic>(prev_task.Result);
+                            // Checked inside the lock, so two responses for the same identifier
+                            // add one entry instead of Add throwing on a duplicate key.
                             lock (recentUsersLock)
                             {
                                 if (!recentUsers.ContainsKey(userIdentifier))
@@ -86,10 +90,16 @@ namespace Logic.UserPhotoFetchers
                                     recentUsers.Add(userIdentifier, user);
                                 }
                             }
-                        }
 
-                        //the next lines have to be executed after the http response completes to maintain a valid TaskCompletionSource status, and because they are start-CPU-only operations, and the update of the cache will be performed ASAP
-                        taskCompletionSource.TrySetResult(user);
+                            //the next lines have to be executed after the http response completes to maintain a valid TaskCompletionSource status, and because they are start-CPU-only operations, and the update of the cache will be performed ASAP
+                            taskCompletionSource.TrySetResult(user);
+                        }
+                        catch (Exception ex)
+                        {
+                            // A cancelled request (its Result throws) or an unreadable answer
+                            // fails the task too, so no caller waits for ever.
+                            taskCompletionSource.TrySetException(ex);
+                        }
                     }
                 });
             }

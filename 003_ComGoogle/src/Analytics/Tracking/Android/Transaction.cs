@@ -349,8 +349,8 @@ namespace Com.Google.Analytics.Tracking.Android
 					return;
 
 				// The JNI string is created before the try block, so if NewString throws there is
-				// nothing to release. If a call inside the try throws, this local reference is not
-				// deleted.
+				// nothing to release. Once made, it is released in the finally block, whatever
+				// happens inside the try.
 				IntPtr native_transactionId = JNIEnv.NewString (transactionId);
 				try {
 					JValue[] __args = new JValue [2];
@@ -364,10 +364,6 @@ namespace Com.Google.Analytics.Tracking.Android
 						SetHandle (
 								JNIEnv.CreateInstance (GetType (), "(Ljava/lang/String;J)V", __args),
 								JniHandleOwnership.TransferLocalRef);
-						// The Java string is a local reference that the callee does not own. It is
-						// freed on each return path because the finally block below is empty and
-						// releases nothing.
-						JNIEnv.DeleteLocalRef (native_transactionId);
 						return;
 					}
 
@@ -378,8 +374,9 @@ namespace Com.Google.Analytics.Tracking.Android
 					SetHandle (
 							JNIEnv.NewObject (class_ref, id_ctor_Ljava_lang_String_J, __args),
 							JniHandleOwnership.TransferLocalRef);
-					JNIEnv.DeleteLocalRef (native_transactionId);
 				} finally {
+					// The Java string is a local reference that the callee does not own.
+					JNIEnv.DeleteLocalRef (native_transactionId);
 				}
 			}
 
