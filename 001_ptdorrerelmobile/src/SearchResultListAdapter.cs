@@ -91,7 +91,21 @@ namespace pt.dorrerel.mobile
         {
             isLoading = true;
             int reload = reloads;
-            var result = await searchData.SearchFor(new SearchParameters(searchQuery, searchCategory, categoryLevel, pageIndex, pageSize, Sorters, Filters, "Large"));
+            SearchResponse result;
+            try
+            {
+                result = await searchData.SearchFor(new SearchParameters(searchQuery, searchCategory, categoryLevel, pageIndex, pageSize, Sorters, Filters, "Large"));
+            }
+            catch (System.Exception)
+            {
+                // The search service failed: the list stays as it is, the loader stops, and the
+                // page is asked for again when the user next reaches the end.
+                if (pageIndex > 1)
+                    pageIndex--;
+                isLoading = false;
+                MainActivity.loader.Stop();
+                return;
+            }
 
             if (reload == reloads)
                 HandleSearchDataLoaded(result);

@@ -130,6 +130,10 @@ namespace Tests.Shop
                 device.Tab(3);
                 device.Tap("search_tab_feed");
                 Assert.True(LoaderGone(device));
+                device.Tap("search_tab_search");
+                device.Type("search_tab_search_text", "radio");
+                device.Done("search_tab_search_text");
+                Assert.True(LoaderGone(device));
                 device.Tab(2);
                 device.Run(() => ((BaseFragmentActivity)((ActivityGroup)device.Top).CurrentActivity).ShowData(new NavigationArgs { CategoryId = 11, IsLeaf = true }));
                 Assert.True(LoaderGone(device));
