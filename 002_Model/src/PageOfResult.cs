@@ -16,9 +16,9 @@ namespace Model
         private ProductPrice productPrice; 
 
         /// <summary>
-        /// Keep a copy of the original _inforPrice just to compute the user availability
+        /// Keep a copy of the original InfosPrice just to compute the user availability
         /// </summary>
-        private InfosPrice _originalProductPrice;
+        private InfosPrice _originalInfosPrice;
 
         #endregion
 
@@ -67,7 +67,7 @@ namespace Model
             set
             {
                 productPrice = new ProductPrice(value);
-                _originalProductPrice = value;
+                _originalInfosPrice = value;
             }
         }
 
@@ -78,23 +78,23 @@ namespace Model
         {
             get
             {
-                if (_originalProductPrice != null)
+                if (_originalInfosPrice != null)
                 {
                     Offer offer = null;
                     // Preference order: DorrerelOffer, then BestNewOffer.
-                    if (_originalProductPrice.DorrerelOffer != null)
+                    if (_originalInfosPrice.DorrerelOffer != null)
                     {
-                        offer = _originalProductPrice.DorrerelOffer;
+                        offer = _originalInfosPrice.DorrerelOffer;
                     }
                     if (offer == null)
                     {
-                        offer = _originalProductPrice.BestNewOffer;
+                        offer = _originalInfosPrice.BestNewOffer;
                     }
                     // When the chosen offer's type is not "dorrerel", or it has none, MemberOffer
                     // replaces it, so availability then rests on MemberOffer alone.
                     if (offer == null || !"dorrerel".Equals(offer.Type, StringComparison.OrdinalIgnoreCase))
                     {
-                        offer = _originalProductPrice.MemberOffer;
+                        offer = _originalInfosPrice.MemberOffer;
                     }
                     return offer != null;
                 }
