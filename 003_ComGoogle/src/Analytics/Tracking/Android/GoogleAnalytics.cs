@@ -166,12 +166,11 @@ namespace Com.Google.Analytics.Tracking.Android {
 		{
 			if (id_debugEnabled == IntPtr.Zero)
 				id_debugEnabled = JNIEnv.GetMethodID (class_ref, "debugEnabled", "()Z");
-			// The JNI boolean result is cast to a managed bool. The exact-type check picks virtual
-			// or nonvirtual dispatch, as elsewhere.
+			// The exact-type check picks virtual or nonvirtual dispatch, as elsewhere.
 			if (GetType () == ThresholdType)
-				return (bool) JNIEnv.CallBooleanMethod  (Handle, id_debugEnabled);
+				return JNIEnv.CallBooleanMethod  (Handle, id_debugEnabled);
 			else
-				return (bool) JNIEnv.CallNonvirtualBooleanMethod  (Handle, ThresholdClass, id_debugEnabled);
+				return JNIEnv.CallNonvirtualBooleanMethod  (Handle, ThresholdClass, id_debugEnabled);
 		}
 
 		/// <summary>

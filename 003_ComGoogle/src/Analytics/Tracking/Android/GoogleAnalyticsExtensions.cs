@@ -6,7 +6,7 @@ namespace Com.Google.Analytics.Tracking.Android
     /// <summary>
     /// Google Analytics Tracking using google-analytics-1.0.0
     /// </summary>
-    public static class __Extensions_Accessor
+    public static class GoogleAnalyticsExtensions
     {
         /// <summary>
         /// Extension so any Context can reach the shared instance; it only forwards to
