@@ -65,7 +65,7 @@ namespace DataLoaders
             {
                 // Matches ID ignoring case but Type exactly; returns null when no favourite
                 // matches.
-                return Favourites.Value.FirstOrDefault(predicate => predicate.ID.Equals(id,StringComparison.OrdinalIgnoreCase) && predicate.Type == type);
+                return Favourites.Value.FirstOrDefault(favourite => favourite.ID.Equals(id,StringComparison.OrdinalIgnoreCase) && favourite.Type == type);
             }
             // The indexer keys are not used here; the value goes into the set as is and the file
             // is saved, even when the set already held it.
@@ -79,7 +79,7 @@ namespace DataLoaders
         public bool TryRemove(string id, FavoriteType type)
         {
             // Saves even when nothing matched, so the file is rewritten on every call.
-            var result = Favourites.Value.RemoveWhere(predicate => predicate.ID.Equals(id,StringComparison.OrdinalIgnoreCase) && predicate.Type == type) > 0;
+            var result = Favourites.Value.RemoveWhere(favourite => favourite.ID.Equals(id,StringComparison.OrdinalIgnoreCase) && favourite.Type == type) > 0;
             Save();
             return result;
         }
