@@ -26,9 +26,9 @@ namespace ManieCheck {
 		
 		protected override void OnCreate (Bundle bundle) {			
 			base.OnCreate (bundle);
-			// The index comes from the starting intent. It is -1 when the "vraag" extra is
-			// missing.
-			intVraag = Intent.GetIntExtra ("vraag", -1);
+			// The index comes from the starting intent. It is NOVALID_VRAAG when the "vraag" extra
+			// is missing.
+			intVraag = Intent.GetIntExtra ("vraag", Constants.NOVALID_VRAAG);
 			
 			setActivity (Resource.Layout.ActivityScreenerA, "ManieCheck Zelftest - A");
 
@@ -46,12 +46,12 @@ namespace ManieCheck {
 			
 			// The status shows the index plus one, so question 0 displays as "1".
 			txtStatus.Text = "A - Vraag " + (intVraag + 1) + "/" + Constants.VRAGEN.Length;
-			if (intVraag != -1) {
+			if (intVraag != Constants.NOVALID_VRAAG) {
 				txtVraag.Text = Constants.VRAGEN[intVraag];
 			}
 		}
 		
-		private int intVraag = -1;
+		private int intVraag = Constants.NOVALID_VRAAG;
 		
 		void btnNee_Click (object sender, EventArgs e)
 		{

@@ -12,9 +12,9 @@ public static class Utils
     public static string getMail(Activity a)
     {
         string template = string.Empty;
-        using (Stream TextStreamReader = a.Assets.Open("mail.txt"))
+        using (Stream textStream = a.Assets.Open("mail.txt"))
         {
-            using (System.IO.StreamReader textReader = new StreamReader(TextStreamReader))
+            using (System.IO.StreamReader textReader = new StreamReader(textStream))
             {
                 template = textReader.ReadToEnd();
             }
@@ -125,8 +125,7 @@ public static class Utils
 
     public static string PersonalFolder()
     {
-        var pathToNewFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
-        return pathToNewFolder;
+        return System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
     }
 
     public static string getInstelling(Activity t, string item)
