@@ -95,7 +95,7 @@ namespace pt.dorrerel.mobile
 			var bundle                       = new Bundle ();
 			var numericLink                  = 0;
 			int.TryParse(navigationArgs.Id, out numericLink);
-			if(navigationArgs.ScreenType ==5)
+			if(navigationArgs.ScreenType == (int)TypeOfCategory.Campaign)
 			{
 				switch(navigationArgs.Type)
 				{

@@ -32,8 +32,7 @@ namespace pt.dorrerel.mobile
             var scale = context.Resources.DisplayMetrics.Density;
             // Adding 0.5 before the int cast rounds to nearest instead of truncating. For 5 at
             // density 1.5, 7.5 + 0.5 gives 8.
-            var dps = (int)(val * scale + 0.5f);
-            return dps;
+            return (int)(val * scale + 0.5f);
         }
 
         public static bool IsNullOrEmptyOrZero(this string val)

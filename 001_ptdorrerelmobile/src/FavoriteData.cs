@@ -74,7 +74,7 @@ namespace pt.dorrerel.mobile
 		{
 			get
 			{
-				return favourites.FirstOrDefault(predicate => predicate.ID.Equals(id, StringComparison.CurrentCultureIgnoreCase) && predicate.Type == type);
+				return favourites.FirstOrDefault(favourite => favourite.ID.Equals(id, StringComparison.CurrentCultureIgnoreCase) && favourite.Type == type);
 			}
 			set
 			{
@@ -86,7 +86,7 @@ namespace pt.dorrerel.mobile
 		public bool TryRemove(string id, FavoriteType type)
 		{
 			// Save runs even when nothing was removed, so each call rewrites the file.
-			bool removed = favourites.RemoveWhere(predicate => predicate.ID.Equals(id, StringComparison.CurrentCultureIgnoreCase) && predicate.Type == type) > 0;
+			bool removed = favourites.RemoveWhere(favourite => favourite.ID.Equals(id, StringComparison.CurrentCultureIgnoreCase) && favourite.Type == type) > 0;
 			Save();
 
 			return removed;

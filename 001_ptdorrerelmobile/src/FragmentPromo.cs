@@ -88,9 +88,7 @@ namespace pt.dorrerel.mobile
 				this.campaignAdapter = new CampaignListAdapter(this.Activity);
 				campaignList.Adapter = this.campaignAdapter;
 
-				WebserviceResponse<ScreenResponse> wResult = null;
-
-				wResult = await this.campaignsData.LoadScreens(Model.DeviceType.Android);
+				WebserviceResponse<ScreenResponse> wResult = await this.campaignsData.LoadScreens(Model.DeviceType.Android);
 				if (this.View == null)
 					MainActivity.loader.Stop();
 				else
@@ -108,9 +106,7 @@ namespace pt.dorrerel.mobile
 				WifiManager wifiManager = (WifiManager)this.Activity.GetSystemService(Context.WifiService);
 				string macAddress = wifiManager.ConnectionInfo.MacAddress ?? string.Empty;
 
-				WebserviceResponse<UserCampaignResponse> wResult = null;
-
-				wResult = await this.notificationsData.LoadUserCampaignByToken(macAddress.Replace(":", string.Empty));
+				WebserviceResponse<UserCampaignResponse> wResult = await this.notificationsData.LoadUserCampaignByToken(macAddress.Replace(":", string.Empty));
 				if (this.View == null)
 					MainActivity.loader.Stop();
 				else
@@ -127,7 +123,7 @@ namespace pt.dorrerel.mobile
 			// Only screens of the Campaign type contribute, and all their highlights are merged
 			// into one list. A failed load (no result or no screens) leaves the list empty.
 			if (result != null && result.screens != null)
-				result.screens.Where(screen1 => screen1.type == (int)TypeOfCategory.Campaign).Select(screen2 => screen2.highlights).ToList().ForEach(selectedHighlights.AddRange);
+				result.screens.Where(screen => screen.type == (int)TypeOfCategory.Campaign).Select(screen => screen.highlights).ToList().ForEach(selectedHighlights.AddRange);
 
 			// The data arrives after an await, so view and adapter changes are posted to the UI
 			// thread.
@@ -158,10 +154,7 @@ namespace pt.dorrerel.mobile
 				{
 					if (result != null && result.campaigns != null && result.campaigns.Count > 0)
 					{
-						var list = new List<Model.UserCampaign>();
-						list = result.campaigns;
-
-						this.notificationAdapter.Children = list;
+						this.notificationAdapter.Children = result.campaigns;
 						this.notificationAdapter.NotifyDataSetChanged();
 					}
 					else

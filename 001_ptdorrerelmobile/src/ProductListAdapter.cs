@@ -276,8 +276,7 @@ namespace pt.dorrerel.mobile
 		{
 			get
 			{
-				int count = Children != null ? Children.Count : 0;
-				return count;
+				return Children != null ? Children.Count : 0;
 			}
 		}
 	}

@@ -45,7 +45,7 @@ namespace pt.dorrerel.mobile
 
 		private int take = 15;
 
-		private int actionId = 9;
+		private int actionId = (int)FeedActionEnum.SEARCHED_FOR;
 
 		volatile bool isLoading;
 
