@@ -1,6 +1,7 @@
 // Replacement of the shop's checkout site: its pages (the OrderPipe steps, password recovery and
 // the card gateway) with the element ids the app's scripts use, and forms that
-// post back as those scripts expect. Each page includes jQuery, served from the npm package.
+// post back as those scripts expect. Each page includes jQuery 1.12 with jQuery Migrate 1.x (the
+// jQuery those scripts were written for, where attr('checked', ...) checks an input), served from npm.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -36,7 +37,7 @@ namespace Server
 
         static IResult Page(string title, string body)
         {
-            return Results.Content("<!DOCTYPE html><html><head><meta charset='utf-8'><title>" + E(title) + "</title><script src='/scripts/jquery.js'></script></head><body>"
+            return Results.Content("<!DOCTYPE html><html><head><meta charset='utf-8'><title>" + E(title) + "</title><script src='/scripts/jquery.js'></script><script src='/scripts/jquery-migrate.js'></script></head><body>"
                 + "<div class='bc'><a href='" + Step("DisplayBasket") + "'>Cesto</a> <a href='" + Step("DisplayLogin") + "'>Identificação</a> <a href='" + Step("DisplayShipping") + "'>Entrega</a></div>"
                 + "<h1>" + E(title) + "</h1>" + body + "</body></html>", "text/html; charset=utf-8");
         }
@@ -60,7 +61,9 @@ namespace Server
             return "<input type='checkbox' id='" + id + "' name='" + id + "'" + (on ? " checked='checked'" : "") + " " + extra + "/>";
         }
 
-        const string Resubmit = "onclick='this.form.submit()'";
+        // As an auto-postback input of the shop's site, the form posts back after the click's
+        // default action, so it carries the input's new state however the click was raised.
+        const string Resubmit = "onclick='setTimeout(() => this.form.submit(), 0)'";
 
         static Visitor VisitorOf(HttpContext c, Checkout checkout)
         {
@@ -110,7 +113,8 @@ namespace Server
 
         public static void Map(WebApplication app, Checkout checkout)
         {
-            app.MapGet("/scripts/jquery.js", () => Results.File(Path.Combine(AppContext.BaseDirectory, "node_modules", "jquery", "dist", "jquery.min.js"), "application/javascript"));
+            foreach (var name in new[] { "jquery", "jquery-migrate" })
+                app.MapGet("/scripts/" + name + ".js", () => Results.File(Path.Combine(AppContext.BaseDirectory, "node_modules", name, "dist", name + ".min.js"), "application/javascript"));
             app.MapPost("/test/gateway", (HttpRequest r) => { checkout.GatewayAccepts = r.Query["accept"] == "true"; return Results.Ok(); });
 
             app.MapGet("/OrderPipe/genstep.aspx", (HttpContext c) => Show(c, checkout));

@@ -233,6 +233,18 @@ namespace Tests.Shop
         }
 
         [Fact]
+        public void TheLastChosenPaymentMethodIsTheOnePlaced()
+        {
+            var device = AtPayment("101");
+            device.Tap("btnTypeMbWay");
+            device.Tap("btnTypeCreditCard");
+            device.Tap("btnContinue");
+            Assert.True(device.Shows("Pagamento com cartão"));
+            Assert.DoesNotContain("21212", device.Screen());
+            device.NoCrash();
+        }
+
+        [Fact]
         public void StoreCardBalanceStaysTickedWhenThePaymentStepOpensAgain()
         {
             var device = AtPayment("101");
