@@ -225,7 +225,8 @@ namespace Server
             return order;
         }
 
-        /// <summary>An order paid (or put for payment by reference) empties the basket, and the next one starts afresh.</summary>
+        /// <summary>An order paid (or put for payment by reference) empties the basket, and the next one starts afresh;
+        /// every closed order puts the payment method back to card, which the app's step 4 shows at its start.</summary>
         public void Close(Visitor v, bool paid)
         {
             v.Order["paid"] = paid;
@@ -239,8 +240,8 @@ namespace Server
                 v.ModeId = "standard";
                 v.Wrap = false;
                 v.Message = "";
-                v.Payment = "CC";
             }
+            v.Payment = "CC";
         }
     }
 }
