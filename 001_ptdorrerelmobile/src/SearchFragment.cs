@@ -364,8 +364,8 @@ namespace pt.dorrerel.mobile
         }
 
         /// <summary>
-        /// Runs on the UI thread, handed on from the timer's thread, and opens the inline results
-        /// only when none are shown yet.
+        /// Runs on the UI thread, handed on from the timer's thread, and opens the inline results,
+        /// or reloads those already shown for the new text.
         /// </summary>
         private void HandleSearchTimerElapsed(object sender, ElapsedEventArgs e)
         {
@@ -374,8 +374,8 @@ namespace pt.dorrerel.mobile
             // Disables the timer so that it fires once per typing burst.
             searchTimer.Enabled = false;
 
-            // Looked up by tag, so an inline result that is already showing is kept and no new
-            // query is issued.
+            // Looked up by tag, so an inline result that is already showing is kept and reloaded
+            // with the new query.
             SearchResultFragment searchResultFragment = (SearchResultFragment)ChildFragmentManager.FindFragmentByTag("inline_search");
 
             Bundle bundle = new Bundle();
@@ -396,6 +396,12 @@ namespace pt.dorrerel.mobile
                         .AddToBackStack(null)
                         .Commit();
                 
+            }
+            else
+            {
+                // An added fragment's arguments can't be replaced, so the new text goes into them.
+                searchResultFragment.Arguments.PutString("query", text.Text);
+                searchResultFragment.Reload();
             }
 
         }

@@ -64,9 +64,17 @@ namespace pt.dorrerel.mobile
             GetDataFromBundle();
         }
 
+        /// <summary>
+        /// Reads the arguments again (the inline search puts its new text into them) and loads
+        /// their results into the list, as OnCreateView does.
+        /// </summary>
         public void Reload()
         {
-
+            GetDataFromBundle();
+            MainActivity.loader.Start(string.Empty);
+            adapter = new SearchResultListAdapter(Activity, searchQuery, searchCategory, categoryLevel, paginationEnabled);
+            adapter.DataLoaded += SearchData_Loaded;
+            dataList.SetAdapter(adapter);
         }
 
         void GetDataFromBundle()

@@ -99,6 +99,19 @@ namespace Tests.Shop
             device.NoCrash();
         }
 
+        [Fact]
+        public void InlineResultsFollowANewText()
+        {
+            var device = ShopApp.Start();
+            device.Tab(3);
+            device.Type("search_tab_search_text", "fado");
+            Assert.True(device.Shows("title \"Fado da Madragoa\""));
+            device.Type("search_tab_search_text", "rádio");
+            Assert.True(device.Shows("title \"Rádio Lisboa\""));
+            Assert.DoesNotContain("Fado", device.Screen());
+            device.NoCrash();
+        }
+
         /// <summary>Points the app at a service that isn't there, with nothing left in its caches.</summary>
         static void ServicesDown()
         {

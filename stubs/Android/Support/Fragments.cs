@@ -21,7 +21,14 @@ namespace Android.Support.V4.App
 
         public Fragment() { }
 
-        public Bundle Arguments { get; set; }
+        Bundle arguments;
+
+        /// <summary>As on Android, an active fragment's arguments can't be replaced.</summary>
+        public Bundle Arguments
+        {
+            get { return arguments; }
+            set { if (Created) throw new InvalidOperationException("Fragment already active"); arguments = value; }
+        }
         public FragmentActivity Activity { get; internal set; }
         public View View { get; internal set; }
         public string Tag { get; internal set; }
